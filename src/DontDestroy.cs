@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class DontDestroy : MonoBehaviour {
+
+	void Awake ()
+	{
+		
+		// Keeps this object and its children across scene loads.
+		DontDestroyOnLoad(gameObject);
+	}
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class DontDestroyOnLoad : MonoBehaviour {
+
+	void Awake(){
+		DontDestroyOnLoad (this.gameObject);
+	}
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Empty component with no state or behaviour.
+/// </summary>
+public class InAppPurchaseManager : MonoBehaviour
+{
+
+}

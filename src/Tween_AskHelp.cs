@@ -1,0 +1,47 @@
+using UnityEngine;
+
+public class Tween_AskHelp : MonoBehaviour 
+{
+	public static Tween_AskHelp myScript;
+	public  GameObject PopUpCamera ;
+	public  GameObject PopUpCanvas ;
+	public  GameObject PopUpObj ;
+	public  GameObject AlphaObj ;
+	
+	void Awake ()
+	{
+		myScript = this;
+	}
+
+	// Use this for initialization
+	void Start () 
+	{
+	
+	}
+	
+	// Update is called once per frame
+	void Update () 
+	{
+	
+	}
+
+	public void PopUp_In ()
+	{
+		PopUpCamera.GetComponent<Camera>().enabled = true;
+		AlphaObj.GetComponent<AlphaScript>().AlphaValue = 0.9f;
+		AlphaObj.GetComponent<AlphaScript>().AlphFade();
+		AlphaObj.GetComponent<AlphaScript>().IsNeedImageFalse = false;
+		// The object is activated after the fade starts; iTween on an inactive object does not run
+		// until it becomes active.
+		AlphaObj.gameObject.SetActive(true);
+		iTween.ScaleTo(PopUpObj.gameObject, iTween.Hash("x",1, "y",1 ,"time",1f,"delay",0,"easetype",iTween.EaseType.easeOutElastic));
+	}
+
+	public void PopUp_Out ()
+	{
+		AlphaObj.GetComponent<AlphaScript>().AlphaValue = 0f;
+		AlphaObj.GetComponent<AlphaScript>().AlphFade();
+		AlphaObj.GetComponent<AlphaScript>().IsNeedImageFalse = true;
+		iTween.ScaleTo(PopUpObj.gameObject, iTween.Hash("x",0, "y",0 ,"time",1f,"delay",0,"easetype",iTween.EaseType.easeOutElastic));
+	}
+}
