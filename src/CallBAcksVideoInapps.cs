@@ -119,9 +119,9 @@ public class CallBAcksVideoInapps : MonoBehaviour {
 			PlayerPrefs.SetString(MyGamePrefs.Unlckd_Theme,"1111");
 			PlayerPrefs.SetString(MyGamePrefs.Ulckd_Ball,"1111111111");
 
-			if (tween_UpgradeNew.myScript != null)
+			if (Tween_Upgrade.myScript != null)
 			{
-				tween_UpgradeNew.myScript.Refreshpage();
+				Tween_Upgrade.myScript.Refreshpage();
 				BallUpgrade.myScript.refreshpage();
 				BallUpgrade.myScript.Use_Ball("0");
 			}

@@ -17,7 +17,7 @@ public class CharacterMat_Load : MonoBehaviour {
 	{
 		// Only registers and persists when coming from the upgrade screen. Otherwise myScript
 		// keeps the earlier instance.
-		if(tween_UpgradeNew.comingfromUpgrade)
+		if(Tween_Upgrade.comingfromUpgrade)
 		{
 			myScript = this;
 			DontDestroyOnLoad(gameObject);

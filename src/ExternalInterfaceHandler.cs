@@ -356,3 +356,60 @@ public class ExternalInterfaceHandler : MonoBehaviour
 
     #endregion
 }
+
+/// <summary>
+/// Requests a game button can make through ExternalInterfaceHandler.OnExternalCallFromGame.
+/// </summary>
+public enum eBUTTON_CALL_STATE
+{
+    None,
+    SignIn,
+    SignOut,
+    Rateit,
+    ShowAchievement,
+    ShowLeaderboard,
+    ShareIt,
+    MoreGames,
+    ShowPopUpAds,
+    PromoCode,
+    ShowFullScreenAds,
+    Exit,
+    SubmitScore,
+    SubmitAchievement,
+    RemoveAds,
+    UnlockAllLevels,
+    UnlockAllVehicles,
+    UnlockAllLevelsAndVehicles,
+    MiniPack,
+    Goldenpack,
+    SuperPack,
+    Masterpack,
+    ProPack,
+    UltraPack,
+}
+
+/// <summary>
+/// Achievement1 to Achievement30 map onto _AchievementIDs indexes 0 to 29; None submits nothing.
+/// </summary>
+public enum eACHIEVEMENTS_STATE
+{
+    None,
+    Achievement1, Achievement2, Achievement3, Achievement4, Achievement5,
+    Achievement6, Achievement7, Achievement8, Achievement9, Achievement10,
+    Achievement11, Achievement12, Achievement13, Achievement14, Achievement15,
+    Achievement16, Achievement17, Achievement18, Achievement19, Achievement20,
+    Achievement21, Achievement22, Achievement23, Achievement24, Achievement25,
+    Achievement26, Achievement27, Achievement28, Achievement29, Achievement30,
+}
+
+/// <summary>
+/// Page a full-screen ad is requested for.
+/// </summary>
+public enum eADS_STATE
+{
+    None,
+    GamePlay,
+    LevelComplete,
+    Menu,
+    LevelFailed,
+}

@@ -389,7 +389,7 @@ public class GameManager : MonoBehaviour
     public void ChekGameMode(int ModeValue)
     {
         // Cleared again only in the multiplayer case, so every other mode leaves the flag true.
-        tween_UpgradeNew.comingfromUpgrade = true;
+        Tween_Upgrade.comingfromUpgrade = true;
         switch (ModeValue)
         {
 
@@ -502,7 +502,7 @@ public class GameManager : MonoBehaviour
                 GameMode = GameModes.ModeMultiplayer;
 
                 GameModeName = "MULTIPLAYER";
-                tween_UpgradeNew.comingfromUpgrade = false;
+                Tween_Upgrade.comingfromUpgrade = false;
                 break;
         }
     }
@@ -1288,7 +1288,7 @@ public class GameManager : MonoBehaviour
         UnityEngine.SceneManagement.SceneManager.LoadScene(MyGamePrefs.LoadingScene);
         // Runs right after LoadScene is requested; in Unity the current scene is still loaded
         // until the end of this frame, so this acts on the current scene's upgrade panel.
-        tween_UpgradeNew.myScript.Upgrade_In(7);
+        Tween_Upgrade.myScript.Upgrade_In(7);
         print("-----------------------opening Menu page : ");
     }
 

@@ -8,7 +8,7 @@ using UnityEngine.UI;
 using UnityEngine.Advertisements;
 using UnityEngine.SceneManagement;
 
-public class MultiplayerLevelComplete : MonoBehaviour
+public class MultiplayerLevelComplete : UnityEngine.MonoBehaviour
 {
 	public static string MatchStatus = "yettoplay";
 	public GameObject gamepage;

@@ -395,3 +395,15 @@ public class OnNetworkReceiver : MonoBehaviour
 
     }
 }
+
+/// <summary>
+/// Match result passed to OnNetworkReceiver.OnRequestSetToBoolean: Player results are decided by
+/// this client, Oppoent results by the opponent.
+/// </summary>
+public enum mGameResult
+{
+    PlayerWin,
+    PlayerLose,
+    OppoentWin,
+    OppoentLose,
+}

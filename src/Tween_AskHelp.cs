@@ -28,9 +28,9 @@ public class Tween_AskHelp : MonoBehaviour
 	public void PopUp_In ()
 	{
 		PopUpCamera.GetComponent<Camera>().enabled = true;
-		AlphaObj.GetComponent<AlphaScript>().AlphaValue = 0.9f;
-		AlphaObj.GetComponent<AlphaScript>().AlphFade();
-		AlphaObj.GetComponent<AlphaScript>().IsNeedImageFalse = false;
+		AlphaObj.GetComponent<AlphaScriptIsFrom>().AlphaValue = 0.9f;
+		AlphaObj.GetComponent<AlphaScriptIsFrom>().AlphFade();
+		AlphaObj.GetComponent<AlphaScriptIsFrom>().IsNeedImageFalse = false;
 		// The object is activated after the fade starts; iTween on an inactive object does not run
 		// until it becomes active.
 		AlphaObj.gameObject.SetActive(true);
@@ -39,9 +39,9 @@ public class Tween_AskHelp : MonoBehaviour
 
 	public void PopUp_Out ()
 	{
-		AlphaObj.GetComponent<AlphaScript>().AlphaValue = 0f;
-		AlphaObj.GetComponent<AlphaScript>().AlphFade();
-		AlphaObj.GetComponent<AlphaScript>().IsNeedImageFalse = true;
+		AlphaObj.GetComponent<AlphaScriptIsFrom>().AlphaValue = 0f;
+		AlphaObj.GetComponent<AlphaScriptIsFrom>().AlphFade();
+		AlphaObj.GetComponent<AlphaScriptIsFrom>().IsNeedImageFalse = true;
 		iTween.ScaleTo(PopUpObj.gameObject, iTween.Hash("x",0, "y",0 ,"time",1f,"delay",0,"easetype",iTween.EaseType.easeOutElastic));
 	}
 }

@@ -116,7 +116,7 @@ public class Tween_GameMode : MonoBehaviour
         iTween.MoveTo(backBtn_New.gameObject, iTween.Hash("x", -304, "time", 0.4, "islocal", true, "delay", 1f, "easetype", iTween.EaseType.easeInOutSine));
 
         Tween_Menu.myScript.fademeNow(true);
-        tween_UpgradeNew.myScript.themeBG.SetActive(false);
+        Tween_Upgrade.myScript.themeBG.SetActive(false);
         Tween_Menu.myLastPageIs = "mode";
         GameConfigs2018.mee.showRotationAds(PlayerPrefs.GetInt(MyGamePrefs.SelGameMode), AdsPageType.upgradeOrLevelSelection, false);
     }

@@ -48,7 +48,7 @@ public class Tween_PlayArea : MonoBehaviour
 		// The start sound plays only when the tutorial has already been watched and the upgrade
 		// screen's mode is not 7; the play-area sound plays only before the tutorial has been
 		// watched.
-		if (PlayerPrefs.HasKey("watchedTutorial") && tween_UpgradeNew.playingModeIs != 7)
+		if (PlayerPrefs.HasKey("watchedTutorial") && Tween_Upgrade.playingModeIs != 7)
 		{
 			SoundManager.myScript.atstartsnd.Play();
 		}

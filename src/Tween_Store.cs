@@ -90,7 +90,7 @@ public class Tween_Store : MonoBehaviour
 		iTween.MoveTo(backBtnStore_New.gameObject, iTween.Hash("x", -304, "time", 0.4f, "islocal", true, "delay", 1.4f, "easetype", iTween.EaseType.easeInOutSine));
 
 		Tween_Menu.myScript.fademeNow(true);
-		tween_UpgradeNew.myScript.themeBG.SetActive(false);
+		Tween_Upgrade.myScript.themeBG.SetActive(false);
 
 		// Prices are filled on every open, not once at start.
 		SetTxtofPacks();
@@ -159,7 +159,7 @@ public class Tween_Store : MonoBehaviour
 		}
 		else if (Tween_Menu.myLastPageIs == "upgrade")
 		{
-			tween_UpgradeNew.myScript.Upgrade_In(PlayerPrefs.GetInt(MyGamePrefs.SelGameMode));
+			Tween_Upgrade.myScript.Upgrade_In(PlayerPrefs.GetInt(MyGamePrefs.SelGameMode));
 		}
 		else if (Tween_Menu.myLastPageIs == "tourn")
 		{

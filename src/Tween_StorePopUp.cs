@@ -26,9 +26,9 @@ public class Tween_StorePopUp : MonoBehaviour
 	{
 		// Begins fully transparent and flagged to drop its image, so nothing covers the scene
 		// before PopUp_In.
-		AlphaObj.GetComponent<AlphaScript>().AlphaValue = 0;
-		AlphaObj.GetComponent<AlphaScript>().AlphFade();
-		AlphaObj.GetComponent<AlphaScript>().IsNeedImageFalse = true;
+		AlphaObj.GetComponent<AlphaScriptIsFrom>().AlphaValue = 0;
+		AlphaObj.GetComponent<AlphaScriptIsFrom>().AlphFade();
+		AlphaObj.GetComponent<AlphaScriptIsFrom>().IsNeedImageFalse = true;
 	}
 
 	// Update is called once per frame
@@ -40,9 +40,9 @@ public class Tween_StorePopUp : MonoBehaviour
 	{
 		// The pop-up camera is enabled on the way in but nothing here disables it again.
 		PopUpCamera.GetComponent<Camera>().enabled = true;
-		AlphaObj.GetComponent<AlphaScript>().AlphaValue = 0.9f;
-		AlphaObj.GetComponent<AlphaScript>().AlphFade();
-		AlphaObj.GetComponent<AlphaScript>().IsNeedImageFalse = false;
+		AlphaObj.GetComponent<AlphaScriptIsFrom>().AlphaValue = 0.9f;
+		AlphaObj.GetComponent<AlphaScriptIsFrom>().AlphFade();
+		AlphaObj.GetComponent<AlphaScriptIsFrom>().IsNeedImageFalse = false;
 		AlphaObj.gameObject.SetActive(true);
 		iTween.MoveTo(PopUpObj.gameObject, iTween.Hash("y", 0, "islocal", true, "time", 0.5, "delay", 0, "easetype", iTween.EaseType.easeOutBack));
 
@@ -51,21 +51,21 @@ public class Tween_StorePopUp : MonoBehaviour
 	}
 	public void PopUp_Close()
 	{
-		AlphaObj.GetComponent<AlphaScript>().AlphaValue = 0;
-		AlphaObj.GetComponent<AlphaScript>().AlphFade();
-		AlphaObj.GetComponent<AlphaScript>().IsNeedImageFalse = true;
+		AlphaObj.GetComponent<AlphaScriptIsFrom>().AlphaValue = 0;
+		AlphaObj.GetComponent<AlphaScriptIsFrom>().AlphFade();
+		AlphaObj.GetComponent<AlphaScriptIsFrom>().IsNeedImageFalse = true;
 		iTween.MoveTo(PopUpObj.gameObject, iTween.Hash("y", 600, "islocal", true, "time", 0.5, "delay", 0, "easetype", iTween.EaseType.easeOutBack));
 
 	}
 	public void PopUp_Out()
 	{
-		AlphaObj.GetComponent<AlphaScript>().AlphaValue = 0;
-		AlphaObj.GetComponent<AlphaScript>().AlphFade();
-		AlphaObj.GetComponent<AlphaScript>().IsNeedImageFalse = true;
+		AlphaObj.GetComponent<AlphaScriptIsFrom>().AlphaValue = 0;
+		AlphaObj.GetComponent<AlphaScriptIsFrom>().AlphFade();
+		AlphaObj.GetComponent<AlphaScriptIsFrom>().IsNeedImageFalse = true;
 		iTween.MoveTo(PopUpObj.gameObject, iTween.Hash("y", 600, "islocal", true, "time", 0.5, "delay", 0, "easetype", iTween.EaseType.easeOutBack));
 		// Leaves the upgrade and multiplayer pages before the store opens; the store itself waits
 		// 0.8 s so these slide out first.
-		tween_UpgradeNew.myScript.MoveUpgradeBack();
+		Tween_Upgrade.myScript.MoveUpgradeBack();
 		multiplayerTweenNew.myScript.MultiplayerPageOut();
 		Tween_Store.myScript.storeIn_DelayNew();
 	}

@@ -620,7 +620,7 @@ public class Tween_TournamentMode : MonoBehaviour
             ModeTournament.CurrentTheme = 1;
             ModeTournament.CurrentLevel = levelno;
             this.TournamentOut();
-            tween_UpgradeNew.myScript.Upgrade_In(PlayerPrefs.GetInt(MyGamePrefs.SelGameMode));
+            Tween_Upgrade.myScript.Upgrade_In(PlayerPrefs.GetInt(MyGamePrefs.SelGameMode));
         }
         else
         {
@@ -638,7 +638,7 @@ public class Tween_TournamentMode : MonoBehaviour
             ModeTournament.CurrentTheme = 2;
             ModeTournament.CurrentLevel = levelno;
             this.TournamentOut();
-            tween_UpgradeNew.myScript.Upgrade_In(PlayerPrefs.GetInt(MyGamePrefs.SelGameMode));
+            Tween_Upgrade.myScript.Upgrade_In(PlayerPrefs.GetInt(MyGamePrefs.SelGameMode));
         }
         else
         {
@@ -655,7 +655,7 @@ public class Tween_TournamentMode : MonoBehaviour
             ModeTournament.CurrentTheme = 3;
             ModeTournament.CurrentLevel = levelno;
             this.TournamentOut();
-            tween_UpgradeNew.myScript.Upgrade_In(PlayerPrefs.GetInt(MyGamePrefs.SelGameMode));
+            Tween_Upgrade.myScript.Upgrade_In(PlayerPrefs.GetInt(MyGamePrefs.SelGameMode));
         }
         else
         {

@@ -344,7 +344,7 @@ public class UpgradeManager : MonoBehaviour
 
 				MyGamePrefs.DeductXp(PlayerPrice[Sel_TempPlayer-1]);
 
-				tween_UpgradeNew.myScript.checkPlayerLockBtn();
+				Tween_Upgrade.myScript.checkPlayerLockBtn();
 			}
 			else
 			{
@@ -391,7 +391,7 @@ public class UpgradeManager : MonoBehaviour
 
 			print(JersyValue+" JersyValue ");
 			CheckJersy_Items();
-			tween_UpgradeNew.myScript.checkShirtLockBtn();
+			Tween_Upgrade.myScript.checkShirtLockBtn();
 		}
 		else
 		{
@@ -458,7 +458,7 @@ public class UpgradeManager : MonoBehaviour
 			
 			CheckShort_Items();
 			MyGamePrefs.DeductXp(Price_ItemShortPrice[ShortValue-1]);
-			tween_UpgradeNew.myScript.checkShotLockBtn();
+			Tween_Upgrade.myScript.checkShotLockBtn();
 		}
 		else
 		{
@@ -516,7 +516,7 @@ public class UpgradeManager : MonoBehaviour
 			
 			CheckShoe_Items();
 			MyGamePrefs.DeductXp(Price_ItemShoePrice[ShoeValue-1]);
-			tween_UpgradeNew.myScript.checkShoesLockBtn();
+			Tween_Upgrade.myScript.checkShoesLockBtn();
 		}
 		else
 		{
@@ -579,7 +579,7 @@ public class UpgradeManager : MonoBehaviour
 			
 			CheckBand_Items();
 			MyGamePrefs.DeductXp(Price_ItemBandPrice[BandValue-1]);
-			tween_UpgradeNew.myScript.checkBandsLockBtn();
+			Tween_Upgrade.myScript.checkBandsLockBtn();
 		}
 		else
 		{

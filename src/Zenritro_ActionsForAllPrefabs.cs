@@ -70,7 +70,7 @@ public class Zenritro_ActionsForAllPrefabs : MonoBehaviour
 
     public void RateGame()
     {
-        RatePopup.Instance.Open(GameConfigs2018.gameName, GameConfigs2018.rateMessage);
+        FeedBackPopup.Instance.Open(GameConfigs2018.gameName, GameConfigs2018.rateMessage);
     }
 
     void setMgCount()

@@ -77,7 +77,7 @@ public class multiplayerTweenNew : MonoBehaviour
 
         }
 
-        tween_UpgradeNew.myScript.themeBG.SetActive(false);
+        Tween_Upgrade.myScript.themeBG.SetActive(false);
         Tween_Menu.myScript.fademeNow(true);
         Tween_Menu.myLastPageIs = "multiplayer";
         iTween.MoveTo(topPatch.gameObject, iTween.Hash("y", 590, "time", 0.4f, "islocal", true, "delay", 0.2, "easetype", iTween.EaseType.easeInOutSine));

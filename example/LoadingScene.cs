@@ -1,0 +1,9 @@
+// Scene LoadingScene, built as the scene file would hold it.
+using UnityEngine;
+
+public static class LoadingScene
+{
+	public static void Build()
+	{
+	}
+}
