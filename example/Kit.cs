@@ -33,7 +33,8 @@ public static class Kit
 	/// <summary>
 	/// Fills the null object fields of a component as a scene's inspector would: a GameObject or
 	/// component field gets a child object named after the field, an asset field (sprite, material,
-	/// clip...) a blank asset, an array DefaultCount of them. Specs change that per field:
+	/// clip...) a blank asset, an array DefaultCount of them; private [SerializeField] fields too, as the
+	/// inspector shows them. Specs change that per field:
 	/// "Field:3" (array length), "Field+Text+Button" (components on the new objects), "Field!"
 	/// (created inactive), "-Field" (left empty).
 	/// </summary>
@@ -53,8 +54,9 @@ public static class Kit
 			if (head.Length > 1) counts[head[0]] = int.Parse(head[1]);
 			if (plus.Length > 1) extras[head[0]] = plus.Skip(1).Select(TypeNamed).ToArray();
 		}
-		foreach (var f in c.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public))
+		foreach (var f in c.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
 		{
+			if (!f.IsPublic && !f.IsDefined(typeof(SerializeField), false)) continue;
 			if (skip.Contains(f.Name) || f.DeclaringType.Assembly != c.GetType().Assembly || f.DeclaringType.Namespace != null && f.DeclaringType.Namespace.StartsWith("UnityEngine")) continue;
 			var ft = f.FieldType;
 			extras.TryGetValue(f.Name, out var ex);
@@ -73,7 +75,7 @@ public static class Kit
 		return c;
 	}
 
-	static bool Fillable(Type t) { return typeof(UnityEngine.Object).IsAssignableFrom(t) && !typeof(MonoBehaviour).IsAssignableFrom(t) || t == typeof(Transform); }
+	static bool Fillable(Type t) { return typeof(UnityEngine.Object).IsAssignableFrom(t) && (!typeof(MonoBehaviour).IsAssignableFrom(t) || t.Namespace == "UnityEngine.UI") || t == typeof(Transform); }
 
 	public static UnityEngine.Object Make(Type t, string name, GameObject parent, Type[] extras = null, bool inactive = false)
 	{

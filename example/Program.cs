@@ -129,8 +129,10 @@ public static class Program
 
 	static string Show()
 	{
-		var texts = Engine.Objects.Where(g => g.activeInHierarchy).SelectMany(g => g.GetComponents<Text>())
+		var texts = Engine.Objects.Where(g => g.activeInHierarchy && g.transform.lossyScale.x != 0f && g.transform.lossyScale.y != 0f).SelectMany(g => g.GetComponents<Text>())
 			.Where(t => !string.IsNullOrEmpty(t.text)).Select(t => t.name + "=\"" + t.text + "\"");
-		return "scene " + SceneManager.GetActiveScene().name + ", XP " + PlayerPrefs.GetInt(MyGamePrefs.TotalXp) + "\n  " + string.Join("\n  ", texts);
+		var sounds = Engine.Objects.SelectMany(g => g.GetComponents<AudioSource>()).Where(a => a.isPlaying).Select(a => a.name);
+		return "scene " + SceneManager.GetActiveScene().name + ", XP " + PlayerPrefs.GetInt(MyGamePrefs.TotalXp) + ", sound " + (AudioListener.volume > 0f ? "on" : "off")
+			+ " playing [" + string.Join(", ", sounds) + "]\n  " + string.Join("\n  ", texts);
 	}
 }

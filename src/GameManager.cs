@@ -614,6 +614,7 @@ public class GameManager : MonoBehaviour
     public void SetPlayerPosition()
     {
         DummyChar.gameObject.SetActive(false);
+        Tween_Contrl.myScript.Controls_In();
 
         Is_ReadyToSwipe = true;
 

@@ -83,7 +83,7 @@ public class MenuManager : MonoBehaviour
 		print("load game..." + MyGamePrefs.LoadingScene);
 		// Only the multiplayer mode uses its own scene; every other mode shares GamePlay.
 		// SceneName is set before the Loading scene is requested.
-		if(PlayerPrefs.GetInt(MyGamePrefs.SelGameMode) == ((int)GameManager.GameModes.ModeMultiplayer))
+		if(PlayerPrefs.GetInt(MyGamePrefs.SelGameMode) == 7)
 		{
 			LoadingManager.SceneName = "Multiplayer_gameplay";
 		}

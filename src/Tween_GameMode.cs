@@ -168,5 +168,6 @@ public class Tween_GameMode : MonoBehaviour
 
     public void ModeSel_Out()
     {
+        ModeSelPage_Out();
     }
 }

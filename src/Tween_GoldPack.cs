@@ -135,8 +135,6 @@ public class Tween_GoldPack : MonoBehaviour
 			}
 			else if(Value == 1)
 			{
-					// Menu_InFast has an empty body, so coming back to the main menu brings up no
-					// screen.
 					Tween_Menu.myScript.Menu_InFast();
 			}
 			else if(Value == 2)

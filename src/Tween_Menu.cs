@@ -427,6 +427,7 @@ public class Tween_Menu : MonoBehaviour
 
     public void Menu_InFast()
     {
+        Menu_In();
     }
 
     /// <summary>

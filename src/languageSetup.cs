@@ -219,7 +219,7 @@ public class languageSetup : MonoBehaviour
 		if(index==-1)
 		{
 			UnityEngine.Debug.LogError("Language not found");
-			return;
+			index=languagesList.IndexOf("english")+1;
 		}
 		// Keeps the selected column, because index can be overwritten later.
 		selectedLanguageIndex = index;
@@ -242,8 +242,8 @@ public class languageSetup : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Returns an empty string for unknown keys. AllAttributes stays null until setLanguage finds a
-	/// language, so a call before that throws.
+	/// Returns an empty string for unknown keys. AllAttributes stays null until setLanguage has run,
+	/// so a call before that throws.
 	/// </summary>
 	public string getTxtFromXml(string attributeValue)
 	{

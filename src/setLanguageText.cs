@@ -104,14 +104,14 @@ public class setLanguageText : MonoBehaviour {
 
 
 				// Clamps column-1 into the fonts array, so column 1 uses font 0.
-				int fontVal=Mathf.Clamp(languageSetup.langObj.index-1,0,languageSetup.langObj.LanguageFonts.Length-1);
+				int fontVal=Mathf.Clamp(languageSetup.langObj.selectedLanguageIndex-1,0,languageSetup.langObj.LanguageFonts.Length-1);
 
-				if(languageSetup.langObj.index==1 && isButton)
+				if(languageSetup.langObj.selectedLanguageIndex==1 && isButton)
 				{
 					txtRef.font=languageSetup.langObj.buttonsFont;
 
 				}
-			else if(languageSetup.langObj.index==1 && !isButton)
+			else if(languageSetup.langObj.selectedLanguageIndex==1 && !isButton)
 				{
 					txtRef.font=languageSetup.langObj.LanguageFonts[fontVal];
 					

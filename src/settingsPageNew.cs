@@ -116,5 +116,6 @@ public class settingsPageNew : MonoBehaviour
 			powerBarRight.gameObject.SetActive(true);
 			powerBarLeft.gameObject.SetActive(false);
 		}
+		Tween_Contrl.direction = PlayerPrefs.GetString(powerPlacement);
 	}
 }
