@@ -2,8 +2,8 @@
 using System;
 using System.Collections;
 using System.Globalization;
-using System.Reflection;
 using UnityEngine;
+using UnityEngine.UI;
 
 /// <summary>
 /// Each call adds an iTween component to the target; its Update waits out "delay", then moves the
@@ -448,17 +448,22 @@ public class iTween : MonoBehaviour
 
 	#region Alpha
 
-	// FadeTo changes every "color" (a Color field or property) of the object's components and of
-	// their "material", and the same on its children, as iTween's includechildren default does.
-	// With nothing coloured the alpha is kept in the alpha field.
+	// FadeTo sets the alpha of the colours on the object and its children (iTween's includechildren
+	// default): GUIText, UI Graphic, SpriteRenderer and TextMesh colours, and every material of
+	// other renderers. With nothing coloured the alpha is only kept in the alpha field.
 
 	float ReadAlpha()
 	{
 		foreach (Component c in gameObject.GetComponentsInChildren<Component>(true))
 		{
-			if (c is iTween) continue;
-			object holder = ColorHolder(c, out MemberInfo m);
-			if (holder != null) return ((Color)Get(m, holder)).a;
+			switch (c)
+			{
+				case GUIText t: return t.color.a;
+				case Graphic g: return g.color.a;
+				case SpriteRenderer sr: return sr.color.a;
+				case TextMesh tm: return tm.color.a;
+				case Renderer r when r.sharedMaterial != null: return r.material.color.a;
+			}
 		}
 		return alpha;
 	}
@@ -468,36 +473,27 @@ public class iTween : MonoBehaviour
 		alpha = a;
 		foreach (Component c in gameObject.GetComponentsInChildren<Component>(true))
 		{
-			if (c is iTween) continue;
-			object holder = ColorHolder(c, out MemberInfo m);
-			if (holder == null) continue;
-			Color col = (Color)Get(m, holder);
-			col.a = a;
-			if (m is PropertyInfo p) p.SetValue(holder, col); else ((FieldInfo)m).SetValue(holder, col);
+			switch (c)
+			{
+				case GUIText t: t.color = WithAlpha(t.color, a); break;
+				case Graphic g: g.color = WithAlpha(g.color, a); break;
+				case SpriteRenderer sr: sr.color = WithAlpha(sr.color, a); break;
+				case TextMesh tm: tm.color = WithAlpha(tm.color, a); break;
+				case Renderer r:
+					foreach (Material m in r.materials)
+					{
+						if (m != null) m.color = WithAlpha(m.color, a);
+					}
+					break;
+			}
 		}
 	}
 
-	static object ColorHolder(object o, out MemberInfo member)
+	static Color WithAlpha(Color c, float a)
 	{
-		member = ColorMember(o.GetType(), "color", typeof(Color));
-		if (member != null) return o;
-		MemberInfo mat = ColorMember(o.GetType(), "material", null);
-		object material = mat != null ? Get(mat, o) : null;
-		member = material != null ? ColorMember(material.GetType(), "color", typeof(Color)) : null;
-		return member != null ? material : null;
+		c.a = a;
+		return c;
 	}
-
-	static MemberInfo ColorMember(Type t, string name, Type type)
-	{
-		const BindingFlags flags = BindingFlags.Public | BindingFlags.Instance;
-		PropertyInfo p = t.GetProperty(name, flags);
-		if (p != null && p.CanRead && (type == null || p.PropertyType == type && p.CanWrite)) return p;
-		FieldInfo f = t.GetField(name, flags);
-		if (f != null && (type == null || f.FieldType == type)) return f;
-		return null;
-	}
-
-	static object Get(MemberInfo m, object o) { return m is PropertyInfo p ? p.GetValue(o) : ((FieldInfo)m).GetValue(o); }
 
 	#endregion
 }
