@@ -577,17 +577,19 @@ namespace UnityEngine
 		public void Stop() { foreach (var s in states.Values) s.enabled = false; }
 	}
 
-	// ---- IMGUI (OnGUI is not run; these only let OnGUI code compile and do nothing) ----
+	// ---- IMGUI (OnGUI runs once a frame, after LateUpdate; nothing is drawn) ----
 	public sealed class GUILayoutOption { }
 	public static class GUI
 	{
+		/// <summary>Host: the label of the button clicked in the next OnGUI pass (cleared after it).</summary>
+		public static string clicked;
 		public static void Label(Rect position, string text) { }
-		public static bool Button(Rect position, string text) { return false; }
+		public static bool Button(Rect position, string text) { return text == clicked; }
 	}
 	public static class GUILayout
 	{
 		public static void Label(string text, params GUILayoutOption[] options) { }
-		public static bool Button(string text, params GUILayoutOption[] options) { return false; }
+		public static bool Button(string text, params GUILayoutOption[] options) { return text == GUI.clicked; }
 		public static void BeginHorizontal(params GUILayoutOption[] options) { }
 		public static void EndHorizontal() { }
 		public static void BeginVertical(params GUILayoutOption[] options) { }

@@ -535,7 +535,7 @@ namespace UnityEngine
 		}
 		static void Phase(string method) { foreach (var b in Running().ToList()) if (b.isActiveAndEnabled) Call(b, method); }
 
-		/// <summary>Runs one frame: Start, FixedUpdate steps, Update, Invoke timers, coroutines, LateUpdate, end of frame.</summary>
+		/// <summary>Runs one frame: Start, FixedUpdate steps, Update, Invoke timers, coroutines, LateUpdate, OnGUI, end of frame.</summary>
 		public static void Step()
 		{
 			Time.Advance(FrameTime);
@@ -553,6 +553,8 @@ namespace UnityEngine
 			}
 			RunCoroutines(false);
 			Phase("LateUpdate");
+			Phase("OnGUI");
+			GUI.clicked = null;
 			RunCoroutines(true);
 			foreach (var kv in pendingDestroy.Where(p => p.Key <= Time.time).ToList()) { pendingDestroy.Remove(kv); DestroyNow(kv.Value); }
 			Input.EndFrame();
