@@ -69,17 +69,25 @@ public static class MenuScene
 		var ballPage = Page<Tween_BallSel>("BallPage");
 		manager.courtsel = ballPage;
 		Collapse(ballPage.Ttl, ballPage.Btn_Back, ballPage.Btn_MG, ballPage.Panel, ballPage.BallList);
-		var balls = Kit.Fill(ballPage.BallList.AddComponent<BallUpgrade>(), "Btn_Buy:10", "PricePanel:10+Text", "PlayerBall+MeshRenderer", "Mat_Ball:10", "Btn_USE:10+Image");
+		var balls = Kit.Fill(ballPage.BallList.AddComponent<BallUpgrade>(), "Btn_Buy:10", "PricePanel:10+Text", "PlayerBall:6+MeshRenderer", "Mat_Ball:10", "Btn_USE:10+Image");
 		balls.Ball_Price = Enumerable.Range(0, 10).Select(i => i * 500).ToArray();
 		foreach (var use in balls.Btn_USE) { Kit.Add<Text>("Text", use); Kit.Obj("Tick", use); }
 		Page<Tween_Upgrade>("UpgradePage");
-		var upgrade = Page<UpgradeManager>("UpgradeManager");
+		var upgrade = Page<UpgradeManager>("UpgradeManager", "Mat_Jersy:6", "Mat_Short:6", "Mat_Shoe:6", "Mat_Band:6");
 		upgrade.PlayerPrice = new[] { 0, 5000, 10000, 15000, 20000 };
 		upgrade.Price_ItemJersy = upgrade.Price_ItemShortPrice = upgrade.Price_ItemShoePrice = upgrade.Price_ItemBandPrice = new[] { 0, 1000, 2000, 3000, 4000, 5000 };
 		foreach (var player in upgrade.Players)
 			Kit.Add<SkinnedMeshRenderer>("Body", player).sharedMaterials = Enumerable.Range(0, 5).Select(i => new Material { name = "Outfit" + i }).ToArray();
+		// Each skin has its own colour, so where it went can be seen.
+		foreach (var set in new[] { upgrade.Mat_Jersy, upgrade.Mat_Short, upgrade.Mat_Shoe, upgrade.Mat_Band, balls.Mat_Ball })
+			for (int i = 0; i < set.Length; i++) set[i].color = new Color(i / 10f, 1f, 1f);
+		// The skins the shop shows, carried into play.
+		var skins = Kit.Add<CharacterMat_Load>("CharacterMat_Load");
+		skins.Characters = upgrade.Players.Select(p => p.transform.Find("Body").gameObject).ToArray();
+		skins.Balls = balls.PlayerBall;
+		Kit.Fill(skins, "Ball_Mat:6");
 		Page<Tween_CourtSel>("CourtPage");
-		Page<CourtSelManager>("CourtSelManager", "ThemeObj:4", "Buy_Btns:4", "PricePanel:4", "AvailPanel:4").CourtPrice =
+		Page<CourtSelManager>("CourtSelManager", "ThemeObj:4", "Buy_Btns:4", "PricePanel:4+Text", "AvailPanel:4").CourtPrice =
 			new[] { Vector2.zero, new Vector2(5000, 0), new Vector2(10000, 0), new Vector2(20000, 0) };
 
 		var store = Page<Tween_Store>("StorePage");
@@ -117,7 +125,7 @@ public static class MenuScene
 		foreach (var side in new[] { "P", "L" }) { Label(Of(exit, "btnY" + side), "yes"); Label(Of(exit, "btnN" + side), "no"); }
 
 		Page<FeedBackPopup>("FeedBackPopup", "Buttons:2");
-		Kit.Fill(Kit.Obj("PlatformButtons", ui, typeof(Button)).AddComponent<Zenritro_ActionsForAllPrefabs>(), "mGamesLabel+Text");
+		Kit.Fill(Kit.Obj("PlatformButtons", ui, typeof(Button)).AddComponent<Zenritro_ActionsForAllPrefabs>(), "mGamesLabel+Text", "-googleSignObj").thisVideoType = GTARewardType.videoRewardCoins;
 		var board = Page<LBTracker>("LeaderboardPage");
 		board.profileobj = Enumerable.Range(0, 20).Select(i => Kit.Obj("Row" + i, board.content)).ToArray();
 		foreach (var row in board.profileobj) { Kit.Obj("Rank", row, typeof(Text)); Kit.Obj("Name", row, typeof(Text)); Kit.Obj("Score", row, typeof(Text)); Kit.Obj("Flag", row, typeof(Image)); }
@@ -130,6 +138,9 @@ public static class MenuScene
 		Label(menu.startBtn_New, "play"); Label(menu.connectBtn_New, "connect"); Label(menu.settingsBtn_New, "settings");
 		Label(menu.leaderBtn_New, "leaderboard"); Label(menu.accheveBtn_New, "achievements"); Label(menu.giftbox, "free_gift");
 		Label(menu.popnameenter, "enter_name", "ok");
+		// The sign-in button: a prefab of its own whose label shows the sign-in state.
+		menu.signInBtn_New.AddComponent<Button>();
+		menu.signInBtn_New.AddComponent<Zenritro_ActionsForAllPrefabs>().googleSignObj = Kit.Add<Text>("SignInLabel", menu.signInBtn_New);
 	}
 
 	static T Page<T>(string name, params string[] specs) where T : Component { return Kit.Fill(Kit.Add<T>(name, ui), specs); }

@@ -35,7 +35,7 @@ public static class Program
 	{
 		Application.quitting += () => Quit = true;
 		Start();
-		Console.WriteLine("Scene " + SceneManager.GetActiveScene().name + ". Commands: tap Type.Method [arg] | type Object text | swipe x1 y1 x2 y2 | contact NameOrTag | key Escape | wait N | show | quit");
+		Console.WriteLine("Scene " + SceneManager.GetActiveScene().name + ". Commands: tap [Object/]Type.Method [arg] | type Object text | swipe x1 y1 x2 y2 | contact NameOrTag | key Escape | wait N | show | quit");
 		string line;
 		while (!Quit && (line = Console.ReadLine()) != null)
 		{
@@ -71,14 +71,16 @@ public static class Program
 		return all.FirstOrDefault(c => c.gameObject.activeInHierarchy) ?? all.FirstOrDefault();
 	}
 
-	/// <summary>tap Type.Method [arg]: what a Button's OnClick does, calling a public method of a component in the scene.</summary>
+	/// <summary>tap [Object/]Type.Method [arg]: what a Button's OnClick does, calling a public method of a component in the scene (on that object if named).</summary>
 	static string Tap(string rest)
 	{
 		var words = rest.Split(' ', 2);
+		var on = words[0].Contains('/') ? words[0].Substring(0, words[0].IndexOf('/')) : null;
+		words[0] = words[0].Substring(words[0].IndexOf('/') + 1);
 		var dot = words[0].LastIndexOf('.');
 		var type = Kit.TypeNamed(words[0].Substring(0, dot));
 		var method = words[0].Substring(dot + 1);
-		var target = Find<Component>(c => type.IsInstanceOfType(c)) ?? throw new Exception("no " + type.Name + " in scene");
+		var target = Find<Component>(c => type.IsInstanceOfType(c) && (on == null || c.name == on)) ?? throw new Exception("no " + type.Name + " in scene");
 		var m = type.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.Static).Where(x => x.Name == method)
 			.OrderBy(x => x.GetParameters().Length == (words.Length > 1 ? 1 : 0) ? 0 : 1).First();
 		var ps = m.GetParameters();

@@ -284,8 +284,8 @@ public class BasketMultiPlayerManager : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Starts the race once, whichever of the theme RPC and the computer fallback comes first: the
-	/// entry fee is paid, scores and clock reset, and the player placed for the first ball.
+	/// Starts the race once, whichever of the theme RPC and the computer fallback comes first: scores
+	/// and clock reset, and the player placed for the first ball.
 	/// </summary>
 	public void RequestToStartRace()
 	{
@@ -306,7 +306,6 @@ public class BasketMultiPlayerManager : MonoBehaviour
 			game.Courts[i].SetActive(i == game.SelectedCourt - 1);
 		}
 
-		PayEntryFee();
 		_mopScore = 0;
 		ScoreManager.myScript.UpdateOpScore();
 		raceTimeLeft = RaceTime;
@@ -330,22 +329,6 @@ public class BasketMultiPlayerManager : MonoBehaviour
 		else
 		{
 			game.AiPlayerObj.SetActive(false);
-		}
-	}
-
-	/// <summary>
-	/// The entry fee of the chosen room is paid as the race starts; MultiplayerLevelComplete pays
-	/// twice it back on a win and deducts nothing itself.
-	/// </summary>
-	void PayEntryFee()
-	{
-		int room = multiplayerTweenNew.heroRoomNumber;
-		// The room page belongs to the menu scene, which is unloaded by now; like
-		// MultiplayerLevelComplete this reads its fees anyway, so the reference is compared as a
-		// plain object rather than with Unity's destroyed-is-null test.
-		if (room > 0 && (object)multiplayerTweenNew.myScript != null && room <= multiplayerTweenNew.myScript.multiplayerentryFees.Length)
-		{
-			MyGamePrefs.DeductXp(multiplayerTweenNew.myScript.multiplayerentryFees[room - 1]);
 		}
 	}
 

@@ -28,7 +28,8 @@ public class CharacterMat_Load : MonoBehaviour {
 		}
 	}
 	void Start () {
-	
+		// The renderers' own materials are kept, so the skins chosen later in the shop are carried too.
+		LoadMat();
 	}
 	
 	void Update () {

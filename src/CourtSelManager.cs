@@ -1,4 +1,5 @@
 using UnityEngine;
+using UnityEngine.UI;
 
 public class CourtSelManager : MonoBehaviour {
 	
@@ -88,17 +89,49 @@ public class CourtSelManager : MonoBehaviour {
 		}
 	}
 	
+	/// <summary>
+	/// Value is the 0-based court on screen while it is locked (10 when none is): that court shows its
+	/// buy button and XP price in place of Next, and every unlocked court its available panel.
+	/// </summary>
 	public void CheckBuy(int Value)
 	{
+		for(int i=0;i<ThemeObj.Length;i++)
+		{
+			bool locked = i==Value && UnlckdTheme[i]!='1';
+			Buy_Btns[i].SetActive(locked);
+			PricePanel[i].SetActive(locked);
+			PricePanel[i].GetComponentInChildren<Text>(true).text = "XP "+(int)CourtPrice[i].x;
+			AvailPanel[i].SetActive(UnlckdTheme[i]=='1');
+		}
+		Btn_Next.SetActive(Value>=ThemeObj.Length || UnlckdTheme[Value]=='1');
 	}
 	public void Next_Theme()
 	{
+		if(Count_Theme<ThemeObj.Length)
+		{
+			Count_Theme++;
+			CheckLock_Court(Count_Theme);
+			CheckCurrentTheme();
+		}
 	}
 	public void Back_Theme()
 	{
+		if(Count_Theme>1)
+		{
+			Count_Theme--;
+			CheckLock_Court(Count_Theme);
+			CheckCurrentTheme();
+		}
 	}
+	/// <summary>
+	/// Shows only the court on screen, Count_Theme (1-based).
+	/// </summary>
 	public void CheckCurrentTheme()
 	{
+		for(int i=0;i<ThemeObj.Length;i++)
+		{
+			ThemeObj[i].SetActive(i==Count_Theme-1);
+		}
 	}
 	public void LoadGame() 
 	{

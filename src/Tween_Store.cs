@@ -181,7 +181,7 @@ public class Tween_Store : MonoBehaviour
 
 	public void OnButtonClick(string _str)
 	{
-		// The five pack names fall through with no action here.
+		// Each pack name is the name of its eBUTTON_CALL_STATE.
 		if (_str == "Noads")
 		{
 			ExternalInterfaceHandler.Instance.OnExternalCallFromGame(eBUTTON_CALL_STATE.RemoveAds, string.Empty, null, eACHIEVEMENTS_STATE.None, eADS_STATE.None);
@@ -191,6 +191,7 @@ public class Tween_Store : MonoBehaviour
 		else if (_str == "MiniPack" || _str == "SuperPack" || _str == "ProPack" || _str == "Goldenpack" || _str == "Masterpack")
 
 		{
+			ExternalInterfaceHandler.Instance.OnExternalCallFromGame((eBUTTON_CALL_STATE)System.Enum.Parse(typeof(eBUTTON_CALL_STATE), _str), string.Empty, null, eACHIEVEMENTS_STATE.None, eADS_STATE.None);
 		}
 	}
 	void AddReward()

@@ -168,15 +168,9 @@ public static class Zenritro_Utils2018
 	}
 }
 
-/// <summary>Google Play Games: not signed in until signIn; achievements and leaderboards only log.</summary>
+/// <summary>Google Play Games (Social's platform, signed in by Social.localUser.Authenticate): achievements and leaderboards only log.</summary>
 public static class Zenritro_GPGManager
 {
-	public static void signIn()
-	{
-		Social.SetAuthenticated(true);
-		Debug.Log("GPG: signed in");
-	}
-
 	public static void signOut()
 	{
 		Social.SetAuthenticated(false);

@@ -1,4 +1,4 @@
-// Stand-in for Unity's UnityEngine.Social and UnityEngine.SocialPlatforms: no social platform, so authenticating fails.
+// Stand-in for Unity's UnityEngine.Social and UnityEngine.SocialPlatforms: the platform (the maker's Google Play Games) signs in locally.
 using System;
 using UnityEngine.SocialPlatforms;
 
@@ -10,7 +10,7 @@ namespace UnityEngine.SocialPlatforms
 		void Authenticate(Action<bool> callback);
 	}
 
-	/// <summary>The local player: signed out until a sign-in service (Zenritro_GPGManager.signIn) signs it in.</summary>
+	/// <summary>The local player: signed out until Authenticate, and again after Zenritro_GPGManager.signOut.</summary>
 	internal class LocalUser : ILocalUser
 	{
 		internal bool signedIn;
@@ -20,13 +20,14 @@ namespace UnityEngine.SocialPlatforms
 			get { return signedIn; }
 		}
 
-		/// <summary>No platform to reach: the attempt fails and the user stays as is.</summary>
+		/// <summary>The maker's Google Play Games platform, with no service behind it, accepts the sign-in.</summary>
 		public void Authenticate(Action<bool> callback)
 		{
-			Debug.Log("Social: no platform, authentication failed");
+			signedIn = true;
+			Debug.Log("Social: signed in");
 			if (callback != null)
 			{
-				callback(false);
+				callback(true);
 			}
 		}
 	}
