@@ -68,12 +68,16 @@ public static class MenuScene
 		// The ball shop lives in the ball page's list; its Start runs before UpgradeManager's, which reads it.
 		var ballPage = Page<Tween_BallSel>("BallPage");
 		manager.courtsel = ballPage;
-		Collapse(ballPage.Ttl, ballPage.Btn_Back, ballPage.Btn_MG, ballPage.Panel, ballPage.BallList);
+		// Each part opens along the axes BalSel_In scales.
+		Collapse(ballPage.Btn_Back);
+		Scale(new Vector3(1f, 0f, 1f), ballPage.Ttl, ballPage.Btn_MG);
+		Scale(new Vector3(0f, 1f, 1f), ballPage.Panel, ballPage.BallList);
 		var balls = Kit.Fill(ballPage.BallList.AddComponent<BallUpgrade>(), "Btn_Buy:10", "PricePanel:10+Text", "PlayerBall:6+MeshRenderer", "Mat_Ball:10", "Btn_USE:10+Image");
 		balls.Ball_Price = Enumerable.Range(0, 10).Select(i => i * 500).ToArray();
 		foreach (var use in balls.Btn_USE) { Kit.Add<Text>("Text", use); Kit.Obj("Tick", use); }
 		Page<Tween_Upgrade>("UpgradePage");
-		var upgrade = Page<UpgradeManager>("UpgradeManager", "Mat_Jersy:6", "Mat_Short:6", "Mat_Shoe:6", "Mat_Band:6");
+		var upgrade = Page<UpgradeManager>("UpgradeManager", "BuyText+Text", "Text_PriceCash+Text", "Mat_Jersy:6", "Mat_Short:6", "Mat_Shoe:6", "Mat_Band:6");
+		Under(upgrade, upgrade.BuyImage, "BuyText", "Text_PriceCash");
 		upgrade.PlayerPrice = new[] { 0, 5000, 10000, 15000, 20000 };
 		upgrade.Price_ItemJersy = upgrade.Price_ItemShortPrice = upgrade.Price_ItemShoePrice = upgrade.Price_ItemBandPrice = new[] { 0, 1000, 2000, 3000, 4000, 5000 };
 		foreach (var player in upgrade.Players)
@@ -97,7 +101,8 @@ public static class MenuScene
 			Kit.Add<Text>("Price", pack);
 		}
 		store.likeButton.transform.SetParent(store.likePack_New.transform, false);
-		Page<Tween_StorePopUp>("StorePopUp", "PopUpCamera+Camera", "AlphaObj+Image+AlphaScriptIsFrom");
+		// The "not enough XP" popup waits above the screen until PopUp_In slides it down.
+		Page<Tween_StorePopUp>("StorePopUp", "PopUpCamera+Camera", "AlphaObj+Image+AlphaScriptIsFrom").PopUpObj.transform.localPosition = new Vector3(0f, 600f, 0f);
 		Page<Tween_CashPack>("CashPackPage");
 		Page<Tween_GoldPack>("GoldPackPage");
 		Page<Tween_Options>("OptionsPage");
@@ -153,7 +158,8 @@ public static class MenuScene
 		foreach (var key in keys) Kit.Obj(key, parent, typeof(Text), typeof(setLanguageText));
 	}
 
-	static void Collapse(params GameObject[] parts) { foreach (var p in parts) p.transform.localScale = new Vector3(0f, 0f, 1f); }
+	static void Collapse(params GameObject[] parts) { Scale(new Vector3(0f, 0f, 1f), parts); }
+	static void Scale(Vector3 scale, params GameObject[] parts) { foreach (var p in parts) p.transform.localScale = scale; }
 
 	static GameObject Of(Component c, string field)
 	{
