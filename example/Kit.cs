@@ -73,7 +73,7 @@ public static class Kit
 		return c;
 	}
 
-	static bool Fillable(Type t) { return typeof(UnityEngine.Object).IsAssignableFrom(t) && !typeof(MonoBehaviour).IsAssignableFrom(t) || t == typeof(Transform); }
+	static bool Fillable(Type t) { return typeof(UnityEngine.Object).IsAssignableFrom(t) && (!typeof(MonoBehaviour).IsAssignableFrom(t) || t.Namespace == "UnityEngine.UI") || t == typeof(Transform); }
 
 	public static UnityEngine.Object Make(Type t, string name, GameObject parent, Type[] extras = null, bool inactive = false)
 	{

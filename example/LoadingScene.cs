@@ -5,5 +5,7 @@ public static class LoadingScene
 {
 	public static void Build()
 	{
+		Kit.Add<LoadingManager>("LoadingManager");
+		Kit.Fill(Kit.Add<AsyncLevelLoadingAnim>("AsyncLevelLoadingAnim"));
 	}
 }

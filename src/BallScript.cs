@@ -412,6 +412,7 @@ void stopsnd()
 
                     Text_EffectManager.myScript.Show_Effect1("" + ((2 + ScoreManager.myScript.CurrentBonusScore) * ScoreManager.myScript.FireBall2X * ScoreManager.myScript.MagicBall2X) + " pts!");
                     GameManager.myScript.TotalBaskets++;
+                    ScoreManager.myScript.TotalBonusScore = ScoreManager.myScript.TotalBonusScore + ScoreManager.myScript.CurrentBonusScore;
 
                     ScoreManager.myScript.CheckFireBar(0.3f);
                     PlayerPrefs.SetInt(MyGamePrefs.Total_Hoops, PlayerPrefs.GetInt(MyGamePrefs.Total_Hoops) + 1);

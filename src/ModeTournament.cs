@@ -338,14 +338,14 @@ public class ModeTournament : MonoBehaviour
 				tmp = true;
 				CurrentLevel++;
                 // Finishing level 20 of theme 1 or 2 unlocks the next theme; theme 3 unlocks
-                // nothing.
+                // nothing. The menu's tournament page is not loaded here; it reads the lock when it opens.
                 if(CurrentTheme == 1)
                 {
-					Tween_TournamentMode.myscript.UNLOCKTHEME2();
+					LevelLockers.UnLockTheme(2);
                 }
                 else if(CurrentTheme == 2)
 				{
-					Tween_TournamentMode.myscript.UNLOCKTHEME3();
+					LevelLockers.UnLockTheme(3);
 				}
 				b = true;
 			}

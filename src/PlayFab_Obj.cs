@@ -40,6 +40,7 @@ public class playfab_obj : MonoBehaviour
 		Debug.Log("Again logoing ");
 		mee = this;
 		PlayFabSettings.TitleId = my_PlayFabId;
+		Login(PlayFabSettings.TitleId);
 	}
 	void Update()
 	{

@@ -206,8 +206,8 @@ public class Tween_GOTrnmt : MonoBehaviour
                 iTween.MoveTo(pagebottom.gameObject, iTween.Hash("y", 50, "time", 0.5, "islocal", true, "delay", 0.43,
                                                                  "easetype", iTween.EaseType.easeOutBack));
             }
-            // CurrentLevel is 1-based while stars are stored 0-based, so every lookup and write
-            // subtracts 1.
+            // CheckScoreAndGoals has already raised CurrentLevel to the next level, so CurrentLevel - 1
+            // is the level just finished, 1-based as LevelLockers takes it.
             int PrevLevelStar = LevelLockers.GetLevelStars(ModeTournament.CurrentTheme, (ModeTournament.CurrentLevel - 1));
             print(PrevLevelStar + " prev stars");
             // Coins are awarded only when the new tier beats the stars already held. For example,
@@ -239,7 +239,8 @@ public class Tween_GOTrnmt : MonoBehaviour
             Baskets.text = " " + GameManager.myScript.TotalBaskets;
             Flawless.text = " " + GameManager.myScript.FlawlessCount;
             Bonus.text = " " + ScoreManager.myScript.TotalBonusScore;
-            Ratio.text = " " + Mathf.Round(GameManager.myScript.Ratio) + "%";
+            // The level's last basket ends play before GameManager.Ratio counts it, so this page's own ratio is shown.
+            Ratio.text = " " + ratio + "%";
             Btn_Retry.transform.GetChild(0).GetComponent<Text>().text = "NEXT";
 
             totalcoins.text = ("" + MyGamePrefs.Getcoins().ToString());

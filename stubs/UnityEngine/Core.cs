@@ -343,6 +343,8 @@ namespace UnityEngine
 		/// <summary>Clears every object, timer, PlayerPrefs and the clock: a fresh start of the program.</summary>
 		public static void Reset()
 		{
+			// Objects of the old run read as destroyed (Unity's null) through statics that still hold them.
+			foreach (var go in objects) { go.destroyed = true; foreach (var c in go.components) c.destroyed = true; }
 			objects.Clear(); invokes.Clear(); coroutines.Clear(); pendingDestroy.Clear(); Exceptions.Clear();
 			PlayerPrefs.DeleteAll();
 			Time.Reset(); Input.Reset(); Application.ResetState();
