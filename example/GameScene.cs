@@ -12,8 +12,8 @@ public static class GameScene
 	public static void Build(bool multiplayer)
 	{
 		// Creation order is Awake/Start order: what sets a static in Awake/Start comes before its readers.
+		// playfab_obj (its mee) comes from the menu's kept LanguageSetup object.
 		Kit.Fill(Kit.Add<SoundManager>("SoundManager"));
-		Kit.Add<playfab_obj>("playfab_obj").fabids = new string[20];
 		var levels = Kit.Add<AllLevelsData>("AllLevelsData");
 		// ModeTournament.Start reads the level table in the first frame: the menu's download (or its
 		// fallback to Resources) has left it ready by then; a scene entered first reads the fallback now.
@@ -44,14 +44,14 @@ public static class GameScene
 		var tut = Kit.Add<ModeTutorial>("ModeTutorial");
 		tut.BallCount = 1;
 		Kit.Fill(Kit.Add<HelpManager>("HelpManager"), "HelpHand!", "HelpArrow!", "HelpBarText!", "UpBar!", "Baskets:3+Image").Compl_TutObj.transform.localScale = new Vector3(0, 0, 1);
-		var ctrl = Kit.Fill(Kit.Add<Tween_Contrl>("Controls"));
-		// Each task popup's start button: the popup out, the mode started, the controls in.
-		var t1 = Task<Tween_TaskTrnmt>(); Start(t1.Btn_Start, t1.Task_Out, trn.StartTournment, ctrl.Controls_In);
-		var t2 = Task<Tween_ArcadeTask>(); Start(t2.Btn_Start, t2.Task_Out, arc.Start_Aracde, ctrl.Controls_In);
-		var t3 = Task<Tween_TaskTimeAttack>(); Start(t3.Btn_Start, t3.Task_Out, tim.Start_TimeAttack, ctrl.Controls_In);
-		var t4 = Task<Tween_TaskSingleBall>(); Start(t4.Btn_Start, t4.Task_Out, sgl.Start_SingleBall, ctrl.Controls_In);
-		var t5 = Task<Tween_Practice>(); Start(t5.Btn_Start, t5.Task_Out, prc.Start_Practise, ctrl.Controls_In);
-		var t6 = Task<Tween_Tutorial>(); Start(t6.Btn_Start, t6.Tutorial_Out, tut.Start_Tutorial, ctrl.Controls_In);
+		Kit.Fill(Kit.Add<Tween_Contrl>("Controls"));
+		// Each task popup's start button: the popup out, the mode started (which brings the controls in).
+		var t1 = Task<Tween_TaskTrnmt>(); Start(t1.Btn_Start, t1.Task_Out, trn.StartTournment);
+		var t2 = Task<Tween_ArcadeTask>(); Start(t2.Btn_Start, t2.Task_Out, arc.Start_Aracde);
+		var t3 = Task<Tween_TaskTimeAttack>(); Start(t3.Btn_Start, t3.Task_Out, tim.Start_TimeAttack);
+		var t4 = Task<Tween_TaskSingleBall>(); Start(t4.Btn_Start, t4.Task_Out, sgl.Start_SingleBall);
+		var t5 = Task<Tween_Practice>(); Start(t5.Btn_Start, t5.Task_Out, prc.Start_Practise);
+		var t6 = Task<Tween_Tutorial>(); Start(t6.Btn_Start, t6.Tutorial_Out, tut.Start_Tutorial);
 		Kit.Fill(Kit.Add<Tween_AskHelp>("Tween_AskHelp"), "PopUpCamera+Camera", "AlphaObj+Image+AlphaScriptIsFrom");
 
 		Kit.Add<Swipe>("Swipe").SwipeTime = 0.8f;

@@ -343,7 +343,6 @@ namespace UnityEngine
 		/// <summary>Clears every object, timer, PlayerPrefs and the clock: a fresh start of the program.</summary>
 		public static void Reset()
 		{
-			// Objects of the old run read as destroyed (Unity's null) through statics that still hold them.
 			foreach (var go in objects) { go.destroyed = true; foreach (var c in go.components) c.destroyed = true; }
 			objects.Clear(); invokes.Clear(); coroutines.Clear(); pendingDestroy.Clear(); Exceptions.Clear();
 			PlayerPrefs.DeleteAll();
@@ -537,7 +536,7 @@ namespace UnityEngine
 		}
 		static void Phase(string method) { foreach (var b in Running().ToList()) if (b.isActiveAndEnabled) Call(b, method); }
 
-		/// <summary>Runs one frame: Start, FixedUpdate steps, Update, Invoke timers, coroutines, LateUpdate, end of frame.</summary>
+		/// <summary>Runs one frame: Start, FixedUpdate steps, Update, Invoke timers, coroutines, LateUpdate, OnGUI, end of frame.</summary>
 		public static void Step()
 		{
 			Time.Advance(FrameTime);
@@ -555,6 +554,8 @@ namespace UnityEngine
 			}
 			RunCoroutines(false);
 			Phase("LateUpdate");
+			Phase("OnGUI");
+			GUI.clicked = null;
 			RunCoroutines(true);
 			foreach (var kv in pendingDestroy.Where(p => p.Key <= Time.time).ToList()) { pendingDestroy.Remove(kv); DestroyNow(kv.Value); }
 			Input.EndFrame();

@@ -109,10 +109,9 @@ public class GamePlayTests : GameTest
 		Assert.Empty(Engine.Exceptions);
 	}
 
-	/// <summary>A match picked on the tournament page (theme 1 unlocked as the menu's defaults leave it).</summary>
+	/// <summary>A match picked on the tournament page.</summary>
 	static void EnterLevel(int level)
 	{
-		LevelLockers.UnLockTheme(1);
 		ModeTournament.CurrentTheme = 1;
 		ModeTournament.CurrentLevel = level;
 		Enter(1);
@@ -122,6 +121,7 @@ public class GamePlayTests : GameTest
 	[Fact]
 	public void TournamentLevelCompletesWithStarsXpAndTheNextLevelUnlocked()
 	{
+		int xp = Xp;
 		EnterLevel(1); // 10 balls, score 6
 		Assert.Equal("Score 6 in 10 Balls", One<Tween_TaskTrnmt>().targetText.text);
 		Shot(Clean);
@@ -132,7 +132,7 @@ public class GamePlayTests : GameTest
 		var go = Tween_GOTrnmt.myScript;
 		Assert.Equal("LEVEL COMPLETE", go.gametitle.text);
 		Assert.Equal(" 100%", go.Ratio.text);
-		Assert.Equal(300, Xp);
+		Assert.Equal(xp + 300, Xp);
 		Assert.Equal(3, LevelLockers.GetLevelStars(1, 1));
 		Assert.Equal(0, LevelLockers.GetLocks(1)[1]);
 		Do("tap GameManager.Call_LoadScene_New this"); // NEXT: back to the tournament page
