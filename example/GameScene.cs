@@ -13,12 +13,22 @@ public static class GameScene
 	{
 		// Creation order is Awake/Start order: what sets a static in Awake/Start comes before its readers.
 		// playfab_obj (its mee) comes from the menu's kept LanguageSetup object.
-		Kit.Fill(Kit.Add<SoundManager>("SoundManager"));
+		// Each source has its clip: the music tracks loop, the effects are short.
+		foreach (var source in Kit.Fill(Kit.Add<SoundManager>("SoundManager")).GetComponentsInChildren<AudioSource>())
+		{
+			source.clip = new AudioClip { name = source.name, length = 1f };
+			source.loop = source.name == "playareasnd" || source.name == "atstartsnd" || source.name == "selectionpagesnd";
+			source.playOnAwake = false;
+		}
 		var levels = Kit.Add<AllLevelsData>("AllLevelsData");
 		// ModeTournament.Start reads the level table in the first frame: the menu's download (or its
 		// fallback to Resources) has left it ready by then; a scene entered first reads the fallback now.
 		if (!AllLevelsData.GameIsReadyToplay) levels.SendMessage("readLocalData");
-		if (multiplayer) { /* the multiplayer match's own objects go here, before GameManager */ }
+		if (multiplayer)
+		{
+			// Multiplayer_gameplay's own objects (BasketMultiPlayerManager, the Photon handlers, the AI
+			// shooter, MultiplayerLevelComplete) go here, before GameManager, whose Start reads them.
+		}
 
 		// ModeTournament.Start shows its level's panels in every mode; Tween_PlayArea.Start then sets the mode's own.
 		var trn = Kit.Add<ModeTournament>("ModeTournament");
