@@ -9,11 +9,10 @@ public class GamePlayTests : GameTest
 {
 	static readonly string[] Clean = { "HoopTrigger1", "HoopTrigger2" };
 
-	/// <summary>Enters GamePlay as MenuManager.LoadGame does, with the mode (and player) the menu stores; a fixed seed keeps the rolls the same.</summary>
+	/// <summary>Enters GamePlay as MenuManager.LoadGame does, with the mode the mode page stores; a fixed seed keeps the rolls the same.</summary>
 	static void Enter(int mode)
 	{
 		PlayerPrefs.SetInt(MyGamePrefs.SelGameMode, mode);
-		if (!PlayerPrefs.HasKey(MyGamePrefs.Selected_Player)) PlayerPrefs.SetInt(MyGamePrefs.Selected_Player, 1);
 		LoadingManager.SceneName = "GamePlay";
 		SceneManager.LoadScene("Loading");
 		Engine.Run(0.2f);
@@ -138,7 +137,7 @@ public class GamePlayTests : GameTest
 		Do("tap GameManager.Call_LoadScene_New this"); // NEXT: back to the tournament page
 		Do("wait 0.2");
 		Assert.Equal("Menu_new", Scene);
-		Assert.Equal("TOURNAMENT", GameManager.CommingFromPage);
+		Assert.True(Tween_TournamentMode.myscript.gameObject.activeSelf);
 		Assert.Empty(Engine.Exceptions);
 	}
 
