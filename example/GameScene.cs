@@ -12,7 +12,7 @@ public static class GameScene
 	public static void Build(bool multiplayer)
 	{
 		// Creation order is Awake/Start order: what sets a static in Awake/Start comes before its readers.
-		// playfab_obj (its mee) comes from the menu's kept LanguageSetup object.
+		// playfab_obj (its mee) comes from the menu's kept LanguageSetup object, CharacterMat_Load (the shop's skins) from the menu too.
 		// Each source has its clip: the music tracks loop, the effects are short.
 		foreach (var source in Kit.Fill(Kit.Add<SoundManager>("SoundManager")).GetComponentsInChildren<AudioSource>())
 		{
@@ -92,7 +92,6 @@ public static class GameScene
 		Kit.Add<Text>("Text", go.Btn_Retry);
 		Into(go.GOTrnmtObj, go);
 		Into(go.GOTrnmtObj, go, "Btn_Retry", "Btn_Menu");
-		Kit.Fill(Kit.Add<CharacterMat_Load>("CharacterMat_Load"));
 
 		var gm = Kit.Add<GameManager>("GameManager");
 		gm.PlayeAnimState = AnimState;

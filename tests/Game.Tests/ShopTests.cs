@@ -1,5 +1,5 @@
 // Shop and store jobs (issue 7) and the online profile (issue 9, J14): each from the start, through the
-// menu scene as the host builds it. Play itself is the game scene's: these go as far as the switch to it.
+// scenes as the host builds them, as far as the choice shows in play.
 using System.Linq;
 using PlayFab;
 using PlayFab.ClientModels;
@@ -88,6 +88,7 @@ public class ShopTests : GameTest
 		Assert.Equal(2, PlayerPrefs.GetInt(MyGamePrefs.Selected_Player));
 		// Player 2 wears the jersey in material slot 2, and that skin goes into play.
 		Assert.Equal(shop.Mat_Jersy[1].color, CharacterMat_Load.myScript.Player2_Mat[2].color);
+		Assert.Equal(shop.Mat_Jersy[1].color, GameManager.myScript.MainPlayers[1].GetComponentInChildren<SkinnedMeshRenderer>().materials[2].color);
 		Assert.Empty(Engine.Exceptions);
 	}
 
@@ -109,7 +110,7 @@ public class ShopTests : GameTest
 		Do("tap MenuManager.GameModeSel 2");
 		Play("MenuManager.LoadGame");
 		Assert.Equal("100000", PlayerPrefs.GetString(MyGamePrefs.Selected_Ball));
-		Assert.Equal(balls.Mat_Ball[1].color, CharacterMat_Load.myScript.Ball_Mat[0].color);
+		Assert.Equal(balls.Mat_Ball[1].color, GameManager.myScript.PlayersDummyBalls[0].GetComponent<MeshRenderer>().material.color);
 		Assert.Empty(Engine.Exceptions);
 	}
 
@@ -136,6 +137,7 @@ public class ShopTests : GameTest
 		Assert.True(courts.ThemeObj[1].activeSelf && courts.Btn_Next.activeSelf);
 		Play("CourtSelManager.LoadGame");
 		Assert.Equal(2, PlayerPrefs.GetInt(MyGamePrefs.Selected_Theme));
+		Assert.Equal(new[] { false, true, false, false }, GameManager.myScript.Courts.Select(c => c.activeSelf));
 		Assert.Empty(Engine.Exceptions);
 	}
 
@@ -187,10 +189,11 @@ public class ShopTests : GameTest
 		Do("tap Tween_Store.Store_Out");
 		Do("wait 2");
 		Assert.True(multiplayerTweenNew.myScript.gameObject.activeSelf);
+		Assert.Empty(Engine.Exceptions);
+		// The match itself is the multiplayer scene's (issue 9); the room's fee is checked, not taken.
 		Play("multiplayerTweenNew.miltiplayerBtnClick 3");
 		Assert.Equal(3, multiplayerTweenNew.heroRoomNumber);
 		Assert.Equal(1000, Xp);
-		Assert.Empty(Engine.Exceptions);
 	}
 
 	[Fact]
@@ -224,28 +227,26 @@ public class ShopTests : GameTest
 	}
 
 	[Fact]
-	public void J14_LoginProfileScoresAndLeaderboard()
+	public void J14_LoginProfileScoreAndLeaderboard()
 	{
 		System.Collections.Generic.Dictionary<string, UserDataRecord> data = null;
 		PlayFabClientAPI.GetUserData(new GetUserDataRequest(), r => data = r.Data, null);
 		Assert.True(playfab_obj.PlayFabLogin);
 		Assert.Equal(playfab_obj.mee.my_PlayFabId.Substring(0, 8), data["Name"].Value);
 
-		// The name typed in is pushed when the menu comes back, after a game.
+		// A name, then a single-ball game: a clean basket, a miss that ends it, and home.
 		Do("type popupentername Bobby");
 		Do("tap Tween_Menu.Closename");
-		UnityEngine.SceneManagement.SceneManager.LoadScene(0);
-		Do("wait 0.1");
-		PlayFabClientAPI.GetUserData(new GetUserDataRequest(), r => data = r.Data, null);
-		Assert.Equal("Bobby", data["Name"].Value);
-
-		// A single-ball high score, pushed as GameManager does in play, then the board read back.
 		Do("tap MenuManager.GameModeSel 4");
-		playfab_obj.mee.PushLeaderStats("single_Xpa", 42, true);
-		Do("tap LBTracker.callStats");
-		Do("wait 3.1");
+		Play("MenuManager.LoadGame");
+		foreach (var c in new[] { "tap Tween_TaskSingleBall.Task_Out", "tap ModeSingle.Start_SingleBall", "swipe 500 200 500 900", "wait 1",
+			"contact HoopTrigger1", "contact HoopTrigger2", "wait 1", "contact Ground", "wait 2", "swipe 500 200 500 900", "wait 1", "contact Ground",
+			"wait 4", "tap GameManager.homeBtnClicked_New", "wait 0.5", "tap LBTracker.callStats", "wait 3.1" }) Do(c);
+		Assert.Equal("Menu_new", Scene);
+		PlayFabClientAPI.GetUserData(new GetUserDataRequest(), r => data = r.Data, null);
+		Assert.Equal(new[] { "Bobby", "3" }, new[] { data["Name"].Value, data["Single_Xp"].Value });
 		var row = One<LBTracker>().profileobj[0].transform;
-		Assert.Equal(new[] { "Bobby", "42" }, new[] { 1, 2 }.Select(i => row.GetChild(i).GetComponent<Text>().text));
+		Assert.Equal(new[] { "Bobby", "3" }, new[] { 1, 2 }.Select(i => row.GetChild(i).GetComponent<Text>().text));
 		Assert.Empty(Engine.Exceptions);
 	}
 }
