@@ -1,5 +1,6 @@
 // Scenes GamePlay and Multiplayer_gameplay, built as the scene files would hold them.
 using System.Linq;
+using System.Reflection;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;
@@ -24,11 +25,9 @@ public static class GameScene
 		// ModeTournament.Start reads the level table in the first frame: the menu's download (or its
 		// fallback to Resources) has left it ready by then; a scene entered first reads the fallback now.
 		if (!AllLevelsData.GameIsReadyToplay) levels.SendMessage("readLocalData");
-		if (multiplayer)
-		{
-			// Multiplayer_gameplay's own objects (BasketMultiPlayerManager, the Photon handlers, the AI
-			// shooter, MultiplayerLevelComplete) go here, before GameManager, whose Start reads them.
-		}
+		// Multiplayer_gameplay's own objects go here, before GameManager, whose Start reads them; the AI
+		// shooter's objects are GameManager's fields (AiShooter, below).
+		if (multiplayer) Multiplayer();
 
 		// ModeTournament.Start shows its level's panels in every mode; Tween_PlayArea.Start then sets the mode's own.
 		var trn = Kit.Add<ModeTournament>("ModeTournament");
@@ -95,6 +94,7 @@ public static class GameScene
 		Kit.Fill(Kit.Add<CharacterMat_Load>("CharacterMat_Load"));
 
 		var gm = Kit.Add<GameManager>("GameManager");
+		if (multiplayer) AiShooter(gm);
 		gm.PlayeAnimState = AnimState;
 		gm.PlayerObject = Kit.Obj("PlayerObject", gm.gameObject);
 		gm.PlayerBallPos = Kit.Obj("PlayerBallPos", gm.PlayerObject);
@@ -121,6 +121,48 @@ public static class GameScene
 			"PlayerPosRanges:2", "Pos_Cam:1", "HoopNets:1+Cloth", "Courts:4!", "AllModes:6", "comboObject+Image!");
 		gm.MainCamera.tag = "MainCamera";
 		foreach (var d in gm.PlayersDummyBalls) Kit.Fill(d.GetComponent<DummyBallScript>(), "FireEffect!", "MagicEffect!");
+	}
+
+	/// <summary>The match: its manager with the search page and the network avatars, the Photon connection, the result page.</summary>
+	static void Multiplayer()
+	{
+		var match = Kit.Fill(Kit.Add<BasketMultiPlayerManager>("BasketMultiPlayerManager"), "SearchingPage!", "PlayerImages:6", "-OtherPlayer",
+			"newPlayerObject+PhotonView+OnNetworkReceiver+posCheck", "newPlayerObject2+posCheck",
+			"_mball1+MeshRenderer+SphereCollider+Rigidbody+OppBallScript", "_mball2+MeshRenderer+SphereCollider+Rigidbody+OppBallScript");
+		Kit.Obj("searching_opponent", match.SearchingPage, typeof(Text), typeof(setLanguageText));
+		// The master's avatar carries the receiver of the match's RPCs, over the avatar's own PhotonView.
+		var receiver = match.newPlayerObject.GetComponent<OnNetworkReceiver>();
+		foreach (var (field, value) in new (string, object)[] { ("_photon", receiver.GetComponent<PhotonView>()), ("myTransform", receiver.transform) })
+			typeof(OnNetworkReceiver).GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(receiver, value);
+		foreach (var avatar in new[] { match.newPlayerObject, match.newPlayerObject2 }) Kit.Fill(avatar.GetComponent<posCheck>(), "-_opball");
+		Kit.Add<OnConnectionHandler>("OnConnectionHandler");
+
+		// The result page: texts on the page, the rematch answer on its confirm popup.
+		var lc = Kit.Fill(Kit.Add<MultiplayerLevelComplete>("MultiplayerLevelComplete"), "gamepage!", "remacthPop!", "ComformPop!", "rematchBtn+Button",
+			"changeHeroPic+Image", "changeOpponentPic+Image", "youWonImg!", "youLostImg!", "matchDrawImg!", "winningBadge!", "paperBlaseEffect!", "heroWonEffect!",
+			"oppenentWonEffect!", "heroBadge!", "oppBadge!", "sharingPopupNew!", "areYouSurePopupNew!");
+		Into(lc.gamepage, lc);
+		Into(lc.ComformPop, lc, "_infoTxt");
+		Into(lc.sharingPopupNew, lc, "sharepopuptext");
+		Into(lc.ratingPopupNew, lc, "ratepopuptext");
+	}
+
+	/// <summary>GameManager's AI shooter: on its range, turned by AiposMid; the throw clip's event reaches AiBallThrowEvent, which throws the AI ball.</summary>
+	static void AiShooter(GameManager gm)
+	{
+		gm.AiposMid = Kit.Obj("AiposMid");
+		gm.AiPlayerPosRanges = Kit.Obj("AiPlayerPosRanges", gm.AiposMid);
+		gm.AiPlayerObj = Kit.Obj("AiPlayerObj", gm.AiPlayerPosRanges);
+		gm.AiPlayerObj.SetActive(false);
+		gm.AiPlayerAnim = Kit.Add<Animator>("AiPlayer", gm.AiPlayerObj);
+		gm.AiPlayerAnim.gameObject.AddComponent<AiBallThrowEvent>();
+		gm.AiPlayerAnim.AddClipEvent("AnimState", 1, 0.5f, "BallThrowEventF");
+		gm.AiPlayerBallPos = Kit.Obj("AiPlayerBallPos", gm.AiPlayerAnim.gameObject);
+		gm.AiPlayerDummyBall = Kit.Obj("AiPlayerDummyBall", gm.AiPlayerAnim.gameObject);
+		var ball = Kit.Obj("AiPlayerBall", null, typeof(MeshRenderer), typeof(SphereCollider), typeof(Rigidbody), typeof(AiBallScript));
+		ball.GetComponent<Rigidbody>().isKinematic = true;
+		Kit.Obj("Effect_Fire", ball).SetActive(false);
+		gm.AiPlayerBall = Engine.Prefab(ball);
 	}
 
 	static T Task<T>() where T : Component

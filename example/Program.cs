@@ -35,7 +35,7 @@ public static class Program
 	{
 		Application.quitting += () => Quit = true;
 		Start();
-		Console.WriteLine("Scene " + SceneManager.GetActiveScene().name + ". Commands: tap Type.Method [arg] | type Object text | swipe x1 y1 x2 y2 | contact NameOrTag | key Escape | wait N | show | quit");
+		Console.WriteLine("Scene " + SceneManager.GetActiveScene().name + ". Commands: tap Type.Method [arg] | type Object text | swipe x1 y1 x2 y2 | contact [Ball] NameOrTag | rpc Method args | key Escape | wait N | show | quit");
 		string line;
 		while (!Quit && (line = Console.ReadLine()) != null)
 		{
@@ -57,6 +57,7 @@ public static class Program
 			case "type": return Type(rest);
 			case "swipe": return Swipe(rest.Split(' ').Select(float.Parse).ToArray());
 			case "contact": return Contact(rest);
+			case "rpc": return Rpc(rest.Split(' '));
 			case "key": Input.PressKey((KeyCode)Enum.Parse(typeof(KeyCode), rest, true)); Engine.Step(); return "pressed " + rest;
 			case "wait": Engine.Run(float.Parse(rest)); return "waited " + rest + "s";
 			case "show": return Show();
@@ -112,14 +113,26 @@ public static class Program
 		return "swiped";
 	}
 
-	/// <summary>contact NameOrTag: the ball in play touches that collider, as Unity's physics would report it.</summary>
+	/// <summary>contact [Ball] NameOrTag: the ball in play (or the last active object named Ball, as the computer's AiPlayerBall)
+	/// touches that collider, as Unity's physics would report it.</summary>
 	public static string Contact(string what)
 	{
-		var ball = BallInPlay() ?? throw new Exception("no ball in play");
+		var words = what.Split(' ', 2);
+		what = words[words.Length - 1];
+		var ball = (words.Length > 1 ? Engine.Objects.LastOrDefault(g => g.activeInHierarchy && g.name == words[0]) : BallInPlay()) ?? throw new Exception("no ball in play");
 		var col = Find<Collider>(c => c.name == what || c.tag == what) ?? throw new Exception("no collider " + what);
 		Physics.Contact(ball, col);
 		Engine.Step();
 		return ball.name + " touched " + col.name;
+	}
+
+	/// <summary>rpc Method args: the other player's RPC arriving at this client, on the match's PhotonView (whole numbers as int, else text).</summary>
+	static string Rpc(string[] words)
+	{
+		var view = Find<OnNetworkReceiver>(r => true)?.GetComponent<PhotonView>() ?? throw new Exception("no OnNetworkReceiver in scene");
+		view.RPC(words[0], PhotonTargets.All, words.Skip(1).Select(w => int.TryParse(w, out var n) ? (object)n : w).ToArray());
+		Engine.Step();
+		return "rpc " + words[0] + " -> " + SceneManager.GetActiveScene().name;
 	}
 
 	public static GameObject BallInPlay()
@@ -133,6 +146,7 @@ public static class Program
 			.Where(t => !string.IsNullOrEmpty(t.text)).Select(t => t.name + "=\"" + t.text + "\"");
 		var sounds = Engine.Objects.SelectMany(g => g.GetComponents<AudioSource>()).Where(a => a.isPlaying).Select(a => a.name);
 		return "scene " + SceneManager.GetActiveScene().name + ", XP " + PlayerPrefs.GetInt(MyGamePrefs.TotalXp) + ", sound " + (AudioListener.volume > 0f ? "on" : "off")
+			+ (PhotonNetwork.connectionStateDetailed == ClientState.Disconnected ? "" : ", photon " + PhotonNetwork.connectionStateDetailed + (PhotonNetwork.isMasterClient ? " master, room rumnum=" + PhotonNetwork.room.customProperties["rumnum"] : ""))
 			+ " playing [" + string.Join(", ", sounds) + "]\n  " + string.Join("\n  ", texts);
 	}
 }

@@ -72,8 +72,6 @@ public class BasketMultiPlayerManager : MonoBehaviour
 	public GameObject SearchingPage;
 	public Text Text_Time;
 	public Text _moPtext;
-	public Text _moPcountry;
-	public Image _moPimage;
 	/// <summary>
 	/// Indexed by the stored heroPic value, which is 1-based, so entry 0 is the default picture.
 	/// </summary>
@@ -84,10 +82,6 @@ public class BasketMultiPlayerManager : MonoBehaviour
 	/// </summary>
 	public GameObject newPlayerObject, newPlayerObject2;
 	public GameObject _mball1, _mball2;
-	/// <summary>
-	/// Names the computer plays under; when empty it takes a "player_N" name like a new player's.
-	/// </summary>
-	public string[] AiNames = new string[0];
 	public float SearchTime = 8f;
 	public float RaceTime = 60f;
 
@@ -193,13 +187,11 @@ public class BasketMultiPlayerManager : MonoBehaviour
 	void OpponentFound()
 	{
 		opponentFound = true;
-		newPlayerObject.SetActive(true);
-		newPlayerObject2.SetActive(true);
 		OtherPlayer_recheck();
 		OnNetworkReceiver.Instance.OnRequestSetToDetails(PhotonTargets.Others, playfab_obj._myName, playfab_obj._mycountryCode, playfab_obj._mycountryname, PlayerPrefs.GetInt(Tween_Menu.heroPic));
 		if (PhotonNetwork.isMasterClient)
 		{
-			OnNetworkReceiver.Instance.GetComponent<PhotonView>().RPC("RequestToMethodRPC", PhotonTargets.AllBuffered, GameManager.myScript.SelectedCourt);
+			OnNetworkReceiver.Instance.RequestToMethod(GameManager.myScript.SelectedCourt);
 		}
 	}
 
@@ -229,11 +221,11 @@ public class BasketMultiPlayerManager : MonoBehaviour
 		}
 		if (!isAiRematch || _mopName == string.Empty)
 		{
-			_mopName = AiNames.Length > 0 ? AiNames[Random.Range(0, AiNames.Length)] : "player_" + Random.Range(256, 3998);
+			// The computer plays under a "player_N" name, as a new player is named.
+			_mopName = "player_" + Random.Range(256, 3998);
 			lastOpponentImage = PlayerImages.Length > 1 ? Random.Range(1, PlayerImages.Length) : 0;
 		}
-		// The computer shows this player's own country, as a nearby opponent would.
-		UpdateOpDetails(_mopName, playfab_obj._mycountryCode, playfab_obj._mycountryname, lastOpponentImage);
+		UpdateOpDetails(_mopName, string.Empty, string.Empty, lastOpponentImage);
 		// The network avatars stay out of a match against the computer, which shoots with
 		// GameManager's AI player.
 		newPlayerObject.SetActive(false);
@@ -267,8 +259,8 @@ public class BasketMultiPlayerManager : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Shows the opponent's name, country and picture. A picture number outside PlayerImages shows
-	/// the default entry 0.
+	/// Shows the opponent's name and keeps its picture for the result page. A picture number
+	/// outside PlayerImages gives the default entry 0.
 	/// </summary>
 	public void UpdateOpDetails(string _name, string _countrycode, string _countryname, int profileimage_num)
 	{
@@ -279,13 +271,11 @@ public class BasketMultiPlayerManager : MonoBehaviour
 		opponentImgIndex = profileimage_num;
 		lastOpponentImage = profileimage_num;
 		_moPtext.text = _name;
-		_moPcountry.text = _countryname;
-		_moPimage.sprite = PlayerImages[opponentImgIndex];
 	}
 
 	/// <summary>
-	/// Starts the race once, whichever of the theme RPC and the computer fallback comes first: the
-	/// entry fee is paid, scores and clock reset, and the player placed for the first ball.
+	/// Starts the race once, whichever of the theme RPC and the computer fallback comes first:
+	/// scores and clock reset, and the player placed for the first ball.
 	/// </summary>
 	public void RequestToStartRace()
 	{
@@ -306,7 +296,6 @@ public class BasketMultiPlayerManager : MonoBehaviour
 			game.Courts[i].SetActive(i == game.SelectedCourt - 1);
 		}
 
-		PayEntryFee();
 		_mopScore = 0;
 		ScoreManager.myScript.UpdateOpScore();
 		raceTimeLeft = RaceTime;
@@ -321,7 +310,6 @@ public class BasketMultiPlayerManager : MonoBehaviour
 		game.isMultiPlayerRaceStart = true;
 		game.SetPlayerPosition();
 		game.gamestart = true;
-		Tween_Contrl.myScript.Controls_In();
 
 		if (AiMatch_bool)
 		{
@@ -330,22 +318,6 @@ public class BasketMultiPlayerManager : MonoBehaviour
 		else
 		{
 			game.AiPlayerObj.SetActive(false);
-		}
-	}
-
-	/// <summary>
-	/// The entry fee of the chosen room is paid as the race starts; MultiplayerLevelComplete pays
-	/// twice it back on a win and deducts nothing itself.
-	/// </summary>
-	void PayEntryFee()
-	{
-		int room = multiplayerTweenNew.heroRoomNumber;
-		// The room page belongs to the menu scene, which is unloaded by now; like
-		// MultiplayerLevelComplete this reads its fees anyway, so the reference is compared as a
-		// plain object rather than with Unity's destroyed-is-null test.
-		if (room > 0 && (object)multiplayerTweenNew.myScript != null && room <= multiplayerTweenNew.myScript.multiplayerentryFees.Length)
-		{
-			MyGamePrefs.DeductXp(multiplayerTweenNew.myScript.multiplayerentryFees[room - 1]);
 		}
 	}
 

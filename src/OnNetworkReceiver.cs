@@ -362,7 +362,7 @@ public class OnNetworkReceiver : MonoBehaviour
     public void RequestToMethod(int themeIndex)
     {
         Debug.Log("RequestToMethodRPC :" + themeIndex);
-
+        _photon.RPC("RequestToMethodRPC", PhotonTargets.AllBuffered, themeIndex);
     }
 
 
