@@ -189,11 +189,11 @@ public class ShopTests : GameTest
 		Do("tap Tween_Store.Store_Out");
 		Do("wait 2");
 		Assert.True(multiplayerTweenNew.myScript.gameObject.activeSelf);
-		Assert.Empty(Engine.Exceptions);
-		// The match itself is the multiplayer scene's (issue 9); the room's fee is checked, not taken.
+		// The room's fee is checked against XP, not taken.
 		Play("multiplayerTweenNew.miltiplayerBtnClick 3");
 		Assert.Equal(3, multiplayerTweenNew.heroRoomNumber);
 		Assert.Equal(1000, Xp);
+		Assert.Empty(Engine.Exceptions);
 	}
 
 	[Fact]
