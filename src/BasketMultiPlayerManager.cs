@@ -234,17 +234,6 @@ public class BasketMultiPlayerManager : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Photon message: a room joined after the computer took over is left at once.
-	/// </summary>
-	void OnJoinedRoom()
-	{
-		if (AiMatch_bool)
-		{
-			PhotonNetwork.Disconnect();
-		}
-	}
-
-	/// <summary>
 	/// True while a human opponent is in the room; also points OtherPlayer at the opponent's
 	/// avatar (newPlayerObject2 on the master client, newPlayerObject on the other).
 	/// </summary>
@@ -259,15 +248,10 @@ public class BasketMultiPlayerManager : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Shows the opponent's name and keeps its picture for the result page. A picture number
-	/// outside PlayerImages gives the default entry 0.
+	/// Shows the opponent's name and keeps its picture for the result page.
 	/// </summary>
 	public void UpdateOpDetails(string _name, string _countrycode, string _countryname, int profileimage_num)
 	{
-		if (profileimage_num < 0 || profileimage_num >= PlayerImages.Length)
-		{
-			profileimage_num = 0;
-		}
 		opponentImgIndex = profileimage_num;
 		lastOpponentImage = profileimage_num;
 		_moPtext.text = _name;

@@ -40,7 +40,7 @@ public class SwipeControler : MonoBehaviour {
 			} else {
 				PointerMarks[i].gameObject.SetActive (false);
 				ForceBars [i].gameObject.SetActive (false);
-				ForceBars [i].transform.localScale = new Vector3(1f, 0 , 1f);
+				ForceBar.transform.localScale = new Vector3(1f, 0 , 1f);
 			}
 		}
 	}

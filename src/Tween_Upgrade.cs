@@ -114,16 +114,13 @@ public class Tween_Upgrade : MonoBehaviour
 	}
 	/// <summary>
 	/// Closes this screen for a page opened over it (the store), returning to no menu; the page
-	/// brings it back through Tween_Menu.myLastPageIs. Does nothing while the screen is not shown.
+	/// brings it back through Tween_Menu.myLastPageIs.
 	/// </summary>
 	public void MoveUpgradeBack()
 	{
-		if(MenuManager.myScript.GameMenuState==MenuManager.GameMenuStates.AtUpgrade || MenuManager.myScript.GameMenuState==MenuManager.GameMenuStates.AtUpgrdaeOnly)
-		{
-			CameFromP=3;
-			Upgrade_Out();
-			iTween.MoveTo(UpgradeChar.gameObject,iTween.Hash("x",-1000,"time",0f,"islocal",true,"delay",0.1f,"easetype",iTween.EaseType.linear));
-		}
+		CameFromP=3;
+		Upgrade_Out();
+		iTween.MoveTo(UpgradeChar.gameObject,iTween.Hash("x",-1000,"time",0f,"islocal",true,"delay",0.1f,"easetype",iTween.EaseType.linear));
 	}
 
 	/// <summary>
@@ -187,19 +184,16 @@ public class Tween_Upgrade : MonoBehaviour
 
 	/// <summary>
 	/// Item i of a list is item i+1 of its unlock string: its buy button and price show only while
-	/// that char is not '1'. Items beyond the saved string count as locked.
+	/// that char is not '1'.
 	/// </summary>
 	void SetItemLocks(string UnlockKey, GameObject[] BuyBtns, GameObject[] Prices)
 	{
 		string unlocked=PlayerPrefs.GetString(UnlockKey);
 		for(int i=0;i<BuyBtns.Length;i++)
 		{
-			bool bought=i<unlocked.Length && unlocked[i]=='1';
+			bool bought=unlocked[i]=='1';
 			BuyBtns[i].gameObject.SetActive(!bought);
-			if(i<Prices.Length)
-			{
-				Prices[i].gameObject.SetActive(!bought);
-			}
+			Prices[i].gameObject.SetActive(!bought);
 		}
 	}
 }

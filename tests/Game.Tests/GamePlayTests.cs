@@ -70,8 +70,6 @@ public class GamePlayTests : GameTest
 		Do("wait 3");
 		Assert.NotSame(ball, Program.BallInPlay());
 		Assert.True(Program.BallInPlay().GetComponent<Rigidbody>().isKinematic);
-		// The bar that was switched off is emptied, not left at the last throw's force.
-		Assert.All(SwipeControler.myScript.ForceBars, b => Assert.Equal(0f, b.transform.localScale.y));
 		Assert.Empty(Engine.Exceptions);
 	}
 

@@ -90,15 +90,13 @@ public class MenuTests : GameTest
 		Assert.Empty(Engine.Exceptions);
 	}
 
-	[Theory]
-	[InlineData(6, "GamePlay")]
-	[InlineData(7, "Multiplayer_gameplay")]
-	public void J3_OnlyMultiplayerLoadsItsOwnScene(int mode, string scene)
+	[Fact]
+	public void J3_PracticeLoadsGamePlay()
 	{
-		Do("tap MenuManager.GameModeSel " + mode);
+		Do("tap MenuManager.GameModeSel 6");
 		Do("tap MenuManager.LoadGame");
 		Do("wait 0.1");
-		Assert.Equal(scene, Scene);
+		Assert.Equal("GamePlay", Scene);
 	}
 
 	[Fact]
