@@ -78,6 +78,7 @@ public class CourtSelManager : MonoBehaviour {
 				UnlckdTheme[Count_Theme-1] = '1';
 				
 				PlayerPrefs.SetString(MyGamePrefs.Unlckd_Theme,new string(UnlckdTheme));
+				MyGamePrefs.DeductXp((int)CourtPrice[CourtCount-1].x);
 				
 				CheckBuy(Count_Theme-1); 
 			}

@@ -315,6 +315,9 @@ public class ExternalInterfaceHandler : MonoBehaviour
     {
 
         print("In App ID " + _InAppID);
+        // Billing's index of each _InappIds product: no ads 0, the mini to mega packs 1 to 5 (the
+        // XP of MyGamePrefs.iCoinsFor*, 5000 to 100000); -1 where billing sells no such product.
+        Zenritro_IABManager.mee.BUY(new int[] { 0, -1, -1, -1, 1, 2, 3, 4, 5, -1 }[int.Parse(_InAppID)]);
     }
 
     #endregion

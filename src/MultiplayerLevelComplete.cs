@@ -90,7 +90,7 @@ public class MultiplayerLevelComplete : UnityEngine.MonoBehaviour
 	/// <summary>
 	/// Shows the result page once a match ends. "playerleft" counts as a win and "MEleft" as a
 	/// loss; any other message falls through to a comparison of the two scores. XP is awarded only
-	/// on a win. A loss shows the lost amount in the text, but nothing is deducted here.
+	/// on a win. A loss shows the lost entry fee, taken when the room was entered.
 	/// </summary>
 	public void showMultiplayerComplete(string _msg="null")
 	{

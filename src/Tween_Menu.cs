@@ -135,6 +135,9 @@ public class Tween_Menu : MonoBehaviour
         if (popupentername.text.Length > 1)
         {
             PlayerPrefs.SetString(heroName, popupentername.text);
+            playfab_obj.mee.PushUserData("Name", popupentername.text);
+            playfab_obj.mee.PushDisplayname(popupentername.text);
+            playfab_obj._myName = popupentername.text.Length >= 8 ? popupentername.text.Substring(0, 8) : popupentername.text;
         }
         enterName.text = PlayerPrefs.GetString(heroName);
         popnameenter.SetActive(false);

@@ -143,16 +143,19 @@ public class discountPopupNew : MonoBehaviour
         if (pack == 1)
         {
             print("25000---------");
+            Zenritro_IABManager.mee.BUY(6);
             closeDiscountPopup();
         }
         else if (pack == 2)
         {
             print("60000---------");
+            Zenritro_IABManager.mee.BUY(7);
             closeDiscountPopup();
         }
         else if (pack == 3)
         {
             print("100000---------");
+            Zenritro_IABManager.mee.BUY(8);
             closeDiscountPopup();
         }
     }

@@ -212,6 +212,7 @@ public class languageSetup : MonoBehaviour
 				index=j+1;
 				// CurrentlangIndex is the zero-based list position, always one less than index.
 				CurrentlangIndex=j;
+				PlayerPrefs.SetString("selectedLanguage",localLanguage);
 				break;
 			}
 		}
@@ -219,7 +220,7 @@ public class languageSetup : MonoBehaviour
 		if(index==-1)
 		{
 			UnityEngine.Debug.LogError("Language not found");
-			index=languagesList.IndexOf("english")+1;
+			return;
 		}
 		// Keeps the selected column, because index can be overwritten later.
 		selectedLanguageIndex = index;
@@ -242,8 +243,8 @@ public class languageSetup : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Returns an empty string for unknown keys. AllAttributes stays null until setLanguage has run,
-	/// so a call before that throws.
+	/// Returns an empty string for unknown keys. AllAttributes stays null until setLanguage finds a
+	/// language, so a call before that throws.
 	/// </summary>
 	public string getTxtFromXml(string attributeValue)
 	{

@@ -134,6 +134,7 @@ public class multiplayerTweenNew : MonoBehaviour
         if (PlayerPrefs.GetInt(MyGamePrefs.TotalXp) >= multiplayerentryFees[heroRoomNumber - 1])
         {
             print("you can enter into multiplayer");
+            MyGamePrefs.DeductXp(multiplayerentryFees[heroRoomNumber - 1]);
             MenuManager.myScript.LoadGame();
         }
         else

@@ -9,12 +9,11 @@ using Xunit;
 public class MenuTests : GameTest
 {
 	/// <summary>Starts the game again as a new process would: no objects, statics as at start, PlayerPrefs as saved.</summary>
-	static void Relaunch(SystemLanguage language = SystemLanguage.English)
+	static void Relaunch()
 	{
 		foreach (var g in Engine.Objects.ToList()) Object.DestroyImmediate(g);
 		languageSetup.AllAttributes = null;
 		Tween_Contrl.direction = "Left";
-		Application.systemLanguage = language;
 		SceneManager.LoadScene(0);
 		SceneManager.LoadPending();
 		Engine.Step();
@@ -61,6 +60,9 @@ public class MenuTests : GameTest
 		Do("tap Tween_Menu.Closename");
 		Assert.Equal("Bob", PlayerPrefs.GetString(Tween_Menu.heroName));
 		Assert.Equal("Bob", Text("enterName_Text"));
+		string pushed = null;
+		PlayFab.PlayFabClientAPI.GetUserData(new PlayFab.ClientModels.GetUserDataRequest(), r => pushed = r.Data["Name"].Value, null);
+		Assert.Equal(new[] { "Bob", "Bob" }, new[] { playfab_obj._myName, pushed });
 		Assert.False(Tween_Menu.myScript.popnameenter.activeSelf);
 
 		Do("tap Tween_Menu.changeProfilePicNow 3");
@@ -167,22 +169,21 @@ public class MenuTests : GameTest
 		Assert.True(popup.gameObject.activeSelf && popup.alphaBgDiscount.activeSelf);
 		Assert.Single(new[] { popup.discountPopup1, popup.discountPopup2, popup.discountPopup3 }, o => o.activeSelf);
 		Assert.Equal("SPECIAL OFFER", Text("special_offer"));
-		Do("tap discountPopupNew.closeDiscountPopup");
+		Assert.Equal(new[] { "com.game.gold60000" }, ShopTests.BillingAsked("tap discountPopupNew.packPurchase 2"));
+		Assert.Equal(1000, Xp);
 		Do("wait 1.1");
 		Assert.False(popup.gameObject.activeSelf);
 		Assert.Empty(Engine.Exceptions);
 	}
 
-	[Theory]
-	[InlineData(SystemLanguage.Spanish, "JUGAR", 1)]
-	[InlineData(SystemLanguage.Japanese, "PLAY", 0)]
-	public void J13_TextsInDeviceLanguageElseEnglish(SystemLanguage language, string play, int font)
+	[Fact]
+	public void J13_ChosenLanguageKeptAtNextLaunch()
 	{
-		PlayerPrefs.DeleteAll();
-		Relaunch(language);
+		Do("tap languageSetup.setLanguage spanish");
+		Relaunch();
 		var text = Engine.Objects.First(g => g.name == "play").GetComponent<Text>();
-		Assert.Equal(play, text.text);
-		Assert.Same(languageSetup.langObj.LanguageFonts[font], text.font);
+		Assert.Equal("JUGAR", text.text);
+		Assert.Same(languageSetup.langObj.LanguageFonts[1], text.font);
 		Assert.Empty(Engine.Exceptions);
 	}
 

@@ -35,7 +35,7 @@ public class MultiplayerTests : GameTest
 		Assert.Equal("3", ScoreManager.myScript._oppenentTextScore.text);
 		Do("wait 65");
 		Assert.Equal("You Lost", Result.youWonText.text);
-		Assert.Equal(1000, Xp);
+		Assert.Equal(900, Xp);
 
 		string opponent = BasketMultiPlayerManager._mopName;
 		Random.InitState(0); // the computer's answer: accepted
@@ -51,7 +51,7 @@ public class MultiplayerTests : GameTest
 		Do("contact HoopTrigger2");
 		Do("wait 65");
 		Assert.Equal("You Won", Result.youWonText.text);
-		Assert.Equal(1200, Xp);
+		Assert.Equal(1100, Xp);
 
 		Do("tap GameManager.homeBtnClicked_Multiplayer");
 		Do("wait 1");
@@ -77,7 +77,7 @@ public class MultiplayerTests : GameTest
 		Assert.True(GameManager.myScript.Courts[1].activeSelf && !GameManager.myScript.Courts[0].activeSelf);
 		Do("wait 5");
 		Assert.Equal("You Won", Result.youWonText.text);
-		Assert.Equal(1200, Xp);
+		Assert.Equal(1100, Xp);
 		Assert.Equal(3, BasketMultiPlayerManager.Instance.opponentImgIndex);
 
 		Do("tap GameManager.homeBtnClicked_Multiplayer");

@@ -16,6 +16,16 @@ public class ShopTests : GameTest
 		Do("wait 0.6");
 		return Tween_StorePopUp.myScript.PopUpObj.transform.localPosition.y < 1f;
 	}
+	/// <summary>The products billing was asked for while the commands ran.</summary>
+	internal static string[] BillingAsked(params string[] commands)
+	{
+		var asked = new System.Collections.Generic.List<string>();
+		Application.LogCallback keep = (text, stack, type) => { if (text.StartsWith("IAB: purchase of ")) asked.Add(text.Split(' ')[3]); };
+		Application.logMessageReceived += keep;
+		foreach (var c in commands) Do(c);
+		Application.logMessageReceived -= keep;
+		return asked.ToArray();
+	}
 	static void Play(string load)
 	{
 		Do("tap " + load);
@@ -130,6 +140,7 @@ public class ShopTests : GameTest
 
 		MyGamePrefs.AddXp(4000);
 		Do("tap CourtSelManager.Purchse_Check 2");
+		Assert.Equal(0, Xp);
 		Assert.Equal("1100", PlayerPrefs.GetString(MyGamePrefs.Unlckd_Theme));
 		Assert.True(courts.Btn_Next.activeSelf && courts.AvailPanel[1].activeSelf && !courts.Buy_Btns[1].activeSelf);
 		Do("tap CourtSelManager.Next_Theme");
@@ -156,8 +167,7 @@ public class ShopTests : GameTest
 		Assert.Equal("Done", store.likeUsText.text);
 		Assert.False(store.likePack_New.activeSelf);
 
-		Do("tap Tween_Store.OnButtonClick Noads");
-		Do("tap Tween_Store.OnButtonClick MiniPack");
+		Assert.Equal(new[] { "com.game.noads", "com.game.coins5000" }, BillingAsked("tap Tween_Store.OnButtonClick Noads", "tap Tween_Store.OnButtonClick MiniPack"));
 		Assert.Equal(2000, Xp);
 		Assert.False(PlayerPrefs.HasKey(GameConfigs2018.NoAdsDone));
 		// Only a test confirms a purchase: a coin pack adds its XP and ends the ads, unlock-all unlocks.
@@ -189,10 +199,10 @@ public class ShopTests : GameTest
 		Do("tap Tween_Store.Store_Out");
 		Do("wait 2");
 		Assert.True(multiplayerTweenNew.myScript.gameObject.activeSelf);
-		// The room's fee is checked against XP, not taken.
+		// The room's fee (1000) is taken as the room is entered.
 		Play("multiplayerTweenNew.miltiplayerBtnClick 3");
 		Assert.Equal(3, multiplayerTweenNew.heroRoomNumber);
-		Assert.Equal(1000, Xp);
+		Assert.Equal(0, Xp);
 		Assert.Empty(Engine.Exceptions);
 	}
 
