@@ -80,8 +80,9 @@ public static class GameScene
 		}
 		Col("Ring", "Ring"); Col("Ground", "Ground"); Col("HoopTrigger1", "HoopTrigger1", true); Col("HoopTrigger2", "HoopTrigger2", true);
 		var bonus = Kit.Add<BoardBonusManager>("BoardBonusManager");
-		bonus.Boards = Enumerable.Range(0, 4).Select(i => Col("Board", "Board").gameObject).ToArray();
-		bonus.BoardsPlate = new[] { "Board_4", "Board_5" }.Select(n => Col(n, "Board").gameObject.AddComponent<SpriteRenderer>().gameObject).ToArray();
+		// The boards are named as RemoveBouns names them; ApplyBouns4/5 rename them Board_4/Board_5 while a bonus is up.
+		bonus.Boards = Enumerable.Range(0, 4).Select(i => Col("BoardRigidBody", "Board").gameObject).ToArray();
+		bonus.BoardsPlate = new[] { "Plate_4", "Plate_5" }.Select(n => Kit.Add<SpriteRenderer>(n, hoop).gameObject).ToArray();
 		bonus.DefaultColor = Color.white;
 		Kit.Fill(bonus, "ShowBonusImg+SpriteRenderer", "ballsBonus:2", "xpBonus:2", "timeBonus:3", "scoreBonus:3");
 

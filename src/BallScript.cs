@@ -330,13 +330,14 @@ public class BallScript : MonoBehaviour {
                     HelpManager.myScript.On_Straight();
                 }
                 BoardBonusManager.myScript.TouchedResetonusColor();
+                // Only a miss takes the boards' bonus down here; a basket's landing keeps the one it raised.
+                BoardBonusManager.myScript.RemoveBouns();
 
             }
             // Is_Ground blocks repeat ground handling until Call_ballgrndsnd clears it at 1.5 s;
             // the ball is destroyed at 2 s.
             Is_Ground = true;
             Destroy(this.gameObject, 2);
-            BoardBonusManager.myScript.RemoveBouns();
             Invoke("Call_ballgrndsnd", 1.5f);
         }
         
@@ -394,12 +395,13 @@ void stopsnd()
 
                     GameManager.myScript.CurrentLevelHoops += 1;
                    GameManager.myScript.TempHoops += 1;
-                    // The hoop counter restarts every 4 baskets, but only while no board bonus is
-                    // active.
+                    // Every 4 baskets, while no board bonus is active, the hoop counter restarts and
+                    // the board bonus +4 or +5 is raised at random.
                     if (GameManager.myScript.TempHoops >= 4 && !BoardBonusManager.myScript.Is_BonusAtActive )
                     {
                         GameManager.myScript.TempHoops = 0;
                         print("Calling Bonus Here");
+                        if (UnityEngine.Random.Range(0, 2) == 0) BoardBonusManager.myScript.ApplyBouns4(); else BoardBonusManager.myScript.ApplyBouns5();
                     }
 
 
@@ -423,12 +425,14 @@ void stopsnd()
                    {
                        GameManager.myScript.TempHoops = 0;
                        print("Calling Bonus Here");
+                       if (UnityEngine.Random.Range(0, 2) == 0) BoardBonusManager.myScript.ApplyBouns4(); else BoardBonusManager.myScript.ApplyBouns5();
                    }
 
                 }
                 // Board rewards are added after the base score and zeroed below, so they apply to
                 // this basket only.
                 ScoreManager.myScript.ScoreCount = ScoreManager.myScript.ScoreCount+BoardBonusManager._AddScore ;
+                MyGamePrefs.AddXp(BoardBonusManager._AddXp);
                 ScoreManager.myScript.UpdateScore(ScoreManager.myScript.ScoreCount);
                
                 ModeTournament.myScript.UpdateGoals();

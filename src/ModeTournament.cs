@@ -283,12 +283,13 @@ public class ModeTournament : MonoBehaviour
 
     public void CheckGameStatus()
     {
-        // Running out of balls is a failure only if this check does not record completion.
+        // Running out of balls is a failure only if the level's completion is not recorded, by
+        // this check or by the UpdateGoals just before it (tmp).
         if (BallCount <= 0)
         {
             print("Game Over Balls : " + BallCount);
             bool b = CheckScoreAndGoals();
-            if (b == false)
+            if (b == false && tmp == false)
             {
                 Call_GameOver("fail");
             }

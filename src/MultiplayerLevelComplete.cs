@@ -208,7 +208,7 @@ public class MultiplayerLevelComplete : UnityEngine.MonoBehaviour
 
 			youWonImg.gameObject.SetActive(false);
 			youLostImg.gameObject.SetActive(false);
-			matchDrawImg.gameObject.SetActive(false);
+			matchDrawImg.gameObject.SetActive(true);
 			winningBadge.gameObject.SetActive(false);
 
 			XpGainedText.text = "Match Draw";
@@ -404,7 +404,7 @@ public class MultiplayerLevelComplete : UnityEngine.MonoBehaviour
 			rematchBtn.GetComponent<Button>().interactable =false;
 			ComformPop.SetActive(true);
 			_infoTxt.text = "Challenge accepted!Please wait";
-			// JoinAgainRoom only hides the confirm popup. The room rejoin is not started here.
+			// JoinAgainRoom hides the confirm popup and starts the new match.
 			Invoke("JoinAgainRoom", 1f);
 		}
 	}
@@ -418,10 +418,17 @@ public class MultiplayerLevelComplete : UnityEngine.MonoBehaviour
 	void JoinAgainRoom()
 	{
 		ComformPop.SetActive(false);
+		StarGame();
 	}
 	
+	/// <summary>
+	/// Leaves the room and loads the match scene again, which searches for an opponent anew.
+	/// </summary>
 	public void StarGame()
 	{
+		DisconnectRoom();
+		LoadingManager.SceneName = "Multiplayer_gameplay";
+		SceneManager.LoadScene(MyGamePrefs.LoadingScene);
 	}
 	public void StarGame2()
 	{
@@ -447,8 +454,8 @@ public class MultiplayerLevelComplete : UnityEngine.MonoBehaviour
 		}
 	}
 	/// <summary>
-	/// Both branches send "_accepted" to the other player and close the confirm popup after one
-	/// second.
+	/// Both branches send "_accepted" to the other player and, after one second, close the confirm
+	/// popup and start the new match.
 	/// </summary>
 	public void RematchAccept()
 	{

@@ -94,15 +94,22 @@ public class GamePlayTests : GameTest
 		Assert.True(ScoreManager.myScript.Is_FireActivate);
 		Assert.True(BoardBonusManager.myScript.ShowBonusImg.activeSelf);
 		Assert.Equal(2, BoardBonusManager.AddBalls);
-		Shot(Clean); // 6 with fire, which then ends, and 2 bonus balls
+		Shot(Clean); // 6 with fire, which then ends, and 2 bonus balls; the fourth basket puts up a board bonus
 		Assert.Equal(15, ScoreManager.myScript.ScoreCount);
 		Assert.Equal("7", ModeArcade.myScript.Text_BallCount.text);
+		string board = BoardBonusManager.myScript.Boards[0].name;
+		Assert.Contains(board, new[] { "Board_4", "Board_5" });
+		int bonus = board[6] - '0';
+		Shot(board, "HoopTrigger1", "HoopTrigger2");
+		Assert.Equal("BoardRigidBody", BoardBonusManager.myScript.Boards[0].name);
+		Random.InitState(5); // the sixth shot's reset rolls 10 XP, paid by the next basket
 		Shot("Ring", "HoopTrigger1", "HoopTrigger2");
-		Shot("Board_4", "HoopTrigger1", "HoopTrigger2");
+		Shot(Clean);
 		Shot("HoopTrigger2"); // no basket without HoopTrigger1
-		Assert.Equal(15 + 2 + 6, ScoreManager.myScript.ScoreCount);
-		Assert.Equal(4, ScoreManager.myScript.TotalBonusScore);
-		Assert.Equal(4, PlayerPrefs.GetInt(MyGamePrefs.Total_FLHoops));
+		Assert.Equal(15 + 2 + bonus + 2 + 3, ScoreManager.myScript.ScoreCount);
+		Assert.Equal(bonus, ScoreManager.myScript.TotalBonusScore);
+		Assert.Equal(1010, Xp);
+		Assert.Equal(5, PlayerPrefs.GetInt(MyGamePrefs.Total_FLHoops));
 		Assert.Equal(2, PlayerPrefs.GetInt(MyGamePrefs.Total_Hoops));
 		Assert.Equal("6", ModeArcade.myScript.Text_BallCount.text); // one miss
 		Assert.Empty(Engine.Exceptions);
@@ -123,16 +130,17 @@ public class GamePlayTests : GameTest
 		int xp = Xp;
 		EnterLevel(1); // 10 balls, score 6
 		Assert.Equal("Score 6 in 10 Balls", One<Tween_TaskTrnmt>().targetText.text);
+		for (int i = 0; i < 8; i++) Shot();
 		Shot(Clean);
-		Assert.Equal("9", ModeTournament.myScript.Text_ballcount.text);
+		Assert.Equal("1", ModeTournament.myScript.Text_ballcount.text);
 		Assert.Equal("3 /6", ModeTournament.myScript.Text_TargetScore.text);
-		Shot(Clean);
+		Shot(Clean); // the target reached with the last ball
 		Do("wait 1");
 		var go = Tween_GOTrnmt.myScript;
 		Assert.Equal("LEVEL COMPLETE", go.gametitle.text);
-		Assert.Equal(" 100%", go.Ratio.text);
-		Assert.Equal(xp + 300, Xp);
-		Assert.Equal(3, LevelLockers.GetLevelStars(1, 1));
+		Assert.Equal(" 20%", go.Ratio.text);
+		Assert.Equal(xp + 100, Xp);
+		Assert.Equal(1, LevelLockers.GetLevelStars(1, 1));
 		Assert.Equal(0, LevelLockers.GetLocks(1)[1]);
 		Do("tap GameManager.Call_LoadScene_New this"); // NEXT: back to the tournament page
 		Do("wait 0.2");

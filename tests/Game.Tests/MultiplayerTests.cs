@@ -60,7 +60,7 @@ public class MultiplayerTests : GameTest
 	}
 
 	[Fact]
-	public void J29_OwnRoomReceivesRpcsAndHomeDisconnects()
+	public void J29_OwnRoomReceivesRpcsHomeDisconnectsAndRematchSearchesAgain()
 	{
 		EnterRoom();
 		Assert.True(PhotonNetwork.inRoom && PhotonNetwork.isMasterClient);
@@ -86,6 +86,19 @@ public class MultiplayerTests : GameTest
 		Assert.True(PhotonNetwork.inRoom);
 		Do("tap GameManager.homeBtnClicked_Multiplayer");
 		Assert.False(PhotonNetwork.connected);
+
+		// The other player accepts a rematch: the room is left and a new search starts; nobody joins
+		// its room, so the computer plays, and with no basket on either side the race is a draw.
+		Do("wait 1");
+		EnterRoom();
+		var searching = BasketMultiPlayerManager.Instance.SearchingPage;
+		Do("rpc SetToIntegerRPC_Createrematchask _accepted");
+		Do("wait 1.5");
+		Assert.NotSame(searching, BasketMultiPlayerManager.Instance.SearchingPage);
+		Assert.True(BasketMultiPlayerManager.Instance.SearchingPage.activeSelf && PhotonNetwork.inRoom);
+		Do("wait 73");
+		Assert.Equal("Draw", Result.youWonText.text);
+		Assert.True(Result.matchDrawImg.activeSelf && !Result.youWonImg.activeSelf && !Result.youLostImg.activeSelf);
 		Assert.Empty(Engine.Exceptions);
 	}
 }
