@@ -11,8 +11,6 @@ namespace ExitGames.Client.Photon
 	/// <summary>Photon's Hashtable: a missing key reads as null instead of throwing.</summary>
 	public class Hashtable : Dictionary<object, object>
 	{
-		public Hashtable() { }
-		public Hashtable(int capacity) : base(capacity) { }
 		public new object this[object key]
 		{
 			get { object v; return TryGetValue(key, out v) ? v : null; }
@@ -43,24 +41,17 @@ namespace Photon
 	}
 }
 
-public enum PhotonTargets { All, Others, MasterClient, AllBuffered, OthersBuffered, AllViaServer, AllBufferedViaServer }
+public enum PhotonTargets { All, Others, MasterClient, AllBuffered, AllBufferedViaServer }
 
-public enum DisconnectCause
-{
-	DisconnectByServerUserLimit, ExceptionOnConnect, DisconnectByServerTimeout, DisconnectByServerLogic,
-	Exception, InvalidAuthentication, MaxCcuReached, InvalidRegion, SecurityExceptionOnConnect,
-	DisconnectByClientTimeout, InternalReceiveException, AuthenticationTicketExpired
-}
+public enum DisconnectCause { }
 
-public enum ClientState { Disconnected, Connecting, ConnectedToMaster, JoinedLobby, Joining, Joined, Leaving }
+public enum ClientState { Disconnected, Connecting, ConnectedToMaster, Joining, Joined }
 
 [AttributeUsage(AttributeTargets.Method)]
 public class PunRPC : Attribute { }
 
 public class TypedLobby
 {
-	public string name = "";
-	public static readonly TypedLobby Default = new TypedLobby();
 }
 
 public class RoomOptions
@@ -86,7 +77,6 @@ public class RoomInfo
 public class Room : RoomInfo
 {
 	internal int masterClientId;
-	public string[] propertiesListedInLobby { get; internal set; }
 
 	internal Room(string roomName, RoomOptions options)
 	{
@@ -97,7 +87,6 @@ public class Room : RoomInfo
 		visible = options.isVisible;
 		customProperties = new ExitGames.Client.Photon.Hashtable();
 		if (options.customRoomProperties != null) foreach (var kv in options.customRoomProperties) customProperties[kv.Key] = kv.Value;
-		propertiesListedInLobby = options.customRoomPropertiesForLobby ?? new string[0];
 	}
 }
 
@@ -105,41 +94,27 @@ public class PhotonPlayer
 {
 	public int ID { get; internal set; }
 	public string name;
-	public readonly bool isLocal;
-	public ExitGames.Client.Photon.Hashtable customProperties = new ExitGames.Client.Photon.Hashtable();
 
-	public PhotonPlayer(bool isLocal, int actorID, string name) { this.isLocal = isLocal; ID = actorID; this.name = name; }
+	public PhotonPlayer(int actorID, string name) { ID = actorID; this.name = name; }
 	public bool isMasterClient { get { return PhotonNetwork.room != null && PhotonNetwork.room.masterClientId == ID; } }
 	public override string ToString() { return "#" + ID.ToString("00") + " '" + name + "'" + (isMasterClient ? "(master)" : ""); }
 }
 
 public struct PhotonMessageInfo
 {
-	public readonly PhotonPlayer sender;
-	public readonly double timestamp;
-	public readonly PhotonView photonView;
-	public PhotonMessageInfo(PhotonPlayer player, double timestamp, PhotonView view) { sender = player; this.timestamp = timestamp; photonView = view; }
 }
 
 /// <summary>
 /// The stream OnPhotonSerializeView writes to (isWriting) or reads from. With no other player in the
-/// room nothing is serialized (as PUN skips it), so only the host or a test makes one.
+/// room nothing is serialized (as PUN skips it), so none is ever made.
 /// </summary>
 public class PhotonStream
 {
-	private readonly List<object> data;
+	private readonly List<object> data = new List<object>();
 	private int readPos;
 	private readonly bool write;
 
-	public PhotonStream(bool write, object[] incomingData)
-	{
-		this.write = write;
-		data = incomingData == null ? new List<object>() : new List<object>(incomingData);
-	}
-
 	public bool isWriting { get { return write; } }
-	public bool isReading { get { return !write; } }
-	public int Count { get { return data.Count; } }
 
 	public void SendNext(object obj)
 	{
@@ -153,8 +128,6 @@ public class PhotonStream
 		if (readPos >= data.Count) { Debug.LogError("Error: no more data to read from this stream."); return null; }
 		return data[readPos++];
 	}
-
-	public object[] ToArray() { return data.ToArray(); }
 }
 
 /// <summary>
@@ -170,16 +143,12 @@ public class PhotonView : Photon.MonoBehaviour
 
 	public int viewID { get { return viewIdField; } set { viewIdField = value; } }
 	public bool isSceneView { get { return ownerId == 0; } }
-	public PhotonPlayer owner { get { return isSceneView ? PhotonNetwork.masterClient : (ownerId == PhotonNetwork.player.ID ? PhotonNetwork.player : null); } }
 	public bool isMine { get { return isSceneView ? PhotonNetwork.isMasterClient : ownerId == PhotonNetwork.player.ID; } }
-
-	public static PhotonView Get(Component component) { return component.GetComponent<PhotonView>(); }
 
 	/// <summary>
 	/// Sends an RPC: outside a room nothing runs (PUN logs and drops it). In a room the only client is
 	/// this one: All, AllBuffered and MasterClient (this client being master) run here at once;
-	/// AllViaServer and AllBufferedViaServer come back from the "server" on the next frame; Others and
-	/// OthersBuffered reach nobody.
+	/// AllBufferedViaServer comes back from the "server" on the next frame; Others reaches nobody.
 	/// </summary>
 	public void RPC(string methodName, PhotonTargets target, params object[] parameters)
 	{
@@ -203,7 +172,6 @@ public class PhotonView : Photon.MonoBehaviour
 			case PhotonTargets.MasterClient:
 				if (PhotonNetwork.isMasterClient) ExecuteRpc(methodName, parameters);
 				break;
-			case PhotonTargets.AllViaServer:
 			case PhotonTargets.AllBufferedViaServer:
 				PhotonNetwork.Enqueue(() => { if (this != null) ExecuteRpc(methodName, parameters); });
 				break;
@@ -213,14 +181,13 @@ public class PhotonView : Photon.MonoBehaviour
 	/// <summary>Runs every [PunRPC] method of that name, on this GameObject's MonoBehaviours, whose parameters take the arguments.</summary>
 	internal void ExecuteRpc(string methodName, object[] args)
 	{
-		var info = new PhotonMessageInfo(PhotonNetwork.player, Time.time, this);
 		bool found = false;
 		foreach (var mb in GetComponents<UnityEngine.MonoBehaviour>())
 		{
 			foreach (var m in mb.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
 			{
 				if (m.Name != methodName || !m.IsDefined(typeof(PunRPC), true)) continue;
-				object[] call = MatchArgs(m.GetParameters(), args, info);
+				object[] call = MatchArgs(m.GetParameters(), args);
 				if (call == null) continue;
 				found = true;
 				try
@@ -239,11 +206,9 @@ public class PhotonView : Photon.MonoBehaviour
 		}
 	}
 
-	private static object[] MatchArgs(ParameterInfo[] ps, object[] args, PhotonMessageInfo info)
+	private static object[] MatchArgs(ParameterInfo[] ps, object[] args)
 	{
 		int n = ps.Length;
-		bool withInfo = n > 0 && ps[n - 1].ParameterType == typeof(PhotonMessageInfo) && args.Length < n;
-		if (withInfo) n--;
 		if (args.Length > n) return null;
 		var call = new object[ps.Length];
 		for (int i = 0; i < n; i++)
@@ -257,7 +222,6 @@ public class PhotonView : Photon.MonoBehaviour
 			else if (args[i] == null ? t.IsValueType && Nullable.GetUnderlyingType(t) == null : !t.IsInstanceOfType(args[i])) return null;
 			else call[i] = args[i];
 		}
-		if (withInfo) call[n] = info;
 		return call;
 	}
 }
@@ -272,34 +236,25 @@ public class PhotonHandler : UnityEngine.MonoBehaviour
 }
 
 /// <summary>
-/// The network API for one client alone. Calls act at once on local state where PUN does (leaving a
-/// room, disconnecting); what needs the server's answer (connecting, joining, creating) is queued and
+/// The network API for one client alone. Calls act at once on local state where PUN does
+/// (disconnecting); what needs the server's answer (connecting, joining, creating) is queued and
 /// delivered on the next frame by a PhotonHandler on a hidden "PhotonMono" GameObject (kept across
 /// scenes), where the state changes and the callbacks go by name to every active MonoBehaviour
-/// (Engine.Broadcast), as PUN sends them. Host-facing: Reset(), ServerReachable.
+/// (Engine.Broadcast), as PUN sends them. Host-facing: Reset().
 /// </summary>
 public static class PhotonNetwork
 {
 	private const int MAX_VIEW_IDS = 1000;
 
-	/// <summary>Host/test-facing: when false, connecting fails (OnFailedToConnectToPhoton, then OnDisconnectedFromPhoton).</summary>
-	public static bool ServerReachable = true;
-
+	/// <summary>Set by the game (false); connecting always arrives on the master server, never in a lobby.</summary>
 	public static bool autoJoinLobby = true;
-	public static string gameVersion { get; private set; }
 	public static ClientState connectionStateDetailed { get; private set; }
 	public static Room room { get; private set; }
-	public static readonly PhotonPlayer player = new PhotonPlayer(true, -1, "");
+	public static readonly PhotonPlayer player = new PhotonPlayer(-1, "");
 
 	public static bool connected { get { return connectionStateDetailed >= ClientState.ConnectedToMaster; } }
-	public static bool connecting { get { return connectionStateDetailed == ClientState.Connecting; } }
-	public static bool connectedAndReady { get { return connectionStateDetailed == ClientState.ConnectedToMaster || connectionStateDetailed == ClientState.JoinedLobby || connectionStateDetailed == ClientState.Joined; } }
-	public static bool insideLobby { get { return connectionStateDetailed == ClientState.JoinedLobby; } }
 	public static bool inRoom { get { return connectionStateDetailed == ClientState.Joined; } }
 	public static bool isMasterClient { get { return player.isMasterClient; } }
-	public static PhotonPlayer masterClient { get { return isMasterClient ? player : null; } }
-	public static string playerName { get { return player.name; } set { player.name = value; } }
-	public static PhotonPlayer[] playerList { get { return inRoom ? new[] { player } : new PhotonPlayer[0]; } }
 	public static PhotonPlayer[] otherPlayers { get { return new PhotonPlayer[0]; } }
 
 	private class Pending { public int frame; public Action action; }
@@ -308,7 +263,7 @@ public static class PhotonNetwork
 	private static readonly HashSet<int> allocatedIds = new HashSet<int>();
 	private static readonly List<GameObject> instantiated = new List<GameObject>();
 
-	/// <summary>Host/test-facing: back to disconnected, with nothing pending and default settings.</summary>
+	/// <summary>Host/test-facing: back to disconnected, with nothing pending.</summary>
 	public static void Reset()
 	{
 		queue.Clear();
@@ -320,9 +275,6 @@ public static class PhotonNetwork
 		player.ID = -1;
 		player.name = "";
 		connectionStateDetailed = ClientState.Disconnected;
-		autoJoinLobby = true;
-		ServerReachable = true;
-		gameVersion = null;
 	}
 
 	internal static void Enqueue(Action action)
@@ -353,56 +305,28 @@ public static class PhotonNetwork
 			Debug.LogWarning("ConnectUsingSettings() failed. Can only connect while in state 'Disconnected'. Current state: " + connectionStateDetailed);
 			return false;
 		}
-		PhotonNetwork.gameVersion = gameVersion;
 		connectionStateDetailed = ClientState.Connecting;
 		Enqueue(() =>
 		{
-			if (!ServerReachable)
-			{
-				connectionStateDetailed = ClientState.Disconnected;
-				Engine.Broadcast("OnFailedToConnectToPhoton", DisconnectCause.ExceptionOnConnect);
-				Engine.Broadcast("OnDisconnectedFromPhoton");
-				return;
-			}
-			Engine.Broadcast("OnConnectedToPhoton");
-			ArriveOnMaster();
+			connectionStateDetailed = ClientState.ConnectedToMaster;
+			Engine.Broadcast("OnConnectedToMaster");
 		});
 		return true;
 	}
 
-	private static void ArriveOnMaster()
-	{
-		if (autoJoinLobby)
-		{
-			connectionStateDetailed = ClientState.JoinedLobby;
-			Engine.Broadcast("OnJoinedLobby");
-		}
-		else
-		{
-			connectionStateDetailed = ClientState.ConnectedToMaster;
-			Engine.Broadcast("OnConnectedToMaster");
-		}
-	}
-
-	/// <summary>Does nothing when already disconnected. Otherwise leaves any room at once; OnLeftRoom (if in one) and OnDisconnectedFromPhoton follow.</summary>
+	/// <summary>Does nothing when already disconnected. Otherwise leaves any room at once.</summary>
 	public static void Disconnect()
 	{
 		if (connectionStateDetailed == ClientState.Disconnected) return;
-		bool wasInRoom = room != null;
 		queue.Clear();
 		CleanUpRoom();
 		connectionStateDetailed = ClientState.Disconnected;
-		Enqueue(() =>
-		{
-			if (wasInRoom) Engine.Broadcast("OnLeftRoom");
-			Engine.Broadcast("OnDisconnectedFromPhoton");
-		});
 	}
 
 	private static bool ReadyOnMaster(string operation)
 	{
-		if (connectionStateDetailed == ClientState.ConnectedToMaster || connectionStateDetailed == ClientState.JoinedLobby) return true;
-		Debug.LogError(operation + " failed. Client is not on Master Server or not yet ready to call operations. Wait for callback: OnJoinedLobby or OnConnectedToMaster. State: " + connectionStateDetailed);
+		if (connectionStateDetailed == ClientState.ConnectedToMaster) return true;
+		Debug.LogError(operation + " failed. Client is not on Master Server or not yet ready to call operations. Wait for callback: OnConnectedToMaster. State: " + connectionStateDetailed);
 		return false;
 	}
 
@@ -420,12 +344,7 @@ public static class PhotonNetwork
 		return true;
 	}
 
-	public static bool CreateRoom(string roomName)
-	{
-		return CreateRoom(roomName, null, null);
-	}
-
-	/// <summary>This client becomes master of its own room (a null name gets a generated one): OnCreatedRoom and OnJoinedRoom on the next frame.</summary>
+	/// <summary>This client becomes master of its own room (a null name gets a generated one): OnJoinedRoom on the next frame.</summary>
 	public static bool CreateRoom(string roomName, RoomOptions roomOptions, TypedLobby typedLobby)
 	{
 		if (!ReadyOnMaster("CreateRoom")) return false;
@@ -433,21 +352,9 @@ public static class PhotonNetwork
 		Enqueue(() =>
 		{
 			EnterOwnRoom(roomName, roomOptions);
-			Engine.Broadcast("OnCreatedRoom");
 			Engine.Broadcast("OnJoinedRoom");
 		});
 		return true;
-	}
-
-	/// <summary>No room exists but one this client makes, so this creates it, as CreateRoom does.</summary>
-	public static bool JoinOrCreateRoom(string roomName, RoomOptions roomOptions, TypedLobby typedLobby)
-	{
-		if (string.IsNullOrEmpty(roomName))
-		{
-			Debug.LogError("JoinOrCreateRoom failed. A roomname is required. If you don't know one, how will you join?");
-			return false;
-		}
-		return CreateRoom(roomName, roomOptions, typedLobby);
 	}
 
 	private static void EnterOwnRoom(string roomName, RoomOptions roomOptions)
@@ -457,25 +364,6 @@ public static class PhotonNetwork
 		room.masterClientId = player.ID;
 		room.playerCount = 1;
 		connectionStateDetailed = ClientState.Joined;
-	}
-
-	/// <summary>Leaves at once (objects this client instantiated are destroyed); OnLeftRoom on the next frame, then back on the master server (OnConnectedToMaster, or OnJoinedLobby with autoJoinLobby) the frame after.</summary>
-	public static bool LeaveRoom()
-	{
-		if (!inRoom)
-		{
-			Debug.LogWarning("PhotonNetwork.room is null. You don't have to call LeaveRoom() when you're not in one. State: " + connectionStateDetailed);
-			return false;
-		}
-		CleanUpRoom();
-		connectionStateDetailed = ClientState.Leaving;
-		Enqueue(() =>
-		{
-			connectionStateDetailed = ClientState.ConnectedToMaster;
-			Engine.Broadcast("OnLeftRoom");
-			Enqueue(() => { if (connectionStateDetailed == ClientState.ConnectedToMaster) ArriveOnMaster(); });
-		});
-		return true;
 	}
 
 	private static void CleanUpRoom()
@@ -536,7 +424,6 @@ public static class PhotonNetwork
 			SetView(go.AddComponent<PhotonView>(), id, id, group);
 		}
 		instantiated.Add(go);
-		go.SendMessage("OnPhotonInstantiate", new PhotonMessageInfo(player, Time.time, go.GetComponent<PhotonView>()), SendMessageOptions.DontRequireReceiver);
 		return go;
 	}
 
@@ -563,12 +450,6 @@ public static class PhotonNetwork
 		foreach (var v in views) allocatedIds.Remove(v.viewID);
 		instantiated.Remove(targetGo);
 		UnityEngine.Object.Destroy(targetGo);
-	}
-
-	public static void Destroy(PhotonView targetView)
-	{
-		if (targetView == null) { Debug.LogError("Destroy(targetPhotonView) failed, cause targetPhotonView is null."); return; }
-		Destroy(targetView.gameObject);
 	}
 
 	/// <summary>A free view ID of this player's range (player.ID * 1000 + 1 ...).</summary>

@@ -147,30 +147,6 @@ namespace UnityEngine
 	public class Texture2D : Texture
 	{
 		public Texture2D(int width, int height) { this.width = width; this.height = height; }
-		/// <summary>Reads the size from PNG or JPEG data (no pixels are kept); false for other data.</summary>
-		public bool LoadImage(byte[] data)
-		{
-			if (data == null || data.Length < 24) return false;
-			if (data[0] == 0x89 && data[1] == 'P' && data[2] == 'N' && data[3] == 'G')
-			{
-				width = BigEndian(data, 16, 4); height = BigEndian(data, 20, 4);
-				return true;
-			}
-			if (data[0] == 0xFF && data[1] == 0xD8)
-				for (int i = 2; i + 9 < data.Length;)
-				{
-					if (data[i] != 0xFF) { i++; continue; }
-					int marker = data[i + 1];
-					if (marker >= 0xC0 && marker <= 0xCF && marker != 0xC4 && marker != 0xC8 && marker != 0xCC)
-					{
-						height = BigEndian(data, i + 5, 2); width = BigEndian(data, i + 7, 2);
-						return true;
-					}
-					i += 2 + BigEndian(data, i + 2, 2);
-				}
-			return false;
-		}
-		static int BigEndian(byte[] d, int at, int n) { int v = 0; for (int i = 0; i < n; i++) v = (v << 8) | d[at + i]; return v; }
 	}
 
 	public class Sprite : Object
@@ -668,9 +644,9 @@ namespace UnityEngine
 		public bool isDone { get { return done; } }
 		public override bool keepWaiting { get { return !done; } }
 		public string error { get { return done ? failure : null; } }
-		public byte[] bytes { get { return done ? data : new byte[0]; } }
 		public string text { get { return done ? Encoding.UTF8.GetString(data).TrimStart('\uFEFF') : ""; } }
-		public Texture2D texture { get { var t = new Texture2D(2, 2); t.LoadImage(bytes); return t; } }
+		/// <summary>A blank 2x2 texture: the game reads only the exit ad images, which the SDK stand-in switches off.</summary>
+		public Texture2D texture { get { return new Texture2D(2, 2); } }
 
 		public WWW(string url)
 		{

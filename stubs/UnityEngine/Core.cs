@@ -39,11 +39,8 @@ namespace UnityEngine
 			if (go != null) go.transform.root.gameObject.persistent = true;
 		}
 
-		public static T Instantiate<T>(T original) where T : Object { return (T)Engine.Clone(original, null, null, null); }
-		public static T Instantiate<T>(T original, Transform parent) where T : Object { return (T)Engine.Clone(original, null, null, parent); }
-		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object { return (T)Engine.Clone(original, position, rotation, null); }
-		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation, Transform parent) where T : Object { return (T)Engine.Clone(original, position, rotation, parent); }
-		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) { return Engine.Clone(original, position, rotation, null); }
+		public static T Instantiate<T>(T original) where T : Object { return (T)Engine.Clone(original, null, null); }
+		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object { return (T)Engine.Clone(original, position, rotation); }
 
 		public static T FindObjectOfType<T>() where T : Object { return FindObjectsOfType<T>().FirstOrDefault(); }
 		public static Object FindObjectOfType(Type t) { return FindObjectsOfType(t).FirstOrDefault(); }
@@ -83,7 +80,6 @@ namespace UnityEngine
 
 		public bool activeSelf { get { return activeSelfValue; } }
 		public bool activeInHierarchy { get { return !destroyed && activeSelfValue && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); } }
-		public bool active { get { return activeSelf; } set { SetActive(value); } }
 		public void SetActive(bool value)
 		{
 			if (activeSelfValue == value) return;
@@ -91,7 +87,6 @@ namespace UnityEngine
 			activeSelfValue = value;
 			Engine.ActiveChanged(before);
 		}
-		public bool CompareTag(string t) { return tag == t; }
 
 		public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
 		public Component AddComponent(Type t)
@@ -104,7 +99,6 @@ namespace UnityEngine
 		}
 		public T GetComponent<T>() { return (T)(object)GetComponent(typeof(T)); }
 		public Component GetComponent(Type t) { return components.FirstOrDefault(c => !c.destroyed && t.IsInstanceOfType(c)); }
-		public Component GetComponent(string type) { return components.FirstOrDefault(c => !c.destroyed && c.GetType().Name == type); }
 		public T[] GetComponents<T>() { return components.Where(c => !c.destroyed && c is T).Cast<T>().ToArray(); }
 		public T GetComponentInChildren<T>(bool includeInactive = false) { return GetComponentsInChildren<T>(includeInactive).FirstOrDefault(); }
 		public T[] GetComponentsInChildren<T>(bool includeInactive = false)
@@ -124,11 +118,6 @@ namespace UnityEngine
 		{
 			Engine.Send(this, method, value, options);
 		}
-		public void SendMessage(string method, SendMessageOptions options) { Engine.Send(this, method, null, options); }
-		public void BroadcastMessage(string method, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
-		{
-			foreach (var go in transform.Subtree().ToList()) if (go.activeInHierarchy) Engine.Send(go, method, value, SendMessageOptions.DontRequireReceiver);
-		}
 
 		public static GameObject Find(string name)
 		{
@@ -145,9 +134,6 @@ namespace UnityEngine
 			}
 			return Engine.Live().FirstOrDefault(g => g.name == name && g.activeInHierarchy);
 		}
-		public static GameObject FindWithTag(string tag) { return FindGameObjectsWithTag(tag).FirstOrDefault(); }
-		public static GameObject FindGameObjectWithTag(string tag) { return FindWithTag(tag); }
-		public static GameObject[] FindGameObjectsWithTag(string tag) { return Engine.Live().Where(g => g.tag == tag && g.activeInHierarchy).ToArray(); }
 	}
 
 	public class Component : Object
@@ -158,14 +144,10 @@ namespace UnityEngine
 		public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
 		public bool CompareTag(string t) { return gameObject.tag == t; }
 		public T GetComponent<T>() { return gameObject.GetComponent<T>(); }
-		public Component GetComponent(Type t) { return gameObject.GetComponent(t); }
-		public Component GetComponent(string t) { return gameObject.GetComponent(t); }
 		public T[] GetComponents<T>() { return gameObject.GetComponents<T>(); }
-		public T GetComponentInChildren<T>(bool includeInactive = false) { return gameObject.GetComponentInChildren<T>(includeInactive); }
 		public T[] GetComponentsInChildren<T>(bool includeInactive = false) { return gameObject.GetComponentsInChildren<T>(includeInactive); }
 		public T GetComponentInParent<T>() { return gameObject.GetComponentInParent<T>(); }
 		public void SendMessage(string method, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) { gameObject.SendMessage(method, value, options); }
-		public void BroadcastMessage(string method, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) { gameObject.BroadcastMessage(method, value, options); }
 	}
 
 	public class Behaviour : Component
@@ -191,13 +173,9 @@ namespace UnityEngine
 		internal MonoBehaviour owner;
 		internal object waitingOn;
 		internal float resumeAt = -1f;
-		internal bool done, realtime;
-		internal string methodName;
+		internal bool done;
 	}
 	public class WaitForSeconds : YieldInstruction { internal float seconds; public WaitForSeconds(float s) { seconds = s; } }
-	public class WaitForSecondsRealtime : YieldInstruction { internal float seconds; public WaitForSecondsRealtime(float s) { seconds = s; } }
-	public sealed class WaitForEndOfFrame : YieldInstruction { }
-	public sealed class WaitForFixedUpdate : YieldInstruction { }
 	public abstract class CustomYieldInstruction : IEnumerator
 	{
 		public abstract bool keepWaiting { get; }
@@ -208,33 +186,23 @@ namespace UnityEngine
 
 	public class MonoBehaviour : Behaviour
 	{
-		public bool useGUILayout = true;
 		public static void print(object message) { Debug.Log(message); }
 
-		public void Invoke(string method, float time) { Engine.AddInvoke(this, method, time, -1f); }
-		public void InvokeRepeating(string method, float time, float rate) { Engine.AddInvoke(this, method, time, rate); }
-		public void CancelInvoke() { Engine.invokes.RemoveAll(i => i.owner == this); }
+		public void Invoke(string method, float time) { Engine.AddInvoke(this, method, time); }
 		public void CancelInvoke(string method) { Engine.invokes.RemoveAll(i => i.owner == this && i.method == method); }
-		public bool IsInvoking() { return Engine.invokes.Any(i => i.owner == this); }
-		public bool IsInvoking(string method) { return Engine.invokes.Any(i => i.owner == this && i.method == method); }
 
-		public Coroutine StartCoroutine(IEnumerator routine) { return Engine.StartCoroutine(this, routine, null); }
+		public Coroutine StartCoroutine(IEnumerator routine) { return Engine.StartCoroutine(this, routine); }
 		public Coroutine StartCoroutine(string method, object value = null)
 		{
 			var m = Engine.FindMethod(GetType(), method);
 			if (m == null) { Debug.LogError("Coroutine '" + method + "' couldn't be started!"); return null; }
 			var routine = (IEnumerator)m.Invoke(this, m.GetParameters().Length == 0 ? null : new[] { value });
-			return Engine.StartCoroutine(this, routine, method);
+			return Engine.StartCoroutine(this, routine);
 		}
-		public void StopCoroutine(Coroutine c) { if (c != null) c.done = true; }
-		public void StopCoroutine(IEnumerator routine) { foreach (var c in Engine.coroutines.Where(c => c.owner == this && c.stack.Contains(routine))) c.done = true; }
-		public void StopCoroutine(string method) { foreach (var c in Engine.coroutines.Where(c => c.owner == this && c.methodName == method)) c.done = true; }
 		public void StopAllCoroutines() { foreach (var c in Engine.coroutines.Where(c => c.owner == this)) c.done = true; }
 	}
 
-	public enum Space { World, Self }
-
-	public class Transform : Component, IEnumerable
+	public class Transform : Component
 	{
 		Transform _parent;
 		internal readonly List<Transform> children = new List<Transform>();
@@ -254,7 +222,6 @@ namespace UnityEngine
 			Engine.ActiveChanged(before);
 		}
 		public Transform root { get { var t = this; while (t._parent != null) t = t._parent; return t; } }
-		public int childCount { get { return children.Count; } }
 		public Transform GetChild(int i) { return children[i]; }
 		public Transform Find(string path)
 		{
@@ -267,11 +234,6 @@ namespace UnityEngine
 			return t;
 		}
 		public Transform FindChild(string path) { return Find(path); }
-		public int GetSiblingIndex() { return _parent == null ? 0 : _parent.children.IndexOf(this); }
-		public void SetAsLastSibling() { if (_parent != null) { _parent.children.Remove(this); _parent.children.Add(this); } }
-		public void SetAsFirstSibling() { if (_parent != null) { _parent.children.Remove(this); _parent.children.Insert(0, this); } }
-		public bool IsChildOf(Transform p) { for (var t = this; t != null; t = t._parent) if (t == p) return true; return false; }
-		public IEnumerator GetEnumerator() { return children.ToList().GetEnumerator(); }
 		internal IEnumerable<GameObject> Subtree()
 		{
 			yield return gameObject;
@@ -291,9 +253,6 @@ namespace UnityEngine
 		}
 		public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
 		public Vector3 localEulerAngles { get { return localRotation.eulerAngles; } set { localRotation = Quaternion.Euler(value); } }
-		public Vector3 forward { get { return rotation * Vector3.forward; } }
-		public Vector3 up { get { return rotation * Vector3.up; } }
-		public Vector3 right { get { return rotation * Vector3.right; } }
 		public Vector3 TransformPoint(Vector3 p) { return position + rotation * Vector3.Scale(lossyScale, p); }
 		public Vector3 InverseTransformPoint(Vector3 p)
 		{
@@ -302,27 +261,18 @@ namespace UnityEngine
 			return new Vector3(s.x == 0 ? 0 : v.x / s.x, s.y == 0 ? 0 : v.y / s.y, s.z == 0 ? 0 : v.z / s.z);
 		}
 		public Vector3 TransformDirection(Vector3 d) { return rotation * d; }
-		public void Translate(Vector3 d, Space space = Space.Self) { position += space == Space.Self ? rotation * d : d; }
-		public void Translate(float x, float y, float z) { Translate(new Vector3(x, y, z)); }
-		public void Rotate(Vector3 euler, Space space = Space.Self)
-		{
-			var q = Quaternion.Euler(euler);
-			if (space == Space.Self) localRotation = localRotation * q; else rotation = q * rotation;
-		}
-		public void Rotate(float x, float y, float z, Space space = Space.Self) { Rotate(new Vector3(x, y, z), space); }
-		public void Rotate(Vector3 axis, float angle, Space space = Space.Self) { Rotate(axis * angle, space); }
+		public void Rotate(Vector3 euler) { localRotation = localRotation * Quaternion.Euler(euler); }
 		public void LookAt(Vector3 target)
 		{
 			var d = target - position;
 			if (d.sqrMagnitude > 0f) rotation = Quaternion.LookRotation(d);
 		}
-		public void LookAt(Transform target) { LookAt(target.position); }
 	}
 
 	/// <summary>The frame loop and the bookkeeping behind objects, lifecycle, timers and scenes. Host-facing.</summary>
 	public static class Engine
 	{
-		internal class InvokeEntry { public MonoBehaviour owner; public string method; public float at, rate; }
+		internal class InvokeEntry { public MonoBehaviour owner; public string method; public float at; }
 		static readonly List<GameObject> objects = new List<GameObject>();
 		internal static readonly List<InvokeEntry> invokes = new List<InvokeEntry>();
 		internal static readonly List<Coroutine> coroutines = new List<Coroutine>();
@@ -431,7 +381,7 @@ namespace UnityEngine
 			try
 			{
 				var r = m.Invoke(c, args);
-				if (r is IEnumerator e && c is MonoBehaviour mb) StartCoroutine(mb, e, method);
+				if (r is IEnumerator e && c is MonoBehaviour mb) StartCoroutine(mb, e);
 			}
 			catch (TargetInvocationException ex) { Report(ex.InnerException); }
 			return true;
@@ -457,12 +407,12 @@ namespace UnityEngine
 			foreach (var go in Live()) if (go.activeInHierarchy) Send(go, method, arg, SendMessageOptions.DontRequireReceiver);
 		}
 
-		internal static void AddInvoke(MonoBehaviour owner, string method, float time, float rate)
+		internal static void AddInvoke(MonoBehaviour owner, string method, float time)
 		{
-			invokes.Add(new InvokeEntry { owner = owner, method = method, at = Time.time + Math.Max(0f, time), rate = rate });
+			invokes.Add(new InvokeEntry { owner = owner, method = method, at = Time.time + Math.Max(0f, time) });
 		}
 
-		internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine, string name)
+		internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine)
 		{
 			if (routine == null) return null;
 			if (!owner.gameObject.activeInHierarchy)
@@ -470,7 +420,7 @@ namespace UnityEngine
 				Debug.LogError("Coroutine couldn't be started because the the game object '" + owner.name + "' is inactive!");
 				return null;
 			}
-			var co = new Coroutine { owner = owner, methodName = name };
+			var co = new Coroutine { owner = owner };
 			co.stack.Push(routine);
 			coroutines.Add(co);
 			Advance(co);
@@ -496,34 +446,26 @@ namespace UnityEngine
 				var y = top.Current;
 				switch (y)
 				{
-					case WaitForSeconds w: co.resumeAt = Time.time + w.seconds; co.realtime = false; co.waitingOn = null; return;
-					case WaitForSecondsRealtime w: co.resumeAt = Time.realtimeSinceStartup + w.seconds; co.realtime = true; co.waitingOn = null; return;
+					case WaitForSeconds w: co.resumeAt = Time.time + w.seconds; co.waitingOn = null; return;
 					case Coroutine c: co.waitingOn = c; co.resumeAt = -1f; return;
-					case CustomYieldInstruction ci: co.stack.Push(ci); continue;
 					case IEnumerator e: co.stack.Push(e); continue;
-					default:
-						var kw = y?.GetType().GetProperty("keepWaiting");
-						if (kw != null) { co.waitingOn = y; co.resumeAt = -1f; return; }
-						co.waitingOn = y is WaitForEndOfFrame ? y : null; co.resumeAt = -1f; return;
+					default: co.waitingOn = null; co.resumeAt = -1f; return;
 				}
 			}
 		}
 
-		static bool Ready(Coroutine co, bool endOfFrame)
+		static bool Ready(Coroutine co)
 		{
 			if (co.done) return false;
-			if (co.waitingOn is WaitForEndOfFrame) return endOfFrame;
-			if (endOfFrame) return false;
 			if (co.waitingOn is Coroutine c) return c.done;
-			if (co.waitingOn != null) return !(bool)co.waitingOn.GetType().GetProperty("keepWaiting").GetValue(co.waitingOn);
-			if (co.resumeAt >= 0f) return (co.realtime ? Time.realtimeSinceStartup : Time.time) >= co.resumeAt;
+			if (co.resumeAt >= 0f) return Time.time >= co.resumeAt;
 			return true;
 		}
 
-		static void RunCoroutines(bool endOfFrame)
+		static void RunCoroutines()
 		{
 			foreach (var co in coroutines.ToList())
-				if (Ready(co, endOfFrame)) { co.waitingOn = null; co.resumeAt = -1f; Advance(co); }
+				if (Ready(co)) { co.waitingOn = null; co.resumeAt = -1f; Advance(co); }
 			coroutines.RemoveAll(c => c.done);
 		}
 
@@ -547,16 +489,13 @@ namespace UnityEngine
 			Phase("Update");
 			foreach (var inv in invokes.Where(i => Time.time >= i.at).ToList())
 			{
-				if (!invokes.Contains(inv)) continue;
-				if (inv.rate > 0f) inv.at += inv.rate; else invokes.Remove(inv);
-				if (inv.owner.destroyed) { invokes.Remove(inv); continue; }
+				if (!invokes.Remove(inv) || inv.owner.destroyed) continue;
 				if (!Call(inv.owner, inv.method)) Debug.LogError("Trying to Invoke method: " + inv.owner.GetType().Name + "." + inv.method + " couldn't be called.");
 			}
-			RunCoroutines(false);
+			RunCoroutines();
 			Phase("LateUpdate");
 			Phase("OnGUI");
 			GUI.clicked = null;
-			RunCoroutines(true);
 			foreach (var kv in pendingDestroy.Where(p => p.Key <= Time.time).ToList()) { pendingDestroy.Remove(kv); DestroyNow(kv.Value); }
 			Input.EndFrame();
 			SceneManagement.SceneManager.LoadPending();
@@ -605,7 +544,7 @@ namespace UnityEngine
 		}
 
 		/// <summary>Instantiate: copies a hierarchy with its components; references inside it point at the copies.</summary>
-		internal static Object Clone(Object original, Vector3? pos, Quaternion? rot, Transform parent)
+		internal static Object Clone(Object original, Vector3? pos, Quaternion? rot)
 		{
 			var srcGo = original as GameObject ?? ((Component)original).gameObject;
 			var map = new Dictionary<Object, Object>();
@@ -613,8 +552,7 @@ namespace UnityEngine
 			var copy = CopyTree(srcGo, map);
 			foreach (var kv in map) if (kv.Key is Component sc) CopyFields(sc, (Component)kv.Value, map);
 			copy.name = srcGo.name + "(Clone)";
-			if (parent != null) copy.transform.SetParent(parent, pos.HasValue);
-			else copy.transform.SetParentRaw(null);
+			copy.transform.SetParentRaw(null);
 			if (pos.HasValue) copy.transform.position = pos.Value;
 			if (rot.HasValue) copy.transform.rotation = rot.Value;
 			building--;
@@ -687,18 +625,17 @@ namespace UnityEngine
 
 	public static class Time
 	{
-		public static float deltaTime, time, unscaledDeltaTime, unscaledTime, realtimeSinceStartup, timeSinceLevelLoad;
+		public static float deltaTime, time, unscaledDeltaTime;
 		public static float timeScale = 1f, fixedDeltaTime = 0.02f;
 		public static int frameCount;
 		internal static void Advance(float frame)
 		{
 			unscaledDeltaTime = frame;
 			deltaTime = frame * timeScale;
-			time += deltaTime; timeSinceLevelLoad += deltaTime;
-			unscaledTime += frame; realtimeSinceStartup += frame;
+			time += deltaTime;
 			frameCount++;
 		}
-		internal static void Reset() { deltaTime = time = unscaledDeltaTime = unscaledTime = realtimeSinceStartup = timeSinceLevelLoad = 0f; timeScale = 1f; frameCount = 0; }
+		internal static void Reset() { deltaTime = time = unscaledDeltaTime = 0f; timeScale = 1f; frameCount = 0; }
 	}
 
 	public static class PlayerPrefs
@@ -706,40 +643,33 @@ namespace UnityEngine
 		static readonly Dictionary<string, object> store = new Dictionary<string, object>();
 		public static int GetInt(string key, int def = 0) { return store.TryGetValue(key, out var v) && v is int i ? i : def; }
 		public static void SetInt(string key, int value) { store[key] = value; }
-		public static float GetFloat(string key, float def = 0f) { return store.TryGetValue(key, out var v) && v is float f ? f : def; }
-		public static void SetFloat(string key, float value) { store[key] = value; }
 		public static string GetString(string key, string def = "") { return store.TryGetValue(key, out var v) && v is string s ? s : def; }
 		public static void SetString(string key, string value) { store[key] = value; }
 		public static bool HasKey(string key) { return store.ContainsKey(key); }
 		public static void DeleteKey(string key) { store.Remove(key); }
 		public static void DeleteAll() { store.Clear(); }
-		public static void Save() { }
 	}
 
-	public enum KeyCode { None, Escape, Space, Return, Backspace, Mouse0 }
-	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+	public enum KeyCode { Escape }
+	public enum TouchPhase { Began, Ended, Canceled }
 	public struct Touch
 	{
-		public Vector2 position, deltaPosition;
+		public Vector2 position;
 		public TouchPhase phase;
-		public int fingerId;
 	}
 
-	/// <summary>Input as the host feeds it: a mouse (position and button 0), touches, and keys pressed for one frame.</summary>
+	/// <summary>Input as the host feeds it: a mouse (position and button 0) and keys pressed for one frame; no touches.</summary>
 	public static class Input
 	{
-		static bool down, wasDown, pressedThisFrame, releasedThisFrame;
+		static bool down, pressedThisFrame, releasedThisFrame;
 		static readonly HashSet<KeyCode> keysDown = new HashSet<KeyCode>();
 		static readonly List<Touch> touches = new List<Touch>();
 		public static Vector3 mousePosition;
-		public static bool touchSupported { get { return false; } }
-		public static bool multiTouchEnabled = true;
 
 		public static bool GetMouseButtonDown(int b) { return b == 0 && pressedThisFrame; }
 		public static bool GetMouseButtonUp(int b) { return b == 0 && releasedThisFrame; }
 		public static bool GetMouseButton(int b) { return b == 0 && down; }
 		public static bool GetKeyDown(KeyCode k) { return keysDown.Contains(k); }
-		public static bool GetKey(KeyCode k) { return keysDown.Contains(k); }
 		public static int touchCount { get { return touches.Count; } }
 		public static Touch GetTouch(int i) { return touches[i]; }
 
@@ -753,9 +683,7 @@ namespace UnityEngine
 		}
 		/// <summary>Host: a key pressed during the next frame.</summary>
 		public static void PressKey(KeyCode k) { keysDown.Add(k); }
-		/// <summary>Host: the touches of the next frame.</summary>
-		public static void SetTouches(params Touch[] t) { touches.Clear(); touches.AddRange(t); }
-		internal static void EndFrame() { pressedThisFrame = releasedThisFrame = false; keysDown.Clear(); touches.Clear(); wasDown = down; }
+		internal static void EndFrame() { pressedThisFrame = releasedThisFrame = false; keysDown.Clear(); }
 		internal static void Reset() { EndFrame(); down = false; mousePosition = Vector3.zero; }
 	}
 }
@@ -765,11 +693,7 @@ namespace UnityEngine.SceneManagement
 	public struct Scene
 	{
 		public string name;
-		public int buildIndex;
-		public bool IsValid() { return name != null; }
 	}
-
-	public enum LoadSceneMode { Single, Additive }
 
 	/// <summary>Scenes are built by builders the host registers; loading ends the old scene's objects
 	/// (but DontDestroyOnLoad ones) at the end of the frame, as Unity does, then builds and wakes the new one.</summary>
@@ -779,7 +703,6 @@ namespace UnityEngine.SceneManagement
 		static readonly Dictionary<int, Action> builders = new Dictionary<int, Action>();
 		static Scene active;
 		static int? pending;
-		public static int sceneCountInBuildSettings { get { return builders.Count; } }
 
 		/// <summary>Host: registers a scene by name and build index with the builder that creates its objects.</summary>
 		public static void Register(string name, int index, Action build) { indices[name] = index; builders[index] = build; }
@@ -787,7 +710,6 @@ namespace UnityEngine.SceneManagement
 
 		public static Scene GetActiveScene() { return active; }
 		public static void LoadScene(string name) { LoadScene(IndexOf(name)); }
-		public static void LoadScene(string name, LoadSceneMode mode) { LoadScene(name); }
 		public static void LoadScene(int index)
 		{
 			if (!builders.ContainsKey(index)) { Debug.LogError("Scene with build index " + index + " couldn't be loaded"); return; }
@@ -806,8 +728,7 @@ namespace UnityEngine.SceneManagement
 			int index = pending.Value;
 			pending = null;
 			Engine.UnloadScene();
-			active = new Scene { name = indices.First(kv => kv.Value == index).Key, buildIndex = index };
-			Time.timeSinceLevelLoad = 0f;
+			active = new Scene { name = indices.First(kv => kv.Value == index).Key };
 			Engine.BeginBuild();
 			try { builders[index](); }
 			finally { Engine.EndBuild(); }

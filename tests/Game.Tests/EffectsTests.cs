@@ -40,13 +40,13 @@ public class EffectsTests : GameTest
 
 		var xs = Track(1.2f, () => move.position.x);
 		Near(360f - 360f * 1.2f / 15f, rotate.eulerAngles.z, 1.5f); // a full turn back in 15 s
-		Near(Mathf.Repeat(-3f * (Time.frameCount - f0), 360f), spin.eulerAngles.z); // 3 degrees a frame
+		Near((360f - 3f * (Time.frameCount - f0) % 360f) % 360f, spin.eulerAngles.z); // 3 degrees a frame
 		Near(200f, pop.transform.localPosition.y); // drifts 200 up, pops to full size
 		Near(1f, pop.transform.localScale.x);
 		Assert.True(ask.PopUpCamera.GetComponent<Camera>().enabled && ask.AlphaObj.activeSelf);
 		Near(0.9f, ask.AlphaObj.GetComponent<Image>().color.a); // the backdrop fades in
 		Near(1f, ask.PopUpObj.transform.localScale.x); // the popup scales in
-		Near(-1f, turn.forward.y); // RotateSample: a quarter turn on x
+		Near(-1f, (turn.rotation * Vector3.forward).y); // RotateSample: a quarter turn on x
 		var scales = new List<float>();
 		var back = Track(1.4f, () => { scales.Add(scale.localScale.x); return move.position.x; });
 		Assert.True(pop == null); // gone after 1.5 s
@@ -178,7 +178,7 @@ public class EffectsTests : GameTest
 		MainCamera().gameObject.AddComponent<InputToEvent>();
 		PhotonNetwork.ConnectUsingSettings("1");
 		Engine.Run(0.1f);
-		PhotonNetwork.CreateRoom("effects");
+		PhotonNetwork.CreateRoom("effects", null, null);
 		Engine.Step();
 		var spawned = GameObject.Find("EffectsCube(Clone)"); // spawned on joining...
 		Near(2f, Vector3.Distance(spawner.SpawnPosition.position, spawned.transform.position), 0.001f); // ...2 from the spawn point
@@ -190,7 +190,7 @@ public class EffectsTests : GameTest
 		Engine.Run(1f);
 		Input.SetMouse(new Vector3(100f, 50f, 0f), false);
 		var moved = spawned.transform.position - start; // dragged toward +10 x, +5 z
-		Assert.True(moved.x > 2f && moved.x < 10f && Mathf.Abs(moved.x - 2f * moved.z) < 0.01f && moved.y == 0f);
+		Assert.True(moved.x > 2f && moved.x < 10f && Math.Abs(moved.x - 2f * moved.z) < 0.01f && moved.y == 0f);
 		var byRpc = PhotonNetwork.Instantiate("EffectsCube", Vector3.zero, Quaternion.identity, 0).GetComponent<OnClickDestroy>();
 		byRpc.DestroyByRpc = true;
 		PhotonNetwork.PrefabCache.Remove("EffectsCube");

@@ -35,7 +35,7 @@ public class ShopTests : GameTest
 		Do("tap Tween_TournamentMode.OnTheme1Click");
 		var match = tour.l1content.transform;
 		Assert.Equal(new[] { "MATCH 1", "MATCH 2", "LOCKED" }, Enumerable.Range(0, 3).Select(i => Label(match.GetChild(i).gameObject)));
-		Assert.Equal(new[] { true, true, false }, match.GetChild(0).GetChild(2).Cast<Transform>().Select(s => s.gameObject.activeSelf));
+		Assert.Equal(new[] { true, true, false }, Enumerable.Range(0, 3).Select(i => match.GetChild(0).GetChild(2).GetChild(i).gameObject.activeSelf));
 		Assert.False(match.GetChild(1).GetChild(2).gameObject.activeSelf);
 		Assert.True(tour.buybtn1.activeSelf && !tour.th2btn.GetComponent<Button>().interactable);
 
