@@ -21,10 +21,7 @@ public static class GameScene
 			source.loop = source.name == "playareasnd" || source.name == "atstartsnd" || source.name == "selectionpagesnd";
 			source.playOnAwake = false;
 		}
-		var levels = Kit.Add<AllLevelsData>("AllLevelsData");
-		// ModeTournament.Start reads the level table in the first frame: the menu's download (or its
-		// fallback to Resources) has left it ready by then; a scene entered first reads the fallback now.
-		if (!AllLevelsData.GameIsReadyToplay) levels.SendMessage("readLocalData");
+		// ModeTournament.Start reads the level table in the first frame: the menu's AllLevelsData has loaded it.
 		// Multiplayer_gameplay's own objects go here, before GameManager, whose Start reads them; the AI
 		// shooter's objects are GameManager's fields (AiShooter, below).
 		if (multiplayer) Multiplayer();
@@ -61,7 +58,10 @@ public static class GameScene
 		var t4 = Task<Tween_TaskSingleBall>(); Start(t4.Btn_Start, t4.Task_Out, sgl.Start_SingleBall);
 		var t5 = Task<Tween_Practice>(); Start(t5.Btn_Start, t5.Task_Out, prc.Start_Practise);
 		var t6 = Task<Tween_Tutorial>(); Start(t6.Btn_Start, t6.Tutorial_Out, tut.Start_Tutorial);
-		Kit.Fill(Kit.Add<Tween_AskHelp>("Tween_AskHelp"), "PopUpCamera+Camera", "AlphaObj+Image+AlphaScriptIsFrom");
+		// The ask-help popup starts closed, as PopUp_In opens it: no size, its camera off, the backdrop hidden.
+		var ask = Kit.Fill(Kit.Add<Tween_AskHelp>("Tween_AskHelp"), "PopUpCamera+Camera", "AlphaObj+Image+AlphaScriptIsFrom!");
+		ask.PopUpObj.transform.localScale = Vector3.zero;
+		ask.PopUpCamera.GetComponent<Camera>().enabled = false;
 
 		Kit.Add<Swipe>("Swipe").SwipeTime = 0.8f;
 		var sc = Kit.Fill(Kit.Add<SwipeControler>("SwipeControler"), "-ForceBar", "ForceBars:2", "PointerMarks:2");
@@ -87,7 +87,9 @@ public static class GameScene
 
 		var pause = Kit.Fill(Kit.Add<PauseManager>("PauseManager"), "PausePage!");
 		Into(pause.PausePage, pause);
-		var go = Kit.Fill(Kit.Add<Tween_GOTrnmt>("Tween_GOTrnmt"), "GOTrnmtObj!", "st1!", "st2!", "st3!", "staref1!", "staref2!", "staref3!", "highscores_obj!");
+		// The star effects are particles that particaleFront draws in front, each shown as its star comes in.
+		var go = Kit.Fill(Kit.Add<Tween_GOTrnmt>("Tween_GOTrnmt"), "GOTrnmtObj!", "st1!", "st2!", "st3!", "highscores_obj!",
+			"staref1+ParticleSystem+Renderer+particaleFront!", "staref2+ParticleSystem+Renderer+particaleFront!", "staref3+ParticleSystem+Renderer+particaleFront!");
 		Kit.Add<Text>("Text", go.Btn_Retry);
 		Into(go.GOTrnmtObj, go);
 		Into(go.GOTrnmtObj, go, "Btn_Retry", "Btn_Menu");

@@ -26,9 +26,13 @@ public static class MenuScene
 			source.loop = source.name == "menupagepagesnd" || source.name == "selectionpagesnd" || source.name == "windsnd" || source.name == "menupresnd" || source.name == "playareasnd";
 			source.playOnAwake = false;
 		}
-		var manager = Kit.Fill(Kit.Add<MenuManager>("MenuManager"), "-Text_Cash");
+		// The menu's cash label, which MenuManager rewrites every frame, stays up over every page: the pages with
+		// no label of their own (store, upgrade, balls, courts) change XP and show it there.
+		var manager = Kit.Fill(Kit.Add<MenuManager>("MenuManager"));
 		manager.gameObject.AddComponent<LevelLockers>();
 		manager.gameObject.AddComponent<InAppPurchaseManager>();
+		// The level table: downloaded, else read from the stored copy or Resources, before any game.
+		Kit.Add<AllLevelsData>("AllLevelsData");
 		Kit.Fill(Kit.Add<ExitPage>("ExitPage"));
 		ui = Kit.Obj("Canvas");
 
@@ -129,14 +133,17 @@ public static class MenuScene
 		Under(exit, exit.landscape, "img3", "img4", "headLineL", "btnYL", "btnNL", "mgCloseL");
 		foreach (var side in new[] { "P", "L" }) { Label(Of(exit, "btnY" + side), "yes"); Label(Of(exit, "btnN" + side), "no"); }
 
-		Page<FeedBackPopup>("FeedBackPopup", "Buttons:2");
+		// The feedback popup's input field, over feedBackText, which shows what the player types.
+		var feedback = Page<FeedBackPopup>("FeedBackPopup", "Buttons:2");
+		var feedbackField = Kit.Add<InputField>("feedBackField", feedback.gameObject);
+		feedback.feedBackText.transform.SetParent(feedbackField.transform, false);
+		feedbackField.textComponent = feedback.feedBackText;
 		Kit.Fill(Kit.Obj("PlatformButtons", ui, typeof(Button)).AddComponent<Zenritro_ActionsForAllPrefabs>(), "mGamesLabel+Text", "-googleSignObj").thisVideoType = GTARewardType.videoRewardCoins;
 		var board = Page<LBTracker>("LeaderboardPage");
 		board.profileobj = Enumerable.Range(0, 20).Select(i => Kit.Obj("Row" + i, board.content)).ToArray();
 		foreach (var row in board.profileobj) { Kit.Obj("Rank", row, typeof(Text)); Kit.Obj("Name", row, typeof(Text)); Kit.Obj("Score", row, typeof(Text)); Kit.Obj("Flag", row, typeof(Image)); }
 
 		var menu = Page<Tween_Menu>("MenuPage", "popnameenter!", "heroPicObj+Image");
-		manager.Text_Cash = Cash(menu.XPpatch_New);
 		Under(menu, menu.namePatch_New, "enterName");
 		Under(menu, menu.popnameenter, "popupentername");
 		foreach (var field in new[] { menu.enterName, menu.popupentername }) field.textComponent = Kit.Add<Text>(field.name + "_Text", field.gameObject);

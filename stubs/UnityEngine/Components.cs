@@ -653,7 +653,8 @@ namespace UnityEngine
 	}
 
 	// ---- WWW ----
-	/// <summary>A real HTTP GET made in the background (System.Net.Http); a coroutine yielding it waits until isDone.
+	/// <summary>A real HTTP GET made in the background (System.Net.Http); a coroutine yielding it waits until isDone, and
+	/// the frame that checks it waits for the answer, so the reply is in before the host's fast frames leave the scene.
 	/// Any failure (no network, timeout after WWW.timeoutSeconds, an HTTP error status) is reported in error.</summary>
 	public class WWW : CustomYieldInstruction, IDisposable
 	{
@@ -666,7 +667,7 @@ namespace UnityEngine
 
 		public string url { get; private set; }
 		public bool isDone { get { return done; } }
-		public override bool keepWaiting { get { return !done; } }
+		public override bool keepWaiting { get { SpinWait.SpinUntil(() => done); return false; } }
 		public string error { get { return done ? failure : null; } }
 		public byte[] bytes { get { return done ? data : new byte[0]; } }
 		public string text { get { return done ? Encoding.UTF8.GetString(data).TrimStart('\uFEFF') : ""; } }

@@ -1,5 +1,5 @@
 // J30: the effect and utility components that no scene builder places, each attached to an object
-// in the running menu scene and run for some frames, as Unity would run them.
+// in the running scene and run for some frames, as Unity would run them.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -24,6 +24,8 @@ public class EffectsTests : GameTest
 	[Fact]
 	public void TweensTurnScaleAndMoveTheirObjects()
 	{
+		UnityEngine.SceneManagement.SceneManager.LoadScene("GamePlay"); // the ask-help popup is the play scene's
+		Engine.Step();
 		var rotate = Kit.Add<Rotate>("rotate").transform;
 		var spin = Kit.Add<RotateRandom>("spin").transform;
 		var scale = Kit.Add<ScaleObj>("scale").transform;
@@ -32,9 +34,8 @@ public class EffectsTests : GameTest
 		var pop = Kit.Add<TextUPtween>("pop");
 		pop.Is_Pos1 = true;
 		pop.transform.localScale = Vector3.zero;
-		var ask = Kit.Fill(Kit.Add<Tween_AskHelp>("askHelp"), "PopUpCamera+Camera", "AlphaObj+Image+AlphaScriptIsFrom!");
-		ask.PopUpObj.transform.localScale = Vector3.zero;
-		ask.PopUpCamera.GetComponent<Camera>().enabled = false;
+		var ask = Tween_AskHelp.myScript;
+		Assert.False(ask.PopUpCamera.GetComponent<Camera>().enabled || ask.AlphaObj.activeSelf); // closed until asked
 		ask.PopUp_In();
 		int f0 = Time.frameCount;
 
@@ -114,7 +115,6 @@ public class EffectsTests : GameTest
 		fx.GetComponent<ParticleSystem>().duration = fxHide.GetComponent<ParticleSystem>().duration = 1f;
 		fxHide.GetComponent<CFX_AutoDestructShuriken>().OnlyDeactivate = true;
 		var gone = Kit.Add<OnStartDelete>("gone").gameObject;
-		var stars = Kit.Obj("stars", null, typeof(ParticleSystem), typeof(Renderer), typeof(particaleFront));
 		var dribble = Kit.Obj("dribble", null, typeof(Animation), typeof(BallDibble));
 		MainCamera().layerCullDistances = new float[32];
 		Kit.Add<CameraRenderingScript>("culling");
@@ -132,7 +132,6 @@ public class EffectsTests : GameTest
 		Engine.Step();
 
 		Assert.True(gone == null); // OnStartDelete: removed at start
-		Assert.Equal("StarEffectLC", stars.GetComponent<Renderer>().sortingLayerName); // particles drawn in front
 		Near(0.85f, dribble.GetComponent<Animation>()["Take 001"].speed); // dribble clip at 85%
 		Assert.Equal(10f, Camera.main.layerCullDistances[12]); // layer 12 culled beyond 10
 		Assert.True(theme.activeSelf); // first theme switched on

@@ -155,16 +155,18 @@ public class ShopTests : GameTest
 		Assert.Equal(2000, Xp);
 		Assert.Equal("Done", store.likeUsText.text);
 		Assert.False(store.likePack_New.activeSelf);
+		Do("tap PlatformButtons/Zenritro_ActionsForAllPrefabs.WatchVideo"); // a video watched on the store pays 500
+		Assert.Equal("2500", MenuManager.myScript.Text_Cash.text);
 
 		Do("tap Tween_Store.OnButtonClick Noads");
 		Do("tap Tween_Store.OnButtonClick MiniPack");
-		Assert.Equal(2000, Xp);
+		Assert.Equal(2500, Xp);
 		Assert.False(PlayerPrefs.HasKey(GameConfigs2018.NoAdsDone));
 		// Only a test confirms a purchase: a coin pack adds its XP and ends the ads, unlock-all unlocks.
 		var callbacks = GameConfigs2018.mee.GetComponent<CallBAcksVideoInapps>();
 		callbacks.InappSuccessCallBacks(new Prime31.GooglePurchase { productId = GameConfigs2018.mee.inappIds_All[1] });
 		callbacks.InappSuccessCallBacks(new Prime31.GooglePurchase { productId = GameConfigs2018.mee.inappIds_All[10] });
-		Assert.Equal(7000, Xp);
+		Assert.Equal(7500, Xp);
 		Assert.Equal("true", PlayerPrefs.GetString(GameConfigs2018.NoAdsDone));
 		Assert.Equal("111111", PlayerPrefs.GetString(MyGamePrefs.Unlckd_Player));
 
@@ -202,13 +204,16 @@ public class ShopTests : GameTest
 		string tap = "tap PlatformButtons/Zenritro_ActionsForAllPrefabs.";
 		Do(tap + "RateGame");
 		Assert.True(FeedBackPopup.Instance.gameObject.activeSelf);
+		Do("type feedBackField Nice game");
+		Do("tap FeedBackPopup.FeedBackNow");
+		Assert.True(FeedBackPopup.Instance.feedBackText.text == "Nice game" && !FeedBackPopup.Instance.gameObject.activeSelf);
 		Do(tap + "MoreGames");
 		Assert.True(Object.FindObjectOfType<ExitNewUI>().portrateImg.gameObject.activeSelf);
 		Do(tap + "GiftAction");
 		Assert.True(DiscountPopup.Instance.isOpen);
 		Do(tap + "WatchVideo");
 		Assert.Equal(1500, Xp);
-		Assert.Equal("1500", Tween_Menu.myScript.XPpatch_New.GetComponentInChildren<Text>().text);
+		Assert.Equal("1500", MenuManager.myScript.Text_Cash.text);
 		foreach (var call in new[] { "showAch", "showLB", "ShareNow", "OpenPromoCode", "BUY" }) Do(tap + call);
 		Assert.Equal("Invalid promo code", Zenritro_Utils2018.lastToast);
 		Do("wait 2");
