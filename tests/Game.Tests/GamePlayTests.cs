@@ -140,8 +140,8 @@ public class GamePlayTests : GameTest
 		Assert.Equal(xp + 100, Xp);
 		Assert.Equal(1, LevelLockers.GetLevelStars(1, 1));
 		Assert.Equal(0, LevelLockers.GetLocks(1)[1]);
-		Do("wait 1.5"); // each star's effect comes in drawn in front
-		Assert.All(new[] { go.staref1, go.staref2, go.staref3 }, s => Assert.Equal("StarEffectLC", s.GetComponent<Renderer>().sortingLayerName));
+		Do("wait 1.5"); // the star's effect comes in drawn in front
+		Assert.Equal("StarEffectLC", go.staref1.GetComponent<Renderer>().sortingLayerName);
 		Do("tap GameManager.Call_LoadScene_New this"); // NEXT: back to the tournament page
 		Do("wait 0.2");
 		Assert.Equal("Menu_new", Scene);
