@@ -91,13 +91,12 @@ public static class Program
 		return "tapped " + words[0] + (args == null ? "" : " " + args[0]) + " -> " + SceneManager.GetActiveScene().name;
 	}
 
-	/// <summary>type Object text: types into the InputField on that object and ends the edit.</summary>
+	/// <summary>type Object text: types into the InputField on that object.</summary>
 	static string Type(string rest)
 	{
 		var words = rest.Split(' ', 2);
 		var field = Find<InputField>(f => f.name == words[0]) ?? throw new Exception("no InputField " + words[0]);
 		field.text = words.Length > 1 ? words[1] : "";
-		field.onEndEdit.Invoke(field.text);
 		Engine.Step();
 		return "typed '" + field.text + "' into " + words[0];
 	}

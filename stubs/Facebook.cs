@@ -11,12 +11,10 @@ namespace Facebook.Unity
 		string Error { get; }
 		bool Cancelled { get; }
 		string RawResult { get; }
-		IDictionary<string, object> ResultDictionary { get; }
 	}
 
 	public interface IAppLinkResult : IResult
 	{
-		string Url { get; }
 	}
 
 	public interface IAccessTokenRefreshResult : IResult
@@ -45,28 +43,10 @@ namespace Facebook.Unity
 		{
 			get { return "{\"cancelled\":true}"; }
 		}
-		public IDictionary<string, object> ResultDictionary
-		{
-			get { return new Dictionary<string, object> { { "cancelled", true } }; }
-		}
-		public string Url
-		{
-			get { return string.Empty; }
-		}
 	}
 
 	public static class FB
 	{
-		public static bool IsInitialized
-		{
-			get { return false; }
-		}
-
-		public static bool IsLoggedIn
-		{
-			get { return false; }
-		}
-
 		public static void GetAppLink(FacebookDelegate<IAppLinkResult> callback)
 		{
 			Answer("GetAppLink", callback);
@@ -113,9 +93,6 @@ namespace Facebook.Unity.Example
 		private string pressed;
 		private readonly List<string> drawn = new List<string>();
 
-		public string Status { get; protected set; }
-		public string LastResponse { get; protected set; }
-
 		protected abstract void GetGui();
 
 		/// <summary>Draws the menu once: returns the button labels shown.</summary>
@@ -148,27 +125,28 @@ namespace Facebook.Unity.Example
 
 		protected void HandleResult(IResult result)
 		{
+			string status, response;
 			if (result == null)
 			{
-				LastResponse = string.Empty;
-				Status = "Null Response";
+				response = string.Empty;
+				status = "Null Response";
 			}
 			else if (!string.IsNullOrEmpty(result.Error))
 			{
-				LastResponse = result.Error;
-				Status = "Error";
+				response = result.Error;
+				status = "Error";
 			}
 			else if (result.Cancelled)
 			{
-				LastResponse = result.RawResult;
-				Status = "Cancelled";
+				response = result.RawResult;
+				status = "Cancelled";
 			}
 			else
 			{
-				LastResponse = result.RawResult;
-				Status = "Success";
+				response = result.RawResult;
+				status = "Success";
 			}
-			Debug.Log(GetType().Name + " " + Status + ": " + LastResponse);
+			Debug.Log(GetType().Name + " " + status + ": " + response);
 		}
 	}
 }

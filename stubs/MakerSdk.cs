@@ -81,7 +81,7 @@ public class GameConfigs2018 : MonoBehaviour
 		}
 	}
 
-	/// <summary>The scene's exit ad (ExitNewUI); found in the loaded scene unless set.</summary>
+	/// <summary>The scene's exit ad (ExitNewUI), found in the loaded scene.</summary>
 	public ExitNewUI exitAdMee
 	{
 		get
@@ -92,7 +92,6 @@ public class GameConfigs2018 : MonoBehaviour
 			}
 			return _exitAd;
 		}
-		set { _exitAd = value; }
 	}
 
 	void Awake()
@@ -228,10 +227,9 @@ public class InappButtonLocker : MonoBehaviour
 	}
 }
 
-/// <summary>The SDK's discount offer popup: shows its message until closed.</summary>
+/// <summary>The SDK's discount offer popup: Open shows it and logs its text.</summary>
 public class DiscountPopup : MonoBehaviour
 {
-	public string message;
 	private static DiscountPopup _instance;
 
 	public static DiscountPopup Instance
@@ -258,13 +256,7 @@ public class DiscountPopup : MonoBehaviour
 
 	public void Open(string text)
 	{
-		message = text;
 		gameObject.SetActive(true);
 		Debug.Log("Discount popup: " + text);
-	}
-
-	public void Close()
-	{
-		gameObject.SetActive(false);
 	}
 }

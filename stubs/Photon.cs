@@ -93,11 +93,9 @@ public class Room : RoomInfo
 public class PhotonPlayer
 {
 	public int ID { get; internal set; }
-	public string name;
 
-	public PhotonPlayer(int actorID, string name) { ID = actorID; this.name = name; }
+	public PhotonPlayer(int actorID) { ID = actorID; }
 	public bool isMasterClient { get { return PhotonNetwork.room != null && PhotonNetwork.room.masterClientId == ID; } }
-	public override string ToString() { return "#" + ID.ToString("00") + " '" + name + "'" + (isMasterClient ? "(master)" : ""); }
 }
 
 public struct PhotonMessageInfo
@@ -138,8 +136,6 @@ public class PhotonView : Photon.MonoBehaviour
 {
 	public int viewIdField;
 	public int ownerId;
-	public int instantiationId;
-	public int group;
 
 	public int viewID { get { return viewIdField; } set { viewIdField = value; } }
 	public bool isSceneView { get { return ownerId == 0; } }
@@ -250,7 +246,7 @@ public static class PhotonNetwork
 	public static bool autoJoinLobby = true;
 	public static ClientState connectionStateDetailed { get; private set; }
 	public static Room room { get; private set; }
-	public static readonly PhotonPlayer player = new PhotonPlayer(-1, "");
+	public static readonly PhotonPlayer player = new PhotonPlayer(-1);
 
 	public static bool connected { get { return connectionStateDetailed >= ClientState.ConnectedToMaster; } }
 	public static bool inRoom { get { return connectionStateDetailed == ClientState.Joined; } }
@@ -273,7 +269,6 @@ public static class PhotonNetwork
 		handler = null;
 		room = null;
 		player.ID = -1;
-		player.name = "";
 		connectionStateDetailed = ClientState.Disconnected;
 	}
 
@@ -403,13 +398,13 @@ public static class PhotonNetwork
 		{
 			// IDs go on the prefab's views before the copy is made, so its Awake already sees them.
 			var views = prefab.GetComponentsInChildren<PhotonView>(true);
-			var saved = views.Select(v => new[] { v.viewID, v.ownerId, v.instantiationId, v.group }).ToList();
+			var saved = views.Select(v => new[] { v.viewID, v.ownerId }).ToList();
 			int[] ids = views.Select(v => AllocateViewID(player.ID)).ToArray();
-			for (int i = 0; i < views.Length; i++) SetView(views[i], ids[i], ids[0], group);
+			for (int i = 0; i < views.Length; i++) SetView(views[i], ids[i]);
 			go = UnityEngine.Object.Instantiate(prefab, position, rotation);
 			for (int i = 0; i < views.Length; i++)
 			{
-				views[i].viewID = saved[i][0]; views[i].ownerId = saved[i][1]; views[i].instantiationId = saved[i][2]; views[i].group = saved[i][3];
+				views[i].viewID = saved[i][0]; views[i].ownerId = saved[i][1];
 			}
 		}
 		else
@@ -421,18 +416,16 @@ public static class PhotonNetwork
 		if (go.GetComponentInChildren<PhotonView>(true) == null)
 		{
 			int id = AllocateViewID(player.ID);
-			SetView(go.AddComponent<PhotonView>(), id, id, group);
+			SetView(go.AddComponent<PhotonView>(), id);
 		}
 		instantiated.Add(go);
 		return go;
 	}
 
-	private static void SetView(PhotonView view, int id, int instantiationId, int group)
+	private static void SetView(PhotonView view, int id)
 	{
 		view.viewID = id;
 		view.ownerId = player.ID;
-		view.instantiationId = instantiationId;
-		view.group = group;
 	}
 
 	/// <summary>Destroys a networked object this client may control, freeing its view IDs.</summary>

@@ -4,14 +4,5 @@ namespace Prime31
 	public class GooglePurchase
 	{
 		public string productId;
-
-		public GooglePurchase()
-		{
-		}
-
-		public GooglePurchase(string productId)
-		{
-			this.productId = productId;
-		}
 	}
 }

@@ -15,56 +15,43 @@ namespace UnityEngine
 	[AttributeUsage(AttributeTargets.Field)] public sealed class SerializeField : Attribute { }
 	[AttributeUsage(AttributeTargets.Method)] public sealed class ContextMenu : Attribute { public ContextMenu(string itemName) { } }
 	[AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
-	public sealed class RequireComponent : Attribute { public Type m_Type0; public RequireComponent(Type requiredComponent) { m_Type0 = requiredComponent; } }
+	public sealed class RequireComponent : Attribute { public RequireComponent(Type requiredComponent) { } }
 
 	// ---- Engine exceptions ----
-	public class UnityException : SystemException { public UnityException() { } public UnityException(string message) : base(message) { } }
-	public class MissingReferenceException : SystemException { public MissingReferenceException() { } public MissingReferenceException(string message) : base(message) { } }
-	public class UnassignedReferenceException : SystemException { public UnassignedReferenceException() { } public UnassignedReferenceException(string message) : base(message) { } }
+	public class UnityException : SystemException { }
+	public class MissingReferenceException : SystemException { }
+	public class UnassignedReferenceException : SystemException { }
 
 	// ---- Debug ----
-	public enum LogType { Error, Assert, Warning, Log, Exception }
+	public enum LogType { Error, Warning, Log }
 
-	/// <summary>Writes readable lines to the console. Host/tests: Debug.enabled = false silences the console;
-	/// filterLogType = LogType.Warning (or Error) keeps only the more severe lines. Every message still reaches
-	/// Application.logMessageReceived.</summary>
+	/// <summary>Writes readable lines to the console. Host/tests: Debug.enabled = false silences the console.
+	/// Every message still reaches Application.logMessageReceived.</summary>
 	public static class Debug
 	{
 		public static bool enabled = true;
-		public static LogType filterLogType = LogType.Log;
 		static readonly object gate = new object();
 
 		public static void Log(object message) { Write(LogType.Log, message); }
-		public static void Log(object message, Object context) { Write(LogType.Log, message); }
 		public static void LogWarning(object message) { Write(LogType.Warning, message); }
-		public static void LogWarning(object message, Object context) { Write(LogType.Warning, message); }
 		public static void LogError(object message) { Write(LogType.Error, message); }
-		public static void LogError(object message, Object context) { Write(LogType.Error, message); }
-		public static void LogException(Exception e) { Write(LogType.Exception, e); }
 
 		static void Write(LogType type, object message)
 		{
 			string text = message == null ? "Null" : message.ToString();
 			Application.RaiseLog(text, type);
-			if (!enabled || (type != LogType.Exception && type > filterLogType)) return;
+			if (!enabled) return;
 			string prefix = type == LogType.Log ? "" : type == LogType.Warning ? "[warning] " : "[error] ";
 			lock (gate) Console.WriteLine(prefix + text);
 		}
 	}
 
 	// ---- Application, Screen, SystemInfo ----
-	public enum RuntimePlatform { OSXEditor = 0, OSXPlayer = 1, WindowsPlayer = 2, WindowsEditor = 7, IPhonePlayer = 8, Android = 11, LinuxPlayer = 13, LinuxEditor = 16, WebGLPlayer = 17 }
-	public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
-	public enum SystemLanguage
-	{
-		Afrikaans, Arabic, Basque, Belarusian, Bulgarian, Catalan, Chinese, Czech, Danish, Dutch, English, Estonian, Faroese,
-		Finnish, French, German, Greek, Hebrew, Hungarian, Icelandic, Indonesian, Italian, Japanese, Korean, Latvian, Lithuanian,
-		Norwegian, Polish, Portuguese, Romanian, Russian, SerboCroatian, Slovak, Slovenian, Spanish, Swedish, Thai, Turkish,
-		Ukrainian, Vietnamese, ChineseSimplified, ChineseTraditional, Unknown
-	}
+	public enum RuntimePlatform { OSXPlayer = 1, WindowsPlayer = 2, Android = 11, LinuxPlayer = 13 }
+	public enum SystemLanguage { English }
 
 	/// <summary>Host-settable fields: platform (default the desktop player of this OS), systemLanguage (default English),
-	/// persistentDataPath, internetReachability. Host hooks: openedURLs lists OpenURL calls; Quit sets isQuitting and
+	/// persistentDataPath. Host hooks: openedURLs lists OpenURL calls; Quit sets isQuitting and
 	/// raises quitting; ResetState() restores these defaults (and AudioListener's, Screen's).</summary>
 	public static class Application
 	{
@@ -73,15 +60,10 @@ namespace UnityEngine
 		public static event Action quitting;
 		public static RuntimePlatform platform = DefaultPlatform();
 		public static SystemLanguage systemLanguage = SystemLanguage.English;
-		public static NetworkReachability internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
-		public static string version = "1.0";
 		public static bool isQuitting;
 		public static readonly List<string> openedURLs = new List<string>();
 		static string dataPath;
 
-		public static bool isEditor { get { return false; } }
-		public static bool isPlaying { get { return true; } }
-		public static bool isMobilePlatform { get { return platform == RuntimePlatform.Android || platform == RuntimePlatform.IPhonePlayer; } }
 		public static string persistentDataPath
 		{
 			get
@@ -105,9 +87,8 @@ namespace UnityEngine
 		public static void ResetState()
 		{
 			platform = DefaultPlatform(); systemLanguage = SystemLanguage.English;
-			internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
 			isQuitting = false; openedURLs.Clear();
-			AudioListener.volume = 1f; AudioListener.pause = false;
+			AudioListener.volume = 1f;
 			Screen.width = 1080; Screen.height = 1920;
 		}
 
@@ -123,7 +104,6 @@ namespace UnityEngine
 	public static class Screen
 	{
 		public static int width = 1080, height = 1920;
-		public static float dpi = 420f;
 	}
 
 	public static class SystemInfo
@@ -151,20 +131,13 @@ namespace UnityEngine
 
 	public class Sprite : Object
 	{
-		public Texture2D texture { get; private set; }
-		public Rect rect { get; private set; }
-		public Vector2 pivot { get; private set; }
 		public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot, float pixelsPerUnit = 100f)
 		{
-			return new Sprite { texture = texture, rect = rect, pivot = pivot, name = texture != null ? texture.name : "" };
+			return new Sprite { name = texture != null ? texture.name : "" };
 		}
 	}
 
-	public class Font : Object
-	{
-		public Font() { }
-		public Font(string name) { this.name = name; }
-	}
+	public class Font : Object { }
 
 	/// <summary>length in seconds; 0 (the default, as for placeholders) means a source plays it until stopped.</summary>
 	public class AudioClip : Object
@@ -175,28 +148,19 @@ namespace UnityEngine
 	public class TextAsset : Object
 	{
 		public byte[] bytes { get; private set; }
-		public TextAsset() : this("") { }
-		public TextAsset(string text) { bytes = Encoding.UTF8.GetBytes(text); }
 		internal TextAsset(byte[] data) { bytes = data; }
 		public string text { get { using (var r = new StreamReader(new MemoryStream(bytes), Encoding.UTF8, true)) return r.ReadToEnd(); } }
-		public override string ToString() { return text; }
 	}
 
-	/// <summary>Named properties (colours, floats, textures); color is "_Color", mainTexture "_MainTex".</summary>
+	/// <summary>Named colour properties; color is "_Color".</summary>
 	public class Material : Object
 	{
 		readonly Dictionary<string, object> props = new Dictionary<string, object>();
 		public Material() { }
 		public Material(Material source) { name = source.name; CopyPropertiesFromMaterial(source); }
 		public Color color { get { return GetColor("_Color"); } set { SetColor("_Color", value); } }
-		public Texture mainTexture { get { return GetTexture("_MainTex"); } set { SetTexture("_MainTex", value); } }
-		public bool HasProperty(string n) { return props.ContainsKey(n); }
 		public void SetColor(string n, Color c) { props[n] = c; }
 		public Color GetColor(string n) { return props.TryGetValue(n, out var v) && v is Color c ? c : Color.white; }
-		public void SetFloat(string n, float f) { props[n] = f; }
-		public float GetFloat(string n) { return props.TryGetValue(n, out var v) && v is float f ? f : 0f; }
-		public void SetTexture(string n, Texture t) { props[n] = t; }
-		public Texture GetTexture(string n) { return props.TryGetValue(n, out var v) ? v as Texture : null; }
 		public void CopyPropertiesFromMaterial(Material m)
 		{
 			props.Clear();
@@ -210,7 +174,6 @@ namespace UnityEngine
 	{
 		public bool enabled = true;
 		public string sortingLayerName = "Default";
-		public int sortingOrder;
 		public Material[] sharedMaterials = { new Material { name = "Default-Material" } };
 		[NonSerialized] bool instanced;
 
@@ -248,24 +211,19 @@ namespace UnityEngine
 	{
 		public string text = "";
 		public int fontSize;
-		public Font font;
 		public Color color = Color.white;
 	}
 
 	public class TextMesh : Component
 	{
 		public string text = "";
-		public int fontSize;
-		public float characterSize = 1f;
 		public Color color = Color.white;
 	}
 
 	/// <summary>Camera.main is the first enabled camera, on an active object, tagged "MainCamera".
-	/// WorldToViewportPoint projects through the camera's transform, fieldOfView and the Screen's aspect.</summary>
+	/// WorldToViewportPoint projects through the camera's transform, a 60 degree field of view and the Screen's aspect.</summary>
 	public class Camera : Behaviour
 	{
-		public float fieldOfView = 60f, nearClipPlane = 0.3f, farClipPlane = 1000f, depth, orthographicSize = 5f;
-		public bool orthographic;
 		public float[] layerCullDistances = new float[32];
 		public float aspect { get { return Screen.height == 0 ? 1f : (float)Screen.width / Screen.height; } }
 
@@ -274,94 +232,59 @@ namespace UnityEngine
 		public Vector3 WorldToViewportPoint(Vector3 p)
 		{
 			var l = Quaternion.Inverse(transform.rotation) * (p - transform.position);
-			float h = orthographic ? orthographicSize : Math.Abs(l.z) * (float)Math.Tan(fieldOfView * 0.5f * Mathf.Deg2Rad);
+			float h = Math.Abs(l.z) * (float)Math.Tan(30f * Mathf.Deg2Rad);
 			if (h == 0f) return new Vector3(0.5f, 0.5f, l.z);
 			return new Vector3(0.5f + l.x / (2f * h * aspect), 0.5f + l.y / (2f * h), l.z);
-		}
-		public Vector3 WorldToScreenPoint(Vector3 p)
-		{
-			var v = WorldToViewportPoint(p);
-			return new Vector3(v.x * Screen.width, v.y * Screen.height, v.z);
 		}
 	}
 
 	// ---- Physics (no simulation) ----
-	public enum ForceMode { Force = 0, Impulse = 1, VelocityChange = 2, Acceleration = 5 }
-	[Flags]
-	public enum RigidbodyConstraints
-	{
-		None = 0, FreezePositionX = 2, FreezePositionY = 4, FreezePositionZ = 8, FreezeRotationX = 16, FreezeRotationY = 32,
-		FreezeRotationZ = 64, FreezePosition = 14, FreezeRotation = 112, FreezeAll = 126
-	}
+	public enum ForceMode { Force = 0, Impulse = 1, Acceleration = 5 }
+	public enum RigidbodyConstraints { None = 0 }
 
 	/// <summary>Keeps the velocity it is given; forces change it by their ForceMode (Force and Acceleration over one
-	/// fixed step; the inertia for torques is taken as the mass). Kinematic bodies ignore forces; frozen axes keep
-	/// their velocity. Nothing moves the body: the host moves objects and delivers contacts.</summary>
+	/// fixed step, unit mass). Kinematic bodies ignore forces; torques turn nothing. Nothing moves the body: the host
+	/// moves objects and delivers contacts.</summary>
 	public class Rigidbody : Component
 	{
-		public Vector3 velocity, angularVelocity;
-		public float mass = 1f, drag, angularDrag = 0.05f;
-		public bool isKinematic, useGravity = true;
+		public Vector3 velocity;
+		public bool isKinematic;
 		public RigidbodyConstraints constraints;
 
-		public void AddForce(Vector3 force, ForceMode mode = ForceMode.Force) { if (!isKinematic) velocity += Freeze(Change(force, mode), 2); }
-		public void AddForce(float x, float y, float z, ForceMode mode = ForceMode.Force) { AddForce(new Vector3(x, y, z), mode); }
+		public void AddForce(Vector3 force, ForceMode mode = ForceMode.Force) { if (!isKinematic) velocity += Change(force, mode); }
 		public void AddRelativeForce(Vector3 force, ForceMode mode = ForceMode.Force) { AddForce(transform.TransformDirection(force), mode); }
-		public void AddTorque(Vector3 torque, ForceMode mode = ForceMode.Force) { if (!isKinematic) angularVelocity += Freeze(Change(torque, mode), 16); }
-		public void AddTorque(float x, float y, float z, ForceMode mode = ForceMode.Force) { AddTorque(new Vector3(x, y, z), mode); }
+		public void AddTorque(float x, float y, float z, ForceMode mode = ForceMode.Force) { }
 
 		Vector3 Change(Vector3 f, ForceMode mode)
 		{
 			switch (mode)
 			{
-				case ForceMode.Force: return f * (Time.fixedDeltaTime / mass);
+				case ForceMode.Force:
 				case ForceMode.Acceleration: return f * Time.fixedDeltaTime;
-				case ForceMode.Impulse: return f / mass;
 				default: return f;
 			}
-		}
-		Vector3 Freeze(Vector3 v, int xBit)
-		{
-			int c = (int)constraints;
-			if ((c & xBit) != 0) v.x = 0f;
-			if ((c & (xBit << 1)) != 0) v.y = 0f;
-			if ((c & (xBit << 2)) != 0) v.z = 0f;
-			return v;
 		}
 	}
 
 	public class Collider : Component
 	{
-		public bool enabled = true, isTrigger;
-		public Rigidbody attachedRigidbody { get { return GetComponentInParent<Rigidbody>(); } }
+		public bool isTrigger;
 	}
-	public class SphereCollider : Collider
-	{
-		public float radius = 0.5f;
-		public Vector3 center;
-	}
-	public class BoxCollider : Collider
-	{
-		public Vector3 center, size = Vector3.one;
-	}
+	public class SphereCollider : Collider { }
+	public class BoxCollider : Collider { }
 
 	public class Collision
 	{
-		public Collider collider { get; internal set; }
 		public GameObject gameObject { get; internal set; }
-		public Rigidbody rigidbody { get; internal set; }
-		public Vector3 relativeVelocity { get; internal set; }
 		public Transform transform { get { return gameObject.transform; } }
 	}
 
 	/// <summary>Contacts are delivered by the host, as Unity's physics would deliver them.</summary>
 	public static class Physics
 	{
-		public static Vector3 gravity = new Vector3(0f, -9.81f, 0f);
-
 		/// <summary>Host: <paramref name="mover"/> touches <paramref name="other"/>. When either collider is a trigger, both
 		/// sides get OnTriggerEnter(Collider) with the other side's collider; otherwise both get OnCollisionEnter(Collision)
-		/// describing the other side (relativeVelocity from the rigidbodies' velocities). Sent by SendMessage to every
+		/// naming the other side's object. Sent by SendMessage to every
 		/// MonoBehaviour on each object. The mover's collider is its first Collider (null if it has none).</summary>
 		public static void Contact(GameObject mover, Collider other)
 		{
@@ -373,27 +296,14 @@ namespace UnityEngine
 				otherGo.SendMessage("OnTriggerEnter", mine, SendMessageOptions.DontRequireReceiver);
 				return;
 			}
-			var rbMine = mover.GetComponent<Rigidbody>();
-			var rbOther = other.attachedRigidbody;
-			var rel = (rbMine != null ? rbMine.velocity : Vector3.zero) - (rbOther != null ? rbOther.velocity : Vector3.zero);
-			mover.SendMessage("OnCollisionEnter", new Collision { collider = other, gameObject = otherGo, rigidbody = rbOther, relativeVelocity = rel }, SendMessageOptions.DontRequireReceiver);
-			otherGo.SendMessage("OnCollisionEnter", new Collision { collider = mine, gameObject = mover, rigidbody = rbMine, relativeVelocity = -rel }, SendMessageOptions.DontRequireReceiver);
-		}
-
-		/// <summary>Host: as Contact(mover, collider) with <paramref name="other"/>'s first Collider.</summary>
-		public static void Contact(GameObject mover, GameObject other)
-		{
-			var c = other.GetComponent<Collider>();
-			if (c == null) throw new ArgumentException(other.name + " has no Collider");
-			Contact(mover, c);
+			mover.SendMessage("OnCollisionEnter", new Collision { gameObject = otherGo }, SendMessageOptions.DontRequireReceiver);
+			otherGo.SendMessage("OnCollisionEnter", new Collision { gameObject = mover }, SendMessageOptions.DontRequireReceiver);
 		}
 	}
 
 	public struct ClothSphereColliderPair
 	{
-		public SphereCollider first, second;
-		public ClothSphereColliderPair(SphereCollider a) { first = a; second = null; }
-		public ClothSphereColliderPair(SphereCollider a, SphereCollider b) { first = a; second = b; }
+		public SphereCollider first;
 	}
 
 	public class Cloth : Component
@@ -402,81 +312,69 @@ namespace UnityEngine
 	}
 
 	// ---- Particles ----
-	/// <summary>Plays on enable when playOnAwake; a non-looping system stops, and is no longer alive, once it has
-	/// played for duration seconds of game time. Deactivation stops it.</summary>
+	/// <summary>Plays on enable; it stops, and is no longer alive, once it has played for duration seconds of game
+	/// time. Deactivation stops it.</summary>
 	public class ParticleSystem : Behaviour
 	{
 		public float duration = 5f;
-		public bool loop, playOnAwake = true;
 		[NonSerialized] bool playing;
 		[NonSerialized] float elapsed;
 
-		public bool isPlaying { get { return playing; } }
-		public bool isStopped { get { return !playing; } }
-		public float time { get { return elapsed; } }
-
-		void OnEnable() { if (playOnAwake) Play(false); }
+		void OnEnable() { Play(false); }
 		void OnDisable() { playing = false; }
 		void Update()
 		{
 			if (!playing) return;
 			elapsed += Time.deltaTime;
-			if (elapsed >= duration) { if (loop) elapsed -= duration; else playing = false; }
+			if (elapsed >= duration) playing = false;
 		}
 
 		public void Play(bool withChildren = true) { foreach (var p in Systems(withChildren)) { p.playing = true; p.elapsed = 0f; } }
-		public void Stop(bool withChildren = true) { foreach (var p in Systems(withChildren)) p.playing = false; }
 		public bool IsAlive(bool withChildren = true) { return Systems(withChildren).Any(p => p.playing); }
 		IEnumerable<ParticleSystem> Systems(bool withChildren) { return withChildren ? GetComponentsInChildren<ParticleSystem>() : new[] { this }; }
 	}
 
 	// ---- Audio ----
-	/// <summary>isPlaying follows Play/Stop/Pause; a non-looping clip with a length ends after it (game time).
-	/// Plays on enable when playOnAwake and a clip is set; disabling stops it. playCount counts Play and PlayOneShot.</summary>
+	/// <summary>isPlaying follows Play/Stop; a non-looping clip with a length ends after it (game time).
+	/// Plays on enable when playOnAwake and a clip is set; disabling stops it.</summary>
 	public class AudioSource : Behaviour
 	{
 		public AudioClip clip;
-		public float volume = 1f, pitch = 1f, minDistance = 1f, maxDistance = 500f;
-		public bool mute, loop, playOnAwake = true;
-		[NonSerialized] public int playCount;
-		[NonSerialized] bool playing, paused;
+		public float volume = 1f, minDistance = 1f, maxDistance = 500f;
+		public bool loop, playOnAwake = true;
+		[NonSerialized] bool playing;
 		[NonSerialized] float elapsed;
 
-		public bool isPlaying { get { return playing && !paused; } }
-		public float time { get { return elapsed; } set { elapsed = value; } }
+		public bool isPlaying { get { return playing; } }
 
 		void OnEnable() { if (playOnAwake && clip != null) Play(); }
 		void OnDisable() { playing = false; }
 		void Update()
 		{
 			if (!isPlaying || clip == null || clip.length <= 0f) return;
-			elapsed += Time.deltaTime * Math.Abs(pitch);
+			elapsed += Time.deltaTime;
 			if (elapsed >= clip.length) { if (loop) elapsed -= clip.length; else playing = false; }
 		}
 
 		public void Play()
 		{
 			if (!isActiveAndEnabled) { Debug.LogWarning("Can not play a disabled audio source"); return; }
-			playing = true; paused = false; elapsed = 0f; playCount++;
+			playing = true; elapsed = 0f;
 		}
-		public void Stop() { playing = false; paused = false; }
-		public void Pause() { paused = true; }
-		public void UnPause() { paused = false; }
-		public void PlayOneShot(AudioClip c, float volumeScale = 1f) { if (isActiveAndEnabled) playCount++; }
+		public void Stop() { playing = false; }
 	}
 
 	public class AudioListener : Behaviour
 	{
 		public static float volume = 1f;
-		public static bool pause;
 	}
 
 	// ---- Animation ----
 	/// <summary>Parameters kept by name. Clip events (host-facing): AddClipEvent(parameter, value, seconds, method, arg)
 	/// says that the state entered when <paramref name="parameter"/> takes <paramref name="value"/> plays a clip whose
-	/// event calls <paramref name="method"/> after <paramref name="seconds"/> of game time (scaled by speed), sent as
-	/// gameObject.SendMessage(method, arg). The state is entered when SetInteger/SetBool (true = 1, false = 0) changes the
-	/// parameter to that value, or on every SetTrigger (value 1). Changing the parameter to another value before the
+	/// event calls <paramref name="method"/> after <paramref name="seconds"/> of game time, sent as
+	/// gameObject.SendMessage(method, arg). The state is entered when SetInteger changes the
+	/// parameter to that value. Changing the parameter to another value before the
 	/// event fires leaves the state and drops the event; so does disabling the Animator. Registered events are kept by
 	/// Instantiate copies (they belong to the controller); parameters and pending events are per instance.</summary>
 	public class Animator : Behaviour
@@ -484,39 +382,25 @@ namespace UnityEngine
 		class ClipEvent { public string parameter, method; public int value; public float seconds; public object arg; }
 		class Pending { public ClipEvent e; public float left; }
 
-		public float speed = 1f;
-		public bool applyRootMotion;
 		List<ClipEvent> clipEvents = new List<ClipEvent>();
 		[NonSerialized] Dictionary<string, float> values = new Dictionary<string, float>();
 		[NonSerialized] List<Pending> pending = new List<Pending>();
-		[NonSerialized] string state = "";
 
 		public void AddClipEvent(string parameter, int value, float seconds, string method, object arg = null)
 		{
 			clipEvents.Add(new ClipEvent { parameter = parameter, value = value, seconds = seconds, method = method, arg = arg });
 		}
-		/// <summary>Host: the events still waiting to fire, as "method@secondsLeft".</summary>
-		public string[] PendingClipEvents { get { return pending.Select(p => p.e.method + "@" + p.left).ToArray(); } }
 
-		public void SetInteger(string name, int value) { Set(name, value, false); }
+		public void SetInteger(string name, int value) { Set(name, value); }
 		public int GetInteger(string name) { return (int)Get(name); }
-		public void SetBool(string name, bool value) { Set(name, value ? 1 : 0, false); }
-		public bool GetBool(string name) { return Get(name) != 0f; }
-		public void SetFloat(string name, float value) { values[name] = value; }
-		public float GetFloat(string name) { return Get(name); }
-		public void SetTrigger(string name) { Set(name, 1, true); }
-		public void ResetTrigger(string name) { values[name] = 0f; }
-		public void Play(string stateName, int layer = -1, float normalizedTime = 0f) { state = stateName; }
-		/// <summary>Host: the last state named to Play.</summary>
-		public string PlayedState { get { return state; } }
 
 		float Get(string name) { return values.TryGetValue(name, out var v) ? v : 0f; }
-		void Set(string name, int value, bool trigger)
+		void Set(string name, int value)
 		{
 			float old = Get(name);
 			values[name] = value;
-			if (!trigger && old == value) return;
-			if (!trigger) pending.RemoveAll(p => p.e.parameter == name && p.e.value != value);
+			if (old == value) return;
+			pending.RemoveAll(p => p.e.parameter == name && p.e.value != value);
 			foreach (var e in clipEvents.Where(e => e.parameter == name && e.value == value))
 				pending.Add(new Pending { e = e, left = e.seconds });
 		}
@@ -526,7 +410,7 @@ namespace UnityEngine
 		{
 			foreach (var p in pending.ToList())
 			{
-				p.left -= Time.deltaTime * speed;
+				p.left -= Time.deltaTime;
 				if (p.left > 0f || !pending.Remove(p)) continue;
 				gameObject.SendMessage(p.e.method, p.e.arg, SendMessageOptions.DontRequireReceiver);
 			}
@@ -535,22 +419,17 @@ namespace UnityEngine
 
 	public class AnimationState
 	{
-		public string name;
-		public float speed = 1f, time, weight = 1f;
-		public bool enabled;
+		public float speed = 1f;
 	}
 
-	/// <summary>Legacy Animation: a state per clip name, made on first use; Play marks it playing (no sampling).</summary>
+	/// <summary>Legacy Animation: a state per clip name, made on first use (no sampling).</summary>
 	public class Animation : Behaviour
 	{
 		[NonSerialized] Dictionary<string, AnimationState> states = new Dictionary<string, AnimationState>();
 		public AnimationState this[string name]
 		{
-			get { if (!states.TryGetValue(name, out var s)) states[name] = s = new AnimationState { name = name }; return s; }
+			get { if (!states.TryGetValue(name, out var s)) states[name] = s = new AnimationState(); return s; }
 		}
-		public bool isPlaying { get { return states.Values.Any(s => s.enabled); } }
-		public bool Play(string name) { foreach (var s in states.Values) s.enabled = false; this[name].enabled = true; return true; }
-		public void Stop() { foreach (var s in states.Values) s.enabled = false; }
 	}
 
 	// ---- IMGUI (OnGUI runs once a frame, after LateUpdate; nothing is drawn) ----
@@ -560,7 +439,6 @@ namespace UnityEngine
 		/// <summary>Host: the label of the button clicked in the next OnGUI pass (cleared after it).</summary>
 		public static string clicked;
 		public static void Label(Rect position, string text) { }
-		public static bool Button(Rect position, string text) { return text == clicked; }
 	}
 	public static class GUILayout
 	{
@@ -568,13 +446,11 @@ namespace UnityEngine
 		public static bool Button(string text, params GUILayoutOption[] options) { return text == GUI.clicked; }
 		public static void BeginHorizontal(params GUILayoutOption[] options) { }
 		public static void EndHorizontal() { }
-		public static void BeginVertical(params GUILayoutOption[] options) { }
-		public static void EndVertical() { }
 	}
 
 	// ---- Resources ----
 	/// <summary>Reads the project's Resources/ folder (found next to Game.csproj walking up from the app's and the current
-	/// directory; the host may set Resources.folder). A file of any extension whose name, without extension, is the path
+	/// directory). A file of any extension whose name, without extension, is the path
 	/// loads as a TextAsset when the requested type allows one. A missing Sprite, Texture, Material, AudioClip, Font or
 	/// GameObject (a prefab: not in the scene, only instantiated) is a blank placeholder named after the path, the same object on each load;
 	/// anything else missing is null.</summary>
@@ -583,7 +459,7 @@ namespace UnityEngine
 		static string root;
 		static readonly Dictionary<(Type, string), Object> placeholders = new Dictionary<(Type, string), Object>();
 
-		public static string folder { get { return root ?? (root = Locate()); } set { root = value; } }
+		public static string folder { get { return root ?? (root = Locate()); } }
 
 		public static Object Load(string path) { return Load(path, typeof(Object)); }
 		public static T Load<T>(string path) where T : Object { return (T)Load(path, typeof(T)); }
@@ -629,7 +505,7 @@ namespace UnityEngine
 	}
 
 	// ---- WWW ----
-	/// <summary>A real HTTP GET made in the background (System.Net.Http); a coroutine yielding it waits until isDone, and
+	/// <summary>A real HTTP GET made in the background (System.Net.Http); a coroutine yielding it waits until it is done, and
 	/// the frame that checks it waits for the answer, so the reply is in before the host's fast frames leave the scene.
 	/// Any failure (no network, timeout after WWW.timeoutSeconds, an HTTP error status) is reported in error.</summary>
 	public class WWW : CustomYieldInstruction, IDisposable
@@ -641,8 +517,6 @@ namespace UnityEngine
 		string failure;
 		byte[] data = new byte[0];
 
-		public string url { get; private set; }
-		public bool isDone { get { return done; } }
 		public override bool keepWaiting { get { SpinWait.SpinUntil(() => done); return false; } }
 		public string error { get { return done ? failure : null; } }
 		public string text { get { return done ? Encoding.UTF8.GetString(data).TrimStart('\uFEFF') : ""; } }
@@ -651,7 +525,6 @@ namespace UnityEngine
 
 		public WWW(string url)
 		{
-			this.url = url;
 			cancel.CancelAfter(TimeSpan.FromSeconds(timeoutSeconds));
 			Task.Run(async () =>
 			{

@@ -1,30 +1,16 @@
-// Stand-in for Unity's UnityEngine.UI (uGUI) and UnityEngine.Events: the UI components src uses, keeping their state (nothing is drawn); buttons and input fields call their listeners when the host uses them.
+// Stand-in for Unity's UnityEngine.UI (uGUI) and UnityEngine.Events: the UI components src uses, keeping their state (nothing is drawn); buttons call their listeners when the host taps them.
 using System;
 using System.Collections.Generic;
 
 namespace UnityEngine.Events
 {
 	public delegate void UnityAction();
-	public delegate void UnityAction<T0>(T0 arg0);
 
 	public class UnityEvent
 	{
 		readonly List<UnityAction> calls = new List<UnityAction>();
 		public void AddListener(UnityAction call) { calls.Add(call); }
-		public void RemoveListener(UnityAction call) { calls.Remove(call); }
-		public void RemoveAllListeners() { calls.Clear(); }
-		public int listenerCount { get { return calls.Count; } }
 		public void Invoke() { foreach (var c in calls.ToArray()) c(); }
-	}
-
-	public class UnityEvent<T0>
-	{
-		readonly List<UnityAction<T0>> calls = new List<UnityAction<T0>>();
-		public void AddListener(UnityAction<T0> call) { calls.Add(call); }
-		public void RemoveListener(UnityAction<T0> call) { calls.Remove(call); }
-		public void RemoveAllListeners() { calls.Clear(); }
-		public int listenerCount { get { return calls.Count; } }
-		public void Invoke(T0 arg0) { foreach (var c in calls.ToArray()) c(arg0); }
 	}
 }
 
@@ -41,28 +27,21 @@ namespace UnityEngine.UI
 	public class Graphic : UIBehaviour
 	{
 		public Color color = Color.white;
-		public Material material;
-		public bool raycastTarget = true;
 	}
 
-	public class MaskableGraphic : Graphic
-	{
-		public bool maskable = true;
-	}
+	public class MaskableGraphic : Graphic { }
 
 	public class Text : MaskableGraphic
 	{
 		public string text = "";
 		public Font font;
 		public int fontSize = 14;
-		public bool resizeTextForBestFit;
 	}
 
 	public class Image : MaskableGraphic
 	{
 		float fill = 1f;
 		public Sprite sprite;
-		public bool preserveAspect;
 		/// <summary>Clamped to 0..1, as Unity's.</summary>
 		public float fillAmount { get { return fill; } set { fill = Mathf.Clamp01(value); } }
 	}
@@ -70,8 +49,6 @@ namespace UnityEngine.UI
 	public class Selectable : UIBehaviour
 	{
 		public bool interactable = true;
-		public Graphic targetGraphic;
-		public Image image { get { return targetGraphic as Image; } set { targetGraphic = value; } }
 		/// <summary>Whether a tap reaches it: interactable, enabled and on an active object.</summary>
 		public bool IsInteractable() { return interactable && isActiveAndEnabled; }
 	}
@@ -91,17 +68,11 @@ namespace UnityEngine.UI
 		}
 	}
 
-	/// <summary>Setting text raises onValueChanged when it changes; the host ends an edit with EndEdit.</summary>
+	/// <summary>Setting text shows it in textComponent.</summary>
 	public class InputField : Selectable
 	{
-		public class OnChangeEvent : UnityEvent<string> { }
-		public class SubmitEvent : UnityEvent<string> { }
 		string value = "";
-		public int characterLimit;
 		public Text textComponent;
-		public Graphic placeholder;
-		public OnChangeEvent onValueChanged = new OnChangeEvent();
-		public SubmitEvent onEndEdit = new SubmitEvent();
 
 		public string text
 		{
@@ -109,19 +80,10 @@ namespace UnityEngine.UI
 			set
 			{
 				string v = value ?? "";
-				if (characterLimit > 0 && v.Length > characterLimit) v = v.Substring(0, characterLimit);
 				if (v == this.value) return;
 				this.value = v;
 				if (textComponent != null) textComponent.text = v;
-				onValueChanged.Invoke(v);
 			}
-		}
-
-		/// <summary>Host: the player types <paramref name="typed"/> (replacing the text) and leaves the field, raising onEndEdit.</summary>
-		public void EndEdit(string typed)
-		{
-			text = typed;
-			onEndEdit.Invoke(text);
 		}
 	}
 }
