@@ -155,12 +155,12 @@ namespace UnityEngine
 	/// <summary>Named colour properties; color is "_Color".</summary>
 	public class Material : Object
 	{
-		readonly Dictionary<string, object> props = new Dictionary<string, object>();
+		readonly Dictionary<string, Color> props = new Dictionary<string, Color>();
 		public Material() { }
 		public Material(Material source) { name = source.name; CopyPropertiesFromMaterial(source); }
 		public Color color { get { return GetColor("_Color"); } set { SetColor("_Color", value); } }
 		public void SetColor(string n, Color c) { props[n] = c; }
-		public Color GetColor(string n) { return props.TryGetValue(n, out var v) && v is Color c ? c : Color.white; }
+		public Color GetColor(string n) { return props.TryGetValue(n, out var c) ? c : Color.white; }
 		public void CopyPropertiesFromMaterial(Material m)
 		{
 			props.Clear();
