@@ -11,6 +11,7 @@ public class BallScript : MonoBehaviour {
     public bool Is_AtTrigger1; // Is Basket 1
     public bool Is_AtTrigger2; // Is Basket 2
     public bool Is_Ground;  // Touch Ground
+    private bool Is_MissCounted;  // A miss is handled once, however often the ball bounces.
     public GameObject Effect_Fire;  // Fire Effect
     public GameObject Effect_Magic;  // Magic Effect
     public GameObject Effect_Text2Pts;
@@ -272,9 +273,9 @@ public class BallScript : MonoBehaviour {
         // Only the first ground touch is handled. A scored ball (BallGoal) skips the miss penalty.
         if (Obj.transform.tag == "Ground" && !Is_Ground)
         {
-            if (BallState != BallStates.BallGoal)
+            if (BallState != BallStates.BallGoal && !Is_MissCounted)
             {
-               
+                Is_MissCounted = true;
                 print(" Goal Loss");
                 Invoke("stopaudncesnd", 1);
                
@@ -320,10 +321,11 @@ public class BallScript : MonoBehaviour {
             
 
 
-                // A miss ends fire mode.
+                // A miss ends fire mode, and the next fire period counts its two baskets afresh.
                 if (ScoreManager.myScript.Is_FireActivate)
                 {
                     ScoreManager.myScript.ResetFire();
+                    _fireCount = 0;
                 }
                 if (HelpManager.myScript.Is_ShootinHelp)
                 {
@@ -369,7 +371,8 @@ void stopsnd()
             }
             clap();
 
-            if (Is_AtTrigger1)
+            // A scored ball that re-enters HoopTrigger2, bouncing in the net, does not score again.
+            if (Is_AtTrigger1 && !Is_AtTrigger2)
             {
                 Is_AtTrigger2 = true;
 
@@ -412,7 +415,7 @@ void stopsnd()
                     // with multipliers of 1 adds 7.
                     ScoreManager.myScript.ScoreCount = ScoreManager.myScript.ScoreCount + ScoreManager.myScript.CurrentBonusScore + 2 * ScoreManager.myScript.FireBall2X * ScoreManager.myScript.MagicBall2X;
 
-                    Text_EffectManager.myScript.Show_Effect1("" + ((2 + ScoreManager.myScript.CurrentBonusScore) * ScoreManager.myScript.FireBall2X * ScoreManager.myScript.MagicBall2X) + " pts!");
+                    Text_EffectManager.myScript.Show_Effect1("" + (ScoreManager.myScript.CurrentBonusScore + 2 * ScoreManager.myScript.FireBall2X * ScoreManager.myScript.MagicBall2X) + " pts!");
                     GameManager.myScript.TotalBaskets++;
                     ScoreManager.myScript.TotalBonusScore = ScoreManager.myScript.TotalBonusScore + ScoreManager.myScript.CurrentBonusScore;
 

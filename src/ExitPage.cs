@@ -3,7 +3,7 @@ using Facebook.Unity;
 
 
 /// <summary>
-/// Persistent singleton for the exit screen; Obj points to the last instance that woke.
+/// Persistent singleton for the exit screen; Obj points to the first instance that woke.
 /// </summary>
 public class ExitPage : MonoBehaviour 
 {
@@ -27,6 +27,12 @@ public class ExitPage : MonoBehaviour
 
 	void Awake()
 	{
+		// The copy in a scene loaded again goes, so one page stays.
+		if (Obj != null && Obj != this)
+		{
+			Destroy(gameObject);
+			return;
+		}
 		Obj = this;
 		DontDestroyOnLoad (gameObject);
 

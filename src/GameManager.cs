@@ -1004,8 +1004,12 @@ public class GameManager : MonoBehaviour
         BallClone.transform.localEulerAngles = new Vector3(0, 180, 0);
         BallClone.transform.localScale = PlayerBall.transform.localScale;
         BallClone.transform.name = "PlayerBall";
-        // Unlike ResetBall, the hoop nets' collider array is not reassigned here.
         ClothSpereCol[0].first = BallClone.GetComponent<SphereCollider>();
+        // As in ResetBall, the nets are given the array again: Cloth keeps a copy of it.
+        for (int i = 0; i < HoopNets.Length; i++)
+        {
+            HoopNets[i].GetComponent<Cloth>().sphereColliders = ClothSpereCol;
+        }
         PlayerAnim.SetInteger(PlayeAnimState, 0);
 
         ScoreManager.myScript.ResetScores();

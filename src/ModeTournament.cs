@@ -101,14 +101,15 @@ public class ModeTournament : MonoBehaviour
     {
 		timeval = false;
 		// Converts the level within the theme into a global index: theme 2 level 5 becomes 25, and
-		// theme 3 level 5 becomes 45.
+		// theme 3 level 5 becomes 45. Level 21 of theme 3, left by completing its last level, has no
+		// next theme, so the last level, 60, is played again.
 		if (CurrentTheme == 2)
         {
             CurrentLevel = CurrentLevel + 20;
         }
         if(CurrentTheme == 3)
         {
-			CurrentLevel = CurrentLevel + 40;
+			CurrentLevel = Mathf.Clamp(CurrentLevel + 40, 41, 60);
 		}
         print("getting level no:" + CurrentLevel);
         // The BB_ fields are read straight after this call to build the target for that global

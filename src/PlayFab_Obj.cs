@@ -117,9 +117,8 @@ public class playfab_obj : MonoBehaviour
 	}
     void callCountryflags()
     {
-        // Loops over all 20 slots regardless of _tplayers, so with fewer entries it also asks for
-        // empty or leftover ids.
-        for (int i = 0; i < 20; i++)
+        // Only the _tplayers slots this fetch filled are asked for.
+        for (int i = 0; i < _tplayers; i++)
         {
             singleuserData(fabids[i], i);
         }

@@ -232,7 +232,7 @@ if(GameManager.ballthrough == false){
 		yield return new WaitForSeconds (Delay);
 
 		// Below 0.05 there is no throw animation and swiping is re-enabled. A swipe between 0.01
-		// and 0.05 still throws, without the animation.
+		// and 0.05 throws nothing: only the throw clip's event throws the ball.
 		if (Value_Y >= 0.05f) {
 			
 			animEnabled = true;

@@ -60,7 +60,7 @@ public class Text_Up : MonoBehaviour {
 			// as the clone's position.
 			Clone = Instantiate(MainText, Camera.main.WorldToViewportPoint(Pos), Quaternion.identity) as GameObject ;
 			Clone.gameObject.SetActive(true);
-			Clone.GetComponent<GUIText>().text = "+" + 1;
+			Clone.GetComponent<GUIText>().text = "+" + String_ToShow;
 			Clone.GetComponent<GUIText>().fontSize = Screen.width / 35;
 		}
 	}
@@ -71,7 +71,7 @@ public class Text_Up : MonoBehaviour {
 		{
 			Clone2 = Instantiate(MainText2, Camera.main.WorldToViewportPoint(Pos), Quaternion.identity) as GameObject ;
 			Clone2.gameObject.SetActive(true);
-			Clone2.GetComponent<GUIText>().text = "+" + 1;
+			Clone2.GetComponent<GUIText>().text = "+" + String_ToShow;
 			Clone2.GetComponent<GUIText>().fontSize = Screen.width / 35;
 		}
 	}

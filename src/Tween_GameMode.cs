@@ -57,6 +57,8 @@ public class Tween_GameMode : MonoBehaviour
 
         // PhotonNetwork.Disconnect is called even when no connection exists.
         PhotonNetwork.Disconnect();
+        // A return within 2 s of leaving must not be hidden by the leave's pending hide.
+        CancelInvoke("hideThisPage");
         gameObject.SetActive(true);
         if (SoundManager.myScript.menupresnd.isPlaying) SoundManager.myScript.menupresnd.Stop();
         if (SoundManager.myScript.selectionpagesnd.isPlaying) SoundManager.myScript.selectionpagesnd.Stop();
@@ -74,6 +76,8 @@ public class Tween_GameMode : MonoBehaviour
     public void ModeSel_In2()
     {
         PhotonNetwork.Disconnect();
+        // A return within 2 s of leaving must not be hidden by the leave's pending hide.
+        CancelInvoke("hideThisPage");
         gameObject.SetActive(true);
         if (SoundManager.myScript.selectionpagesnd.isPlaying) SoundManager.myScript.selectionpagesnd.Stop();
         if (!SoundManager.myScript.menupagepagesnd.isPlaying) { SoundManager.myScript.menupagepagesnd.Play(); print("play2"); }

@@ -93,7 +93,8 @@ public class Zenritro_ActionsForAllPrefabs : MonoBehaviour
             string url = string.Format(format, GameConfigs2018.moreGamePubId);
             Application.OpenURL(url);
         }
-        mGamesLabel.SetActive(false);
+        if (mGamesLabel != null)
+            mGamesLabel.SetActive(false);
     }
 
     public void GiftAction()

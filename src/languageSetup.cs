@@ -120,8 +120,8 @@ public class languageSetup : MonoBehaviour
 	public void ExecuteText(string str)
 	{		
 		// Rows are split on '\n' only, so a '\r' from CRLF line ends stays in each row's last
-		// cell.
-		AllDataInRows=SplitText(str,'\n');
+		// cell. A final line end makes no empty last row.
+		AllDataInRows=SplitText(str.TrimEnd('\n'),'\n');
 
 		string[] firstRow=SplitText(AllDataInRows[0],'\t');
 		string selectedLangContent=SelectedLanguage();
@@ -133,6 +133,9 @@ public class languageSetup : MonoBehaviour
 		}
 		
 		setLanguage(selectedLangContent);
+		// A device language with no column in the table falls back to English, which is then kept.
+		if(index==-1)
+			setLanguage("english");
 		setEnglishLanguage("english");
 	}
 
@@ -189,8 +192,7 @@ public class languageSetup : MonoBehaviour
 		{
 			
 			string[] localRows=SplitText(AllDataInRows[i],'\t');
-			// Add throws on a duplicate key. Every row needs at least index+1 cells, so a trailing
-			// empty line throws.
+			// Add throws on a duplicate key. Every row needs at least index+1 cells.
 			AllAttributesEnglish.Add(localRows[0],localRows[index]);
 		}
 	}

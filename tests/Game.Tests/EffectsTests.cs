@@ -95,7 +95,7 @@ public class EffectsTests : GameTest
 		Near(0.455f, up.transform.localPosition.y, 0.001f);
 		Engine.Run(0.2f);
 		Near(0f, up.GetComponent<GUIText>().color.a, 0.001f);
-		Assert.Equal("+1", up.Clone.GetComponent<GUIText>().text); // a copy of MainText at the point
+		Assert.Equal("+5", up.Clone.GetComponent<GUIText>().text); // a copy of MainText at the point
 		Assert.True(up.Clone.activeSelf && up.Clone.GetComponent<GUIText>().fontSize == 30);
 		Engine.Run(61f);
 		Assert.Equal("00:04", timer.Text_Time.text);

@@ -114,9 +114,9 @@ public class GamePlayTests : GameTest
 	}
 
 	/// <summary>A match picked on the tournament page.</summary>
-	static void EnterLevel(int level)
+	static void EnterLevel(int level, int theme = 1)
 	{
-		ModeTournament.CurrentTheme = 1;
+		ModeTournament.CurrentTheme = theme;
 		ModeTournament.CurrentLevel = level;
 		Enter(1);
 		Begin<Tween_TaskTrnmt>();
@@ -128,8 +128,15 @@ public class GamePlayTests : GameTest
 		int xp = Xp;
 		EnterLevel(1); // 10 balls, score 6
 		Assert.Equal("Score 6 in 10 Balls", One<Tween_TaskTrnmt>().targetText.text);
-		for (int i = 0; i < 8; i++) Shot();
-		Shot(Clean);
+		for (int i = 0; i < 7; i++) Shot();
+		// A miss that bounces again before the ball goes, and a basket that bounces back into the net, count once.
+		Do("swipe 500 200 500 900");
+		Do("wait 2");
+		Do("contact Ground");
+		Do("wait 1.6");
+		Do("contact Ground");
+		Do("wait 0.4");
+		Shot("HoopTrigger1", "HoopTrigger2", "HoopTrigger2");
 		Assert.Equal("1", ModeTournament.myScript.Text_ballcount.text);
 		Assert.Equal("3 /6", ModeTournament.myScript.Text_TargetScore.text);
 		Shot(Clean); // the target reached with the last ball
@@ -163,6 +170,32 @@ public class GamePlayTests : GameTest
 		Do("wait 3");
 		Assert.Equal("LEVEL COMPLETE", Tween_GOTrnmt.myScript.gametitle.text);
 		Assert.Equal(0, LevelLockers.CheckThemeLock(2));
+		Program.Start();
+		EnterLevel(20, 3); // 90 s, score 34: the last level has no next, so playing on plays it again
+		for (int i = 0; i < 10; i++) Shot(Clean);
+		Do("wait 3");
+		Assert.Equal("LEVEL COMPLETE", Tween_GOTrnmt.myScript.gametitle.text);
+		Do("tap GameManager.OnReplayLevelCLick");
+		Do("wait 0.2");
+		Assert.Equal((3, 20, "GamePlay"), (ModeTournament.CurrentTheme, ModeTournament.CurrentLevel, Scene));
+		Assert.Equal(34, ModeTournament.myScript.currentLevelTarget.score);
+		Assert.Empty(Engine.Exceptions);
+	}
+
+	[Fact]
+	public void AMissEndsFireAndTheNextFireLastsTwoBaskets()
+	{
+		Enter(6);
+		Begin<Tween_Practice>();
+		for (int i = 0; i < 3; i++) Shot(Clean);
+		Assert.True(ScoreManager.myScript.Is_FireActivate);
+		Shot();
+		Assert.False(ScoreManager.myScript.Is_FireActivate);
+		for (int i = 0; i < 3; i++) Shot(Clean);
+		Assert.True(ScoreManager.myScript.Is_FireActivate);
+		Shot(Clean);
+		Assert.Equal(9 + 9 + 6, ScoreManager.myScript.ScoreCount);
+		Assert.False(ScoreManager.myScript.Is_FireActivate);
 		Assert.Empty(Engine.Exceptions);
 	}
 

@@ -79,6 +79,11 @@ public class MenuTests : GameTest
 		Do("wait 2");
 		Assert.False(Tween_Menu.myScript.gameObject.activeSelf);
 		Assert.Equal("SELECT MODE", Text("select_mode"));
+		Do("tap Tween_GameMode.ModeSel_Out");
+		Do("wait 1");
+		Do("tap Tween_GameMode.ModeSel_In2"); // back before the leave has hidden the page
+		Do("wait 2");
+		Assert.True(Tween_GameMode.myScript.gameObject.activeSelf);
 		Do("tap MenuManager.GameModeSel 2");
 		Do("tap Tween_GameMode.ModeSel_Out");
 		Do("tap Tween_Upgrade.Upgrade_In 0");
@@ -182,6 +187,14 @@ public class MenuTests : GameTest
 		var text = Engine.Objects.First(g => g.name == "play").GetComponent<Text>();
 		Assert.Equal("JUGAR", text.text);
 		Assert.Same(languageSetup.langObj.LanguageFonts[1], text.font);
+		// A device language with no column, as a first run on it saves, reads as English and keeps English.
+		PlayerPrefs.SetString("selectedLanguage", "japanese");
+		Relaunch();
+		Assert.Equal("PLAY", Text("play"));
+		Assert.Equal("english", PlayerPrefs.GetString("selectedLanguage"));
+		// A table whose text ends in a line end reads as well.
+		languageSetup.langObj.ExecuteText(((TextAsset)Resources.Load("AiNames")).text + "\n");
+		Assert.Equal("PLAY", languageSetup.langObj.getTxtFromXml("play"));
 		Assert.Empty(Engine.Exceptions);
 	}
 
