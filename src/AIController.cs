@@ -56,20 +56,20 @@ public class AIController : MonoBehaviour
         if (Hard_diff)
         {
             // Integer range -3..3 around 160, so hard lands in 157..163.
-            int rn1 = Random.Range(-3, 4);
-            cvalue = Exact_goalforce + rn1;
+            int offset = Random.Range(-3, 4);
+            goalForce = Exact_goalforce + offset;
         }
         if (medium_diff)
         {
             // The upper bound is exclusive, so this picks -6..4, giving 154..164.
-            int rn1 = Random.Range(-6, 6 - 1);
-            cvalue = Exact_goalforce + rn1;
+            int offset = Random.Range(-6, 6 - 1);
+            goalForce = Exact_goalforce + offset;
         }
         if (easy)
         {
             // Easy spreads widest, -6..6, giving 154..166.
-            int rn1 = Random.Range(-6, 7);
-            cvalue = Exact_goalforce + rn1;
+            int offset = Random.Range(-6, 7);
+            goalForce = Exact_goalforce + offset;
         }
 		anim.SetInteger ("AnimState",1);
 		// Returns the animator to idle one second after the throw animation starts.
@@ -117,17 +117,13 @@ public class AIController : MonoBehaviour
    		    tball.SetActive (true);
 
 		tball.GetComponent<MeshRenderer>().enabled = true;
-		Rigidbody bullet_rb = tball.GetComponent<Rigidbody>();
-		bullet_rb.constraints = RigidbodyConstraints.None; 
-		bullet_rb.isKinematic = false;
-		bullet_rb.AddTorque(0,0,-30);
-		// Aim offset and distance are computed here, but the applied impulse below does not use
-		// them.
-		Vector3 pos_diff = (ring.transform.position + new Vector3(0, 4f, 0)) - transform.position;
-		float distther = Vector3.Distance (ring.transform.position , transform.position);
+		Rigidbody ballBody = tball.GetComponent<Rigidbody>();
+		ballBody.constraints = RigidbodyConstraints.None; 
+		ballBody.isKinematic = false;
+		ballBody.AddTorque(0,0,-30);
 		// Z is negated so the relative impulse pushes the ball toward the ring side of the
 		// character.
-		bullet_rb.AddRelativeForce (new Vector3 (MyBallForce.x, MyBallForce.y, -MyBallForce.z), ForceMode.Impulse);
+		ballBody.AddRelativeForce (new Vector3 (MyBallForce.x, MyBallForce.y, -MyBallForce.z), ForceMode.Impulse);
 		// Registers the new ball as the sphere collider in slot 1 of the cloth collider list.
 		GameManager.myScript.ClothSpereCol[1].first = tball.GetComponent<SphereCollider>();
 		tball.gameObject.name = "OpponentBall";
@@ -177,7 +173,7 @@ public class AIController : MonoBehaviour
 		// Keeps the look target at the character's own height so it turns only around Y.
 		newpos.y = transform.position.y;
 		transform.LookAt (newpos);
-        cvalue = Exact_goalforce;
+        goalForce = Exact_goalforce;
 	}
 	
 	
@@ -188,5 +184,5 @@ public class AIController : MonoBehaviour
 	void BallTrowStarted () {
 	}
 	#endregion OTHER_METHODS
-    static int cvalue = 0;
+    static int goalForce = 0;
 }

@@ -17,7 +17,7 @@ public class AiBallScript : MonoBehaviour {
 	public BallStates BallState;
 	public static int ContinuesShoots;
 	public static int tshoots;
-	int FireBall_2X;
+	int bonusPoints;
 
 	#endregion PUBLIC_VARIABLES
 
@@ -26,8 +26,8 @@ public class AiBallScript : MonoBehaviour {
 	#region PRIVATE_VARIABLES
 
 	Rigidbody BallRigidBody;
-	float rno;
-	float cvalue;
+	float offset;
+	float goalForce;
 	#endregion PRIVATE_VARIABLES
 	
 	
@@ -59,23 +59,23 @@ public class AiBallScript : MonoBehaviour {
         {
             // Hard keeps Z within ±0.01 of -3, medium within ±0.02, easy within ±0.07; a smaller
             // spread means more accurate shots.
-            rno = Random.Range(-0.01f, 0.01f);
-            cvalue = Exact_goalforce + rno;
+            offset = Random.Range(-0.01f, 0.01f);
+            goalForce = Exact_goalforce + offset;
         }
         if (BasketMultiPlayerManager.medium_diff)
         {
-            rno = Random.Range(-0.02f, 0.02f);
-            cvalue = Exact_goalforce + rno;
+            offset = Random.Range(-0.02f, 0.02f);
+            goalForce = Exact_goalforce + offset;
         }
         if (BasketMultiPlayerManager.easy)
         {
-            rno = Random.Range(-0.07f, 0.07f);
-            cvalue = Exact_goalforce + rno;
+            offset = Random.Range(-0.07f, 0.07f);
+            goalForce = Exact_goalforce + offset;
         }
 		GetComponent<MeshRenderer> ().enabled = true;
 		GameManager.myScript.AiPlayerDummyBall.gameObject.SetActive (false);
 		BallRigidBody.isKinematic = false;
-		BallRigidBody.AddRelativeForce (new Vector3 (0.1f, 6.3f, cvalue), ForceMode.Impulse);
+		BallRigidBody.AddRelativeForce (new Vector3 (0.1f, 6.3f, goalForce), ForceMode.Impulse);
 		BallRigidBody.AddTorque (0, 0, -30);
 		BallRigidBody.constraints = RigidbodyConstraints.None;
 		GameManager.myScript.AiPlayerAnim.SetInteger("AnimState",0);
@@ -128,7 +128,7 @@ public class AiBallScript : MonoBehaviour {
         // Any ground touch clears the bonus; the first one also ends the streak and destroys the
         // ball after 2 seconds.
         if (Obj.transform.tag == "Ground") {
-            FireBall_2X = 0;
+            bonusPoints = 0;
         }
         // Is_Ground makes this run once per ball despite repeated bounces.
         if (Obj.transform.tag == "Ground" && !Is_Ground) {
@@ -139,7 +139,7 @@ public class AiBallScript : MonoBehaviour {
             
 			Destroy (gameObject, 2f);
 			ContinuesShoots = 0;
-            FireBall_2X = 0;
+            bonusPoints = 0;
         }
     }
     //Begin Trigger Detection
@@ -156,41 +156,41 @@ public class AiBallScript : MonoBehaviour {
             // On every sixth throw the bonus is 8, 10 or 4 with equal chance.
             if (tshoots >= 6 && tshoots % 6 == 0)
             {
-                int fbr = Random.Range(0, 3);
-                print(BasketMultiPlayerManager._mopScore + " ai shoots " + fbr);
-                if (fbr == 0)
+                int bonusRoll = Random.Range(0, 3);
+                print(BasketMultiPlayerManager._mopScore + " ai shoots " + bonusRoll);
+                if (bonusRoll == 0)
                 {
-                    FireBall_2X = 8;
+                    bonusPoints = 8;
                 }
-                else if (fbr == 1)
+                else if (bonusRoll == 1)
                 {
-                    FireBall_2X = 10;
+                    bonusPoints = 10;
                 }
                 else
                 {
-                    FireBall_2X = 4;
+                    bonusPoints = 4;
                 }
             }
-            if(FireBall_2X >0 )
-                Debug.LogError(FireBall_2X + "____ fireball");
+            if(bonusPoints >0 )
+                Debug.LogError(bonusPoints + "____ fireball");
 			ContinuesShoots++;
             print(" ai continue shoots ..."+ContinuesShoots);
 			// A third goal in a row resets the streak and sets the bonus to 4, overriding the
 			// sixth-throw bonus.
 			if (ContinuesShoots >= 3) {
 				ContinuesShoots = 0;
-                FireBall_2X = 4;
+                bonusPoints = 4;
 			}
                 
             if (BallState == BallStates.BallHit_No) {
                 goalstatus = "directgoal";
                 // Direct goal scores 3 plus bonus; with a bonus of 8 that is 11.
-                BasketMultiPlayerManager._mopScore += FireBall_2X + 3;
+                BasketMultiPlayerManager._mopScore += bonusPoints + 3;
             } else if(BallState == BallStates.BallHit_Yes){
                 goalstatus = "indirectgoal";
                 // A rim or board goal scores 2 or 3 plus bonus, since the int upper bound is
                 // exclusive.
-                BasketMultiPlayerManager._mopScore += FireBall_2X + Random.Range(2, 4);
+                BasketMultiPlayerManager._mopScore += bonusPoints + Random.Range(2, 4);
             }
 
             // Marking the state as a goal keeps the same ball from scoring again.

@@ -37,29 +37,29 @@ public class BoardBonusManager : MonoBehaviour {
 
 	}
 	/// <summary>
-	/// Count picks the bonus. Values missing from the switch, such as 3 or 6, apply nothing.
+	/// bonusCode picks the bonus. Values missing from the switch, such as 3 or 6, apply nothing.
 	/// </summary>
-	public void Check_Bonus(int Count)
+	public void Check_Bonus(int bonusCode)
 	{
 		// In game mode 1, level data redirects ball and time codes. If the level has bonus balls,
 		// codes 5, 7 and 8 become 2 (two balls). Otherwise, if it has bonus time, codes 1, 2 and 4
 		// become 8 (thirty time).
 		if (PlayerPrefs.GetInt (MyGamePrefs.SelGameMode) ==1) { 
-			if (Count ==1 ||Count ==2 || Count ==4 || Count == 5 || Count == 7 || Count ==8) {
+			if (bonusCode ==1 ||bonusCode ==2 || bonusCode ==4 || bonusCode == 5 || bonusCode == 7 || bonusCode ==8) {
 				if(AllLevelsData.BB_balls>0)
 			{
-				if (Count >4) { 
-					Count = 2;
+				if (bonusCode >4) { 
+					bonusCode = 2;
 				}
 			}else if(AllLevelsData.BB_time>0)
-			{ if (Count<5) {
-					Count = 8;
+			{ if (bonusCode<5) {
+					bonusCode = 8;
 				}
 				}
 			}
 		}
 
-		switch(Count)
+		switch(bonusCode)
 		{
 		case 1 : 
 			ApplyBalls(2);

@@ -37,7 +37,7 @@ public class ExitPage : MonoBehaviour
 		DontDestroyOnLoad (gameObject);
 
 			// Starts hidden.
-			hideAllChildrens();
+			hideExitPage();
 
 	}
 
@@ -55,7 +55,7 @@ public class ExitPage : MonoBehaviour
 	}
 	public void HideInviteOnly()
 	{
-		hideAllChildrens ();
+		hideExitPage ();
 
 		// ExitImg is shown after the hide, so it stays visible.
 		ExitImg.SetActive (true);
@@ -76,13 +76,13 @@ public class ExitPage : MonoBehaviour
 	public void hideNewExitU5()
 	{
 		Debug.Log ("---- hideNewExitU5-----");
-		hideAllChildrens ();
+		hideExitPage ();
 
 	}
 	/// <summary>
 	/// Hides only the exit background and camera. The friend and invite panels keep their state.
 	/// </summary>
-	void hideAllChildrens()
+	void hideExitPage()
 	{
 		
 		newExitBG.SetActive(false);

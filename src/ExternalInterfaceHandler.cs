@@ -139,10 +139,10 @@ public class ExternalInterfaceHandler : MonoBehaviour
 
                 break;
             case eBUTTON_CALL_STATE.SubmitScore:
-                // int.TryParse leaves _sc at 0 when _dataToPass is empty or not a number. The
+                // int.TryParse leaves score at 0 when _dataToPass is empty or not a number. The
                 // logged value is the parse result, true or false.
-                int _sc = 0;
-                print("Score To Submit  : " + int.TryParse(_dataToPass, out _sc));
+                int score = 0;
+                print("Score To Submit  : " + int.TryParse(_dataToPass, out score));
                 break;
             case eBUTTON_CALL_STATE.SubmitAchievement:
                 submitAchievementCall(_achievementId);

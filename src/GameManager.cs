@@ -143,8 +143,8 @@ public class GameManager : MonoBehaviour
     /// that reset.
     /// </summary>
     public static bool ballthrough;
-    int jj;
-    int ii;
+    int bonusCode;
+    int bonusRoll;
     public static bool animsnd;
     public bool Is_DummyToGame;
     public bool Is_GameToDummy;
@@ -318,16 +318,16 @@ public class GameManager : MonoBehaviour
         MenuManager.myScript.LoadGame();
     }
     /// <summary>
-    /// DummyCount is the 1-based selected player: only index DummyCount-1 of the dummy and main
+    /// playerNumber is the 1-based selected player: only index playerNumber-1 of the dummy and main
     /// characters stays active. A value of 0 leaves all five hidden and the index lookups below
     /// fail unless the first-run branch forces 1.
     /// </summary>
-    public void CheckDummyChar(int DummyCount)
+    public void CheckDummyChar(int playerNumber)
     {
         for (int i = 0; i < 5; i++)
         {
 
-            if (DummyCount - 1 == i)
+            if (playerNumber - 1 == i)
             {
                 print(MainPlayers[i].name + "=== running " + i);
                 DummyCharacters[i].gameObject.SetActive(true);
@@ -345,19 +345,19 @@ public class GameManager : MonoBehaviour
         if (!PlayerPrefs.HasKey("watchedTutorial"))
         {
             PlayerPrefs.SetString("watchedTutorial", "true");
-            DummyCount = 1;
+            playerNumber = 1;
 
             DummyCharacters[0].gameObject.SetActive(true);
             MainPlayers[0].gameObject.SetActive(true);
         }
-        print("dummy count--- " + DummyCount);
+        print("dummy count--- " + playerNumber);
 
         // These picks follow the forced index too, so the animator and ball material always match
         // the visible character.
-        PlayerAnim = PlayerSAnims[DummyCount - 1];
-        PlayerDummyBall = PlayersDummyBalls[DummyCount - 1];
+        PlayerAnim = PlayerSAnims[playerNumber - 1];
+        PlayerDummyBall = PlayersDummyBalls[playerNumber - 1];
 
-        PlayerBall.GetComponent<MeshRenderer>().material = PlayersDummyBalls[DummyCount - 1].GetComponent<MeshRenderer>().material;
+        PlayerBall.GetComponent<MeshRenderer>().material = PlayersDummyBalls[playerNumber - 1].GetComponent<MeshRenderer>().material;
 
 
 
@@ -742,43 +742,43 @@ public class GameManager : MonoBehaviour
         animsnd = true;
         ballthrough = false;
         
-        // Every third shot, from the third on. ii is 0 to 3, so a 1-in-4 roll of 2 swaps the
+        // Every third shot, from the third on. bonusRoll is 0 to 3, so a 1-in-4 roll of 2 swaps the
         // mode's usual range for bonus 10 to 12. Random.Range with ints excludes the upper bound:
         // tournament draws 0 to 8, arcade 0 to 4, time attack 5 to 9.
         if (myScript.TotalShots >= 3 && myScript.TotalShots % 3 == 0)
         {
-            ii = UnityEngine.Random.Range(0, 4);
+            bonusRoll = UnityEngine.Random.Range(0, 4);
             if (GameModeName == "TOURNAMENT")
             {
-                jj = UnityEngine.Random.Range(0, 9);
-                if (ii == 2)
+                bonusCode = UnityEngine.Random.Range(0, 9);
+                if (bonusRoll == 2)
                 {
-                    jj = UnityEngine.Random.Range(10, 13);
+                    bonusCode = UnityEngine.Random.Range(10, 13);
                 }
-                BoardBonusManager.myScript.Check_Bonus(jj);
+                BoardBonusManager.myScript.Check_Bonus(bonusCode);
 
 
 			}
             else if (GameModeName == "ARCADE")
             {
-                jj = UnityEngine.Random.Range(0, 5);
-                if (ii == 2)
+                bonusCode = UnityEngine.Random.Range(0, 5);
+                if (bonusRoll == 2)
                 {
-                    jj = UnityEngine.Random.Range(10, 13);
+                    bonusCode = UnityEngine.Random.Range(10, 13);
                 }
-                BoardBonusManager.myScript.Check_Bonus(jj);
+                BoardBonusManager.myScript.Check_Bonus(bonusCode);
 
 
 
 			}
             else if (GameModeName == "TIME ATTACK")
             {
-                jj = UnityEngine.Random.Range(5, 10);
-                if (ii == 2)
+                bonusCode = UnityEngine.Random.Range(5, 10);
+                if (bonusRoll == 2)
                 {
-                    jj = UnityEngine.Random.Range(10, 13);
+                    bonusCode = UnityEngine.Random.Range(10, 13);
                 }
-                BoardBonusManager.myScript.Check_Bonus(jj);
+                BoardBonusManager.myScript.Check_Bonus(bonusCode);
            
 
 			}
@@ -790,9 +790,9 @@ public class GameManager : MonoBehaviour
             if (GameModeName == "MULTIPLAYER")
             {
 
-                jj = UnityEngine.Random.Range(15, 18);
+                bonusCode = UnityEngine.Random.Range(15, 18);
 
-                BoardBonusManager.myScript.Check_Bonus(jj);
+                BoardBonusManager.myScript.Check_Bonus(bonusCode);
 
             
 			}
@@ -1353,7 +1353,7 @@ public class GameManager : MonoBehaviour
 
     }
 	/// <summary>
-	/// Has a 1-in-3 chance (Randno 3 of 1 to 3) to show one of five combo sprites, and does nothing
+	/// Has a 1-in-3 chance (showRoll 3 of 1 to 3) to show one of five combo sprites, and does nothing
 	/// while one is already showing. comboTexture needs at least five entries.
 	/// </summary>
 	public void ShowComboPopup_New()
@@ -1361,16 +1361,16 @@ public class GameManager : MonoBehaviour
 		if (!showingComboPopup)
 		{
 
-            int Randno = UnityEngine.Random.Range(1,4);
+            int showRoll = UnityEngine.Random.Range(1,4);
          
 
-            int Randnumber = UnityEngine.Random.Range(1,6);
+            int comboNumber = UnityEngine.Random.Range(1,6);
                 
-            if (Randno == 3)
+            if (showRoll == 3)
             {
                 showingComboPopup = true;
                 comboObject.gameObject.SetActive(true);
-                comboObject.gameObject.GetComponent<Image>().sprite = comboTexture[Randnumber - 1];
+                comboObject.gameObject.GetComponent<Image>().sprite = comboTexture[comboNumber - 1];
                 iTween.ScaleFrom(comboObject.gameObject, iTween.Hash("x", 0f, "y", 0f, "time", 1.0f, "islocal", true, "delay", 0f, "easetype", iTween.EaseType.easeOutElastic));
                 // The oncomplete callback hides the popup and clears the showing flag; without it
                 // no later combo could appear.

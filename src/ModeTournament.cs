@@ -49,10 +49,10 @@ public class ModeTournament : MonoBehaviour
     public bool Is_NeedToSetNextLevel;
     public TournamentTarget currentLevelTarget;
 
-    private bool tmp = false;
+    private bool Is_LevelRecorded = false;
     private bool lvfailed = false;
 	public bool timeval = false;
-    private string st_Dummy;
+    private string pendingResult;
 
     public string timeTextNew;
 
@@ -141,8 +141,8 @@ public class ModeTournament : MonoBehaviour
         {
             BallCount = currentLevelTarget.balls;
         }
-        // tmp lets each level load record completion only once.
-        tmp = false;
+        // Is_LevelRecorded lets each level load record completion only once.
+        Is_LevelRecorded = false;
         AlignPanels();
         GameManager.myScript.gamestart = false;
     }
@@ -285,16 +285,16 @@ public class ModeTournament : MonoBehaviour
     public void CheckGameStatus()
     {
         // Running out of balls is a failure only if the level's completion is not recorded, by
-        // this check or by the UpdateGoals just before it (tmp).
+        // this check or by the UpdateGoals just before it (Is_LevelRecorded).
         if (BallCount <= 0)
         {
             print("Game Over Balls : " + BallCount);
-            bool b = CheckScoreAndGoals();
-            if (b == false && tmp == false)
+            bool completed = CheckScoreAndGoals();
+            if (completed == false && Is_LevelRecorded == false)
             {
                 Call_GameOver("fail");
             }
-            print("IS GOAL RESCH COMP:" + b);
+            print("IS GOAL RESCH COMP:" + completed);
         }
     }
 
@@ -304,40 +304,40 @@ public class ModeTournament : MonoBehaviour
     /// </summary>
     private bool CheckScoreAndGoals()
     {
-        bool b = false;
-        bool val = false;
+        bool recordedNow = false;
+        bool targetMet = false;
         if (currentLevelTarget.score > 0 && currentLevelTarget.goals <= 0 && ScoreManager.myScript.ScoreCount >= currentLevelTarget.score)
         {
-            val = true;
+            targetMet = true;
         }
         if (currentLevelTarget.goals > 0 && currentLevelTarget.score <= 0 && GameManager.myScript.TotalBaskets >= currentLevelTarget.goals)
         {
-            val = true;
+            targetMet = true;
         }
         if (currentLevelTarget.goals > 0 && currentLevelTarget.score > 0 && GameManager.myScript.TotalBaskets >= currentLevelTarget.goals)
         {
-            val = true;
+            targetMet = true;
         }
-        if (val == true)
+        if (targetMet == true)
         {
             // Clearing Is_GameStarted stops the countdown and blocks further play.
             GameManager.myScript.Is_GameStarted = false;
             // CurrentLevel is raised before unlocking, so the next level is unlocked: finishing 7
             // unlocks 8.
-            if (CurrentLevel < 20 && tmp == false)
+            if (CurrentLevel < 20 && Is_LevelRecorded == false)
             {
                 Call_GameOver("complete");
-                tmp = true;
+                Is_LevelRecorded = true;
                 CurrentLevel++;
 				LevelLockers.UnlockLevelLock(CurrentTheme, CurrentLevel);
-				b = true;
+				recordedNow = true;
             }
-            // tmp, set in the branch above, stops this branch from also firing after level 19 has
-            // just been raised to 20.
-            if(CurrentLevel == 20 && tmp == false)
+            // Is_LevelRecorded, set in the branch above, stops this branch from also firing after
+            // level 19 has just been raised to 20.
+            if(CurrentLevel == 20 && Is_LevelRecorded == false)
             {
 				Call_GameOver("complete");
-				tmp = true;
+				Is_LevelRecorded = true;
 				CurrentLevel++;
                 // Finishing level 20 of theme 1 or 2 unlocks the next theme; theme 3 unlocks
                 // nothing. The menu's tournament page is not loaded here; it reads the lock when it opens.
@@ -349,14 +349,14 @@ public class ModeTournament : MonoBehaviour
 				{
 					LevelLockers.UnLockTheme(3);
 				}
-				b = true;
+				recordedNow = true;
 			}
             GameManager.myScript.Isplayerreset = false;
             GameManager.animsnd = false;
             // The play-area sound stops 2 s later.
             Invoke("Callsndoff", 2f);
         }
-        return b;
+        return recordedNow;
     }
 
     void Callsndoff()
@@ -364,7 +364,7 @@ public class ModeTournament : MonoBehaviour
         SoundManager.myScript.playareasnd.Stop();
     }
 
-    public void Call_GameOver(string st = null)
+    public void Call_GameOver(string result = null)
     {
         Tween_PlayArea.myScript.PalyArea_Out();
         Tween_Contrl.myScript.Controls_Out();
@@ -375,13 +375,13 @@ public class ModeTournament : MonoBehaviour
         Swipe.myScript.SwipeReset();
         // Invoke cannot pass arguments, so the result ("complete", "fail" or null) is kept in a
         // field for the popup.
-        st_Dummy = st;
+        pendingResult = result;
         Invoke("showLevelCompletePopup6", 2.0f);
     }
 
     void showLevelCompletePopup6()
     {
-        Tween_GOTrnmt.myScript.GO_In(st_Dummy);
+        Tween_GOTrnmt.myScript.GO_In(pendingResult);
     }
 
     private void TimeCal()
@@ -403,14 +403,14 @@ public class ModeTournament : MonoBehaviour
                 {
                     // Even when time runs out, a target already met still completes the level
                     // instead of failing it.
-                    bool b = CheckScoreAndGoals();
-                    if (b == false && lvfailed == false)
+                    bool completed = CheckScoreAndGoals();
+                    if (completed == false && lvfailed == false)
                     {
                         Call_GameOver("fail");
                         GameManager.myScript.Isplayerreset = false;
                         lvfailed = true;
                     }
-                    print("IS GOAL RESCH TIME COMP:" + b);
+                    print("IS GOAL RESCH TIME COMP:" + completed);
                 }
             }
         }

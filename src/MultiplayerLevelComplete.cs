@@ -55,7 +55,7 @@ public class MultiplayerLevelComplete : UnityEngine.MonoBehaviour
 
 	//rating popup
 	public static int showRatingPopup;
-	public static bool showRatingDone_3;
+	public static bool showRatingDone_2;
 	public static bool showRatingDone_5;
 	public static bool showRatingDone_7;
 	public static bool showRatingDone_9;
@@ -64,7 +64,7 @@ public class MultiplayerLevelComplete : UnityEngine.MonoBehaviour
 
 	//sharing popup
 	public static int showSharingPopup;
-	public static bool showSharingDone_2;
+	public static bool showSharingDone_3;
 	public static bool showSharingDone_5;
 	public static bool showSharingDone_7;
 	public static bool showSharingDone_9;
@@ -242,10 +242,10 @@ public class MultiplayerLevelComplete : UnityEngine.MonoBehaviour
 		}
 		SoundManager.myScript.playareasnd.Stop();
 		SoundManager.myScript.selectionpagesnd.Play();
-		// Random.Range with ints excludes the upper bound, so aa is 0..11. Three of twelve values
+		// Random.Range with ints excludes the upper bound, so rematchRoll is 0..11. Three of twelve values
 		// give a 25% chance of a simulated rematch request from the computer.
-		int aa = UnityEngine.Random.Range(0,12);
-		if(aa == 3 || aa == 5 || aa == 10)
+		int rematchRoll = UnityEngine.Random.Range(0,12);
+		if(rematchRoll == 3 || rematchRoll == 5 || rematchRoll == 10)
 		{
 			if(BasketMultiPlayerManager.ConntectedTonetWork)
 			{
@@ -318,16 +318,16 @@ public class MultiplayerLevelComplete : UnityEngine.MonoBehaviour
 	IEnumerator RematchResponse_ai()
 	{
 		yield return new WaitForSeconds(1f);
-		// aa is 0..12. Seven of thirteen values accept and rejoin after 4 s, 10 and 12 decline,
+		// responseRoll is 0..12. Seven of thirteen values accept and rejoin after 4 s, 10 and 12 decline,
 		// and the rest report that the player left. The last two outcomes show after 5 s.
-		int aa = UnityEngine.Random.Range(0,13);
+		int responseRoll = UnityEngine.Random.Range(0,13);
 		ComformPop.SetActive(true);
 		// This is reset before the roll so that only an accepting roll leaves AiAgain true when
 		// JointheRoomAgain_Ai runs.
 		BasketMultiPlayerManager.AiAgain = false;
 		_infoTxt.text = "Waiting for opponent...";
 		rematchBtn.GetComponent<Button>().interactable =false;
-		if(aa == 2 || aa == 5 || aa == 8||aa == 9 || aa == 11||aa == 6||aa == 1)
+		if(responseRoll == 2 || responseRoll == 5 || responseRoll == 8||responseRoll == 9 || responseRoll == 11||responseRoll == 6||responseRoll == 1)
 		{
 			_infoTxt.text = "Challenge accepted.! Please wait";
 			BasketMultiPlayerManager.AiAgain =true;
@@ -335,7 +335,7 @@ public class MultiplayerLevelComplete : UnityEngine.MonoBehaviour
 			yield return new WaitForSeconds(4f);
 			GameManager.myScript.JointheRoomAgain_Ai();
 		}
-		else if(aa == 12||aa == 10)
+		else if(responseRoll == 12||responseRoll == 10)
 		{
 			yield return new WaitForSeconds(5f);
 			_infoTxt.text = "Rematch request declined";
@@ -519,9 +519,9 @@ public class MultiplayerLevelComplete : UnityEngine.MonoBehaviour
 		{
 			showRatingPopup++;
 			print("showRatingPopup : "+showRatingPopup);
-			if(showRatingPopup==2 && !showRatingDone_3)
+			if(showRatingPopup==2 && !showRatingDone_2)
 			{
-				showRatingDone_3=true;
+				showRatingDone_2=true;
 				showRatingPopup=0;
 				Invoke("activateRatingPopup",1f);
 			}
@@ -582,9 +582,9 @@ public class MultiplayerLevelComplete : UnityEngine.MonoBehaviour
 	{
 		showSharingPopup++;
 		print("showSharingPopup : "+showSharingPopup);
-		if(showSharingPopup==3 && !showSharingDone_2)
+		if(showSharingPopup==3 && !showSharingDone_3)
 		{
-			showSharingDone_2=true;
+			showSharingDone_3=true;
 			showSharingPopup=0;
 			Invoke("activateSharingPopup",1f);
 		}

@@ -130,10 +130,10 @@ public class OnNetworkReceiver : MonoBehaviour
     /// <summary>
     /// Receivers replay the throw with the same position, force and rotation.
     /// </summary>
-    public void OnRequestSetToCreateball(PhotonTargets _currentTarget, Vector3 _pos, Vector3 _force, Quaternion _leurl)
+    public void OnRequestSetToCreateball(PhotonTargets _currentTarget, Vector3 _pos, Vector3 _force, Quaternion _rotation)
     {
         print(_currentTarget + " messgae " + PhotonNetwork.isMasterClient + " pos :" + _pos);
-        _photon.RPC("SetToIntegerRPC_CreateBall", _currentTarget, _pos, _force, _leurl);
+        _photon.RPC("SetToIntegerRPC_CreateBall", _currentTarget, _pos, _force, _rotation);
     }
 
 
@@ -274,17 +274,17 @@ public class OnNetworkReceiver : MonoBehaviour
     /// other client.
     /// </summary>
     [PunRPC]
-    public void SetToIntegerRPC_CreateBall(Vector3 _pos, Vector3 _force, Quaternion _leurl)
+    public void SetToIntegerRPC_CreateBall(Vector3 _pos, Vector3 _force, Quaternion _rotation)
     {
         if (PhotonNetwork.isMasterClient)
         {
             print(this.name + " master :" + _pos);
-            BasketMultiPlayerManager.Instance.newPlayerObject.GetComponent<posCheck>().enableball_mplay(_pos, _force, _leurl);
+            BasketMultiPlayerManager.Instance.newPlayerObject.GetComponent<posCheck>().enableball_mplay(_pos, _force, _rotation);
         }
         else
         {
             print(this.name + " client :" + _pos);
-            BasketMultiPlayerManager.Instance.newPlayerObject2.GetComponent<posCheck>().enableball_mplay(_pos, _force, _leurl);
+            BasketMultiPlayerManager.Instance.newPlayerObject2.GetComponent<posCheck>().enableball_mplay(_pos, _force, _rotation);
         }
     }
 

@@ -161,19 +161,18 @@ public class playfab_obj : MonoBehaviour
 		getPlayersForLBWorld(_ltype);
 	}
 
-	public void PushUserData(string _val, string _key) //Push User Data into Playfab
+	public void PushUserData(string _key, string _val) //Push User Data into Playfab
 	{
 		if (!PlayFabLogin)
 		{ return; }
 
-		Debug.LogError(_key + " Push updated " + _val);
-		// In this method _val is the key and _key is the value, so a "Name" entry is cut to its
-		// first 8 characters.
-		if (_val == "Name")
+		Debug.LogError(_val + " Push updated " + _key);
+		// A "Name" entry is cut to its first 8 characters.
+		if (_key == "Name")
         {
-			if (_key.Length > 8)
+			if (_val.Length > 8)
             {
-				_key = _key.Substring(0, 8);
+				_val = _val.Substring(0, 8);
 			}
 		}
 
@@ -182,7 +181,7 @@ public class playfab_obj : MonoBehaviour
 		{
 			Data = new Dictionary<string, string>()
 			{
-				{_val,_key}
+				{_key,_val}
 			},
 			KeysToRemove = new List<string>()
 			{

@@ -13,7 +13,7 @@ public class Swipe : MonoBehaviour {
 	#region Private Variables:
 	float length;
 	bool Is_Swipe,Is_CanSwipe;
-	Vector3 final, startpos, endpos;
+	Vector3 swipeDelta, startpos, endpos;
 	public float SwipeTime;
 	int min, sec;
 	public float Value_X, Value_Y, Value_Z;
@@ -32,7 +32,7 @@ public class Swipe : MonoBehaviour {
 	}
 	public void SwipeReset() {
 
-		final = Vector3.zero;
+		swipeDelta = Vector3.zero;
 		length = 0;
 		Value_Y = 0f;
 		Value_X = 0f;
@@ -55,7 +55,7 @@ public class Swipe : MonoBehaviour {
 
 				if (Input.GetMouseButtonDown (0)) {
 	
-					final = Vector3.zero;
+					swipeDelta = Vector3.zero;
 					length = 0;
 					Value_Y = 0f;
 					Value_X = 0f;
@@ -73,7 +73,7 @@ public class Swipe : MonoBehaviour {
 				}
 
 				if (Input.GetMouseButtonUp (0)) {
-					final = Vector3.zero;
+					swipeDelta = Vector3.zero;
 					length = 0;
 					Is_Swipe = false;
 					startpos = new Vector3(Input.mousePosition.x, 0f, Input.mousePosition.y);
@@ -106,13 +106,13 @@ if(GameManager.ballthrough == false){
 
 				if (Is_Swipe) {
 					endpos = new Vector3(Input.mousePosition.x, 0f, Input.mousePosition.y);
-					final = endpos - startpos;
+					swipeDelta = endpos - startpos;
 					if (Is_CanSwipe) {
 						// Only the largest upward distance is kept, so pulling back never lowers
 						// the force; e.g. 325 px up gives 0.5.
-						if (final.z / 650f > Value_Y) {
-							Value_Y = final.z / 650f;
-							Value_X = final.x / 500f;
+						if (swipeDelta.z / 650f > Value_Y) {
+							Value_Y = swipeDelta.z / 650f;
+							Value_X = swipeDelta.x / 500f;
 				}
 			}
 		 }
@@ -124,7 +124,7 @@ if(GameManager.ballthrough == false){
 				{
 					if (Input.GetTouch(0).phase == TouchPhase.Began)
 					{
-						final = Vector3.zero;
+						swipeDelta = Vector3.zero;
 						length = 0;
 						Value_Y = 0f;
 						Value_X = 0f;
@@ -139,7 +139,7 @@ if(GameManager.ballthrough == false){
 				{
 					if (Input.GetTouch(0).phase == TouchPhase.Ended)
 					{ 
-						final = Vector3.zero;
+						swipeDelta = Vector3.zero;
 						length = 0;
 						Is_Swipe = false;
 						Is_CanSwipe = false;
@@ -162,7 +162,7 @@ if(GameManager.ballthrough == false){
 					// A cancelled touch is handled the same way as a release.
 					if (Input.GetTouch(0).phase == TouchPhase.Canceled)
 					{ 
-						final = Vector3.zero;
+						swipeDelta = Vector3.zero;
 						length = 0;
 						Is_Swipe = false;
 						Is_CanSwipe = false;
@@ -184,16 +184,16 @@ if(GameManager.ballthrough == false){
 					    if (Input.touchCount > 0)
 					    {
 						     endpos = new Vector3 (Input.GetTouch (0).position.x, 0f, Input.GetTouch (0).position.y);
-						     final = endpos - startpos;
+						     swipeDelta = endpos - startpos;
 						     if (Is_CanSwipe)
 						     {
 							    // Android divides by 900 instead of 650; e.g. 450 px up gives 0.5,
 							    // and 900 px gives full force after SwipeControler clamps.
-							    if (final.z / 900f > Value_Y)
+							    if (swipeDelta.z / 900f > Value_Y)
 							    {
-								   length = final.z;
-								   Value_Y = final.z / 900f;
-								   Value_X = final.x / 500f;
+								   length = swipeDelta.z;
+								   Value_Y = swipeDelta.z / 900f;
+								   Value_X = swipeDelta.x / 500f;
 							    }
 						     }
 					    }

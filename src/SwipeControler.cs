@@ -26,17 +26,17 @@ public class SwipeControler : MonoBehaviour {
 
 	}
 	/// <summary>
-	/// Value indexes MultipliValues, ForceBars, ValuesIn_Y and PointerMarks, so all need more than
-	/// Value entries. ForceBars must be at least as long as PointerMarks.
+	/// positionIndex indexes MultipliValues, ForceBars, ValuesIn_Y and PointerMarks, so all need
+	/// more than positionIndex entries. ForceBars must be at least as long as PointerMarks.
 	/// </summary>
-	public void SetValues(int Value) {		
-		MultipliValue = MultipliValues[Value];
-		ForceBar = ForceBars[Value];
-		ValueIn_Y = ValuesIn_Y[Value];
+	public void SetValues(int positionIndex) {		
+		MultipliValue = MultipliValues[positionIndex];
+		ForceBar = ForceBars[positionIndex];
+		ValueIn_Y = ValuesIn_Y[positionIndex];
 		for (int i=0;i< PointerMarks.Length;i++) {
-			if (Value == i) {
-				PointerMarks[Value].gameObject.SetActive (true);
-				ForceBars [Value].gameObject.SetActive (true);
+			if (positionIndex == i) {
+				PointerMarks[positionIndex].gameObject.SetActive (true);
+				ForceBars [positionIndex].gameObject.SetActive (true);
 			} else {
 				PointerMarks[i].gameObject.SetActive (false);
 				ForceBars [i].gameObject.SetActive (false);

@@ -7,12 +7,12 @@ using UnityEngine;
 public class TextSizer : MonoBehaviour 
 {
 	public GUIText[] Texts ;
-	private int TextValue ;
+	private int screenWidth ;
 	public int Value ;
 
 	void Awake ()
 	{
-		TextValue = Screen.width;
+		screenWidth = Screen.width;
 		
 		// Zero means unset in the Inspector and would divide by zero, so it falls back to 50.
 		if(Value == 0)
@@ -26,7 +26,7 @@ public class TextSizer : MonoBehaviour
 	{
 		 for(var  a = 0; a<Texts.Length; a++)
 		{
-			Texts[a].fontSize = TextValue / Value ;
+			Texts[a].fontSize = screenWidth / Value ;
 		}
 	}
 	

@@ -29,7 +29,7 @@ public class Text_Up : MonoBehaviour {
 
 	}
 
-	public void TextUp (GUIText Text_Source, int String_ToShow)
+	public void TextUp (GUIText Text_Source, int Points_ToShow)
 	{
 		if(Text_Source != null)
 		{
@@ -41,7 +41,7 @@ public class Text_Up : MonoBehaviour {
 			// the previous fade left it transparent.
 			iTween.FadeTo(gameObject,iTween.Hash ("alpha",1,"time",0f,"delay",0f,"easetype",iTween.EaseType.linear));
 
-			GetComponent<GUIText>().text = "+" + String_ToShow.ToString();
+			GetComponent<GUIText>().text = "+" + Points_ToShow.ToString();
 
 			iTween.FadeTo(gameObject,iTween.Hash ("alpha",0,"time",1f,"delay",0.1f,"easetype",iTween.EaseType.linear));
 
@@ -52,7 +52,7 @@ public class Text_Up : MonoBehaviour {
 		}
 	}
 
-	public void TextUpClone (GUIText Text_Source, int String_ToShow ,Vector3 Pos)
+	public void TextUpClone (GUIText Text_Source, int Points_ToShow ,Vector3 Pos)
 	{
 		if(Text_Source != null)
 		{
@@ -60,18 +60,18 @@ public class Text_Up : MonoBehaviour {
 			// as the clone's position.
 			Clone = Instantiate(MainText, Camera.main.WorldToViewportPoint(Pos), Quaternion.identity) as GameObject ;
 			Clone.gameObject.SetActive(true);
-			Clone.GetComponent<GUIText>().text = "+" + String_ToShow;
+			Clone.GetComponent<GUIText>().text = "+" + Points_ToShow;
 			Clone.GetComponent<GUIText>().fontSize = Screen.width / 35;
 		}
 	}
 
-	public void TextUpClone2 (GUIText Text_Source, int String_ToShow ,Vector3 Pos)
+	public void TextUpClone2 (GUIText Text_Source, int Points_ToShow ,Vector3 Pos)
 	{
 		if(Text_Source != null)
 		{
 			Clone2 = Instantiate(MainText2, Camera.main.WorldToViewportPoint(Pos), Quaternion.identity) as GameObject ;
 			Clone2.gameObject.SetActive(true);
-			Clone2.GetComponent<GUIText>().text = "+" + String_ToShow;
+			Clone2.GetComponent<GUIText>().text = "+" + Points_ToShow;
 			Clone2.GetComponent<GUIText>().fontSize = Screen.width / 35;
 		}
 	}

@@ -51,12 +51,12 @@ public class Tween_CashPack : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// When Is_ is true, reopens the screen stored in Value; false only hides the packs, for
+	/// When Is_Reopen is true, reopens the screen stored in Value; false only hides the packs, for
 	/// callers opening another screen themselves.
 	/// </summary>
-	public void CashPack_Out (bool Is_)
+	public void CashPack_Out (bool Is_Reopen)
 	{
-		Is_GoOut = Is_;
+		Is_GoOut = Is_Reopen;
 		BG_Packs.gameObject.SetActive(false);
 		iTween.ScaleTo(Btn_Back.gameObject, iTween.Hash("x",0, "y",0 ,"time",0f,"delay",0,"easetype",iTween.EaseType.easeOutElastic));
 		iTween.ScaleTo(Btn_MG.gameObject, iTween.Hash("y",0 ,"time",0f,"delay",0,"easetype",iTween.EaseType.easeOutElastic));

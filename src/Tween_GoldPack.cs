@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// Gold-pack store screen. Entering hides whichever screen was active and records it in Value;
-/// leaving with Is_ true reopens that screen.
+/// leaving with Is_Reopen true reopens that screen.
 /// </summary>
 public class Tween_GoldPack : MonoBehaviour
 {
@@ -94,12 +94,12 @@ public class Tween_GoldPack : MonoBehaviour
 	
 	
 	/// <summary>
-	/// Is_ false only hides the store, as when another pack screen opens on top of it. True also
+	/// Is_Reopen false only hides the store, as when another pack screen opens on top of it. True also
 	/// reopens the screen saved in Value.
 	/// </summary>
-	public void  GoldPack_Out(bool Is_)
+	public void  GoldPack_Out(bool Is_Reopen)
 	{
-		Is_GoOut = Is_;
+		Is_GoOut = Is_Reopen;
 		
 		BG_Packs.gameObject.SetActive(false);
 		

@@ -24,7 +24,7 @@ public class Tween_PlayArea : MonoBehaviour
 	public GameObject powerBar;
 	public GameObject Btn_CloseArcade;
 
-	int sindex = 0;
+	int activePanels = 0;
 	int GameModeValue;
 
 	public GameObject blackPatch;
@@ -43,7 +43,7 @@ public class Tween_PlayArea : MonoBehaviour
 	{
 
 		myScript = this;
-		sindex = 0;
+		activePanels = 0;
 		SoundManager.playonui = true;
 		// The start sound plays only when the tutorial has already been watched and the upgrade
 		// screen's mode is not 7; the play-area sound plays only before the tutorial has been
@@ -223,20 +223,20 @@ public class Tween_PlayArea : MonoBehaviour
 	/// </summary>
 	public void PalyArea_In()
 	{
-		sindex = 0;
+		activePanels = 0;
 
 		if (Panel1.activeInHierarchy)
 		{
-			sindex++;
+			activePanels++;
 		}
 		if (Panel2.activeInHierarchy)
 		{
-			sindex++;
+			activePanels++;
 		}
 		if (Panel3.activeInHierarchy)
 		{
 			print("mmmmmmmmmmmmmmmmmmmmmmmmmmm");
-			sindex++;
+			activePanels++;
 		}
 
 		if (Panel4.activeInHierarchy)

@@ -317,23 +317,23 @@ public class Tween_TournamentMode : MonoBehaviour
         int[] stars = LevelLockers.GetStars(themeno);
         for (int i = 0; i < 20; i++)
         {
-            GameObject obj2 = null;
+            GameObject matchButton = null;
             if (themeno == 1)
             {
-                obj2 = this.th1icons[i].transform.GetChild(0).gameObject;
+                matchButton = this.th1icons[i].transform.GetChild(0).gameObject;
             }
             if (themeno == 2)
             {
-                obj2 = this.th2icons[i].transform.GetChild(0).gameObject;
+                matchButton = this.th2icons[i].transform.GetChild(0).gameObject;
             }
             if (themeno == 3)
             {
-                obj2 = this.th3icons[i].transform.GetChild(0).gameObject;
+                matchButton = this.th3icons[i].transform.GetChild(0).gameObject;
             }
             if (locks[i] == 0)
             {
-                obj2.GetComponent<Image>().sprite = this.greenicon;
-                obj2.transform.GetChild(0).GetComponent<Text>().text = "MATCH " + (i + 1);
+                matchButton.GetComponent<Image>().sprite = this.greenicon;
+                matchButton.transform.GetChild(0).GetComponent<Text>().text = "MATCH " + (i + 1);
                 if (!this.settingButtonPosition)
                 {
                     if (themeno == 1)
@@ -352,42 +352,42 @@ public class Tween_TournamentMode : MonoBehaviour
             }
             else if (locks[i] == 1)
             {
-                obj2.GetComponent<Image>().sprite = this.redicon;
-                obj2.transform.GetChild(0).GetComponent<Text>().text = "LOCKED";
+                matchButton.GetComponent<Image>().sprite = this.redicon;
+                matchButton.transform.GetChild(0).GetComponent<Text>().text = "LOCKED";
             }
         }
         print("theme Scroll Position Should be -----------------------------: " + this.themeScrollPos_1);
         for (int j = 0; j < 20; j++)
         {
-            GameObject gameObject = null;
+            GameObject starGroup = null;
             if (themeno == 1)
             {
-                gameObject = this.th1icons[j].transform.GetChild(2).gameObject;
+                starGroup = this.th1icons[j].transform.GetChild(2).gameObject;
             }
             if (themeno == 2)
             {
-                gameObject = this.th2icons[j].transform.GetChild(2).gameObject;
+                starGroup = this.th2icons[j].transform.GetChild(2).gameObject;
             }
             if (themeno == 3)
             {
-                gameObject = this.th3icons[j].transform.GetChild(2).gameObject;
+                starGroup = this.th3icons[j].transform.GetChild(2).gameObject;
             }
             // With zero stars the star group is hidden. Otherwise all three stars are cleared
             // first, then the first stars[j] are shown, so values are expected in 1..3.
             if (stars[j] <= 0)
             {
-                gameObject.gameObject.SetActive(false);
+                starGroup.SetActive(false);
             }
             else
             {
                 for (int k = 0; k < 3; k++)
                 {
-                    gameObject.transform.GetChild(k).gameObject.SetActive(false);
+                    starGroup.transform.GetChild(k).gameObject.SetActive(false);
                 }
-                gameObject.gameObject.SetActive(true);
+                starGroup.SetActive(true);
                 for (int m = 0; m < stars[j]; m++)
                 {
-                    gameObject.transform.GetChild(m).gameObject.SetActive(true);
+                    starGroup.transform.GetChild(m).gameObject.SetActive(true);
                 }
             }
         }

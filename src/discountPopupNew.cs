@@ -80,20 +80,20 @@ public class discountPopupNew : MonoBehaviour
         alphaBgDiscount.gameObject.SetActive(true);
         // Random.Range with ints excludes the upper bound, so this yields 1, 2 or 3 and exactly
         // one branch runs.
-        int myNumber = UnityEngine.Random.Range(1, 4);
-        if (myNumber == 1)
+        int offerNumber = UnityEngine.Random.Range(1, 4);
+        if (offerNumber == 1)
         {
             discountPopup1.gameObject.gameObject.SetActive(true);
             iTween.MoveTo(discountPopup1.gameObject, iTween.Hash("y", 80, "time", 0.4f, "islocal", true, "delay", 0f, "easetype", iTween.EaseType.easeOutBack,
             "oncomplete", "comboAnimCompleted", "oncompletetarget", this.gameObject));
         }
-        else if (myNumber == 2)
+        else if (offerNumber == 2)
         {
             discountPopup2.gameObject.gameObject.SetActive(true);
             iTween.MoveTo(discountPopup2.gameObject, iTween.Hash("y", 80, "time", 0.4f, "islocal", true, "delay", 0f, "easetype", iTween.EaseType.easeOutBack,
             "oncomplete", "comboAnimCompleted", "oncompletetarget", this.gameObject));
         }
-        else if (myNumber == 3)
+        else if (offerNumber == 3)
         {
             discountPopup3.gameObject.gameObject.SetActive(true);
             iTween.MoveTo(discountPopup3.gameObject, iTween.Hash("y", 80, "time", 0.4f, "islocal", true, "delay", 0f, "easetype", iTween.EaseType.easeOutBack,

@@ -191,9 +191,9 @@ public class languageSetup : MonoBehaviour
 		for(int i=1;i<AllDataInRows.Length;i++)
 		{
 			
-			string[] localRows=SplitText(AllDataInRows[i],'\t');
+			string[] rowCells=SplitText(AllDataInRows[i],'\t');
 			// Add throws on a duplicate key. Every row needs at least index+1 cells.
-			AllAttributesEnglish.Add(localRows[0],localRows[index]);
+			AllAttributesEnglish.Add(rowCells[0],rowCells[index]);
 		}
 	}
 	[HideInInspector]
@@ -234,8 +234,8 @@ public class languageSetup : MonoBehaviour
 		for(int i=1;i<AllDataInRows.Length;i++)
 		{
 			
-			string[] localRows=SplitText(AllDataInRows[i],'\t');
-			AllAttributes.Add(localRows[0],localRows[index]);
+			string[] rowCells=SplitText(AllDataInRows[i],'\t');
+			AllAttributes.Add(rowCells[0],rowCells[index]);
 		}
 
 		// Subscribers are notified only after the dictionary is fully rebuilt.

@@ -21,7 +21,7 @@ public class posCheck : MonoBehaviour
     }
 
     //fetch the data to make it vissble to other user from host
-    public void enableball_mplay(Vector3 _pos, Vector3 _force, Quaternion _leurl)
+    public void enableball_mplay(Vector3 _pos, Vector3 _force, Quaternion _rotation)
     {
         print("enableball...."+ _pos);
         if (BasketMultiPlayerManager.Instance.OtherPlayer_recheck())
@@ -39,7 +39,7 @@ public class posCheck : MonoBehaviour
                 _opball.GetComponent<Rigidbody>().isKinematic = true;
                 _opball.transform.parent = BasketMultiPlayerManager.Instance.newPlayerObject.transform;
                 _opball.transform.position = _pos;
-                _opball.transform.rotation = _leurl;
+                _opball.transform.rotation = _rotation;
                 StartCoroutine(ThrowBall_mplay(_opball, _force));
             }
             else
@@ -50,7 +50,7 @@ public class posCheck : MonoBehaviour
                 _opball.GetComponent<Rigidbody>().isKinematic = true;
                 _opball.transform.parent = BasketMultiPlayerManager.Instance.newPlayerObject2.transform;
                 _opball.transform.position = _pos;
-                _opball.transform.rotation = _leurl;
+                _opball.transform.rotation = _rotation;
                 StartCoroutine(ThrowBall_mplay(_opball, _force));
             }
         }
@@ -103,24 +103,24 @@ public class posCheck : MonoBehaviour
         }
     }
 
-    IEnumerator ThrowBall_mplay(GameObject _opball, Vector3 _force)
+    IEnumerator ThrowBall_mplay(GameObject _ball, Vector3 _force)
     {
         // A zero wait still defers the throw to the next frame, after the kinematic placement has
         // taken effect.
         yield return new WaitForSeconds(0.0f);
 
-        _opball.GetComponent<Rigidbody>().isKinematic = false;
+        _ball.GetComponent<Rigidbody>().isKinematic = false;
         // Z is negated because the throw is replayed facing the other way; with force (2, 5, 8)
         // the impulse is (2, 5, -8) in the ball's local space.
-        _opball.GetComponent<Rigidbody>().AddRelativeForce(new Vector3(_force.x, _force.y, -_force.z), ForceMode.Impulse);
-        _opball.GetComponent<Rigidbody>().AddTorque(0f, 0f, -30);
-        _opball.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.None;
+        _ball.GetComponent<Rigidbody>().AddRelativeForce(new Vector3(_force.x, _force.y, -_force.z), ForceMode.Impulse);
+        _ball.GetComponent<Rigidbody>().AddTorque(0f, 0f, -30);
+        _ball.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.None;
 
         // Three seconds is the time allowed for the replayed shot before it is unparented and the
         // opponent is reset to idle.
         yield return new WaitForSeconds(3f);
 
-        _opball.transform.parent = null;
+        _ball.transform.parent = null;
 
         //to off of Calculated ball and on original ball 
         if (BasketMultiPlayerManager.Instance.OtherPlayer_recheck() && PhotonNetwork.isMasterClient)
