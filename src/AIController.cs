@@ -112,7 +112,7 @@ public class AIController : MonoBehaviour
 	void ReleaseBall()
 	{
 		dummyball.SetActive (false);
-		tball = Instantiate (ballref) as GameObject;
+		tball = Instantiate (ballref);
 		tball.transform.position = dummyball.transform.position;
    		    tball.SetActive (true);
 

@@ -48,7 +48,6 @@ public class AlphaScriptIsFrom : MonoBehaviour {
 	{
 		if(IsText)
 		{
-			_textColor = _textColor;
 			// iTween calls TextFade by name each frame with the tweened value, then
 			// OnTextFadeComplete on this object, so those method names must not change.
 			iTween.ValueTo(gameObject,iTween.Hash("from",IsFrom,"to",AlphaValue,"time",TimeInSec,"delay",Delay,"easetype",iTween.EaseType.linear,

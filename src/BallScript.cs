@@ -263,7 +263,7 @@ public class BallScript : MonoBehaviour {
        
         // ModeTournament.myScript is read in every mode here, so it must be set. The bounce sound
         // plays only while the tournament timer runs.
-        if (Obj.transform.tag == "Ground" && ModeTournament.myScript.Is_TimerStart && (bool)GetComponent<AudioSource>())
+        if (Obj.transform.tag == "Ground" && ModeTournament.myScript.Is_TimerStart && GetComponent<AudioSource>())
         {
             GetComponent<AudioSource>().minDistance = 1;
             GetComponent<AudioSource>().maxDistance = 1.5f;
@@ -281,11 +281,10 @@ public class BallScript : MonoBehaviour {
                
                 // A miss drops any pending board rewards so they cannot carry over to the next
                 // basket.
-                int value = 0;
-                BoardBonusManager._AddScore = value;
-                BoardBonusManager._AddTime = value;
-                BoardBonusManager.AddBalls = value;
-                BoardBonusManager._AddXp = value;
+                BoardBonusManager._AddScore = 0;
+                BoardBonusManager._AddTime = 0;
+                BoardBonusManager.AddBalls = 0;
+                BoardBonusManager._AddXp = 0;
 
                 if (GameManager.myScript.GameMode == GameManager.GameModes.ModeSingle)
                 {
@@ -359,11 +358,11 @@ void stopsnd()
         BoardBonusManager.myScript.RemoveBouns();
         // A basket needs HoopTrigger1 before HoopTrigger2. Reaching HoopTrigger2 alone plays the
         // net sound but does not score.
-        if (Obj.transform.transform.tag == "HoopTrigger1" && !Is_AtTrigger2)
+        if (Obj.transform.tag == "HoopTrigger1" && !Is_AtTrigger2)
         {
             Is_AtTrigger1 = true;
         }
-        if (Obj.transform.transform.tag == "HoopTrigger2")
+        if (Obj.transform.tag == "HoopTrigger2")
         {
             if (!SoundManager.myScript.netspecilsnd.isPlaying)
             {
@@ -487,11 +486,10 @@ void stopsnd()
                           SoundManager.myScript.netspecilsnd.Play();
 
                       }
-                      int value = 0;
-                      BoardBonusManager._AddScore = value;
-                      BoardBonusManager._AddTime = value ;
-                      BoardBonusManager.AddBalls = value;
-                      BoardBonusManager._AddXp = value;
+                      BoardBonusManager._AddScore = 0;
+                      BoardBonusManager._AddTime = 0;
+                      BoardBonusManager.AddBalls = 0;
+                      BoardBonusManager._AddXp = 0;
             
                     
                // The goal particle runs only on devices with 4 or more cores and hides after 1.4

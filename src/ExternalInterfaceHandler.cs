@@ -18,10 +18,7 @@ public class ExternalInterfaceHandler : MonoBehaviour
                 // DontDestroyOnLoad keeps the handler and its stored callback alive across scene
                 // loads.
                 DontDestroyOnLoad(obj);
-                obj.AddComponent<ExternalInterfaceHandler>();
-                // This reads back the component added on the previous line, so mInstance refers to
-                // the object that was just created.
-                mInstance = obj.GetComponent<ExternalInterfaceHandler>();
+                mInstance = obj.AddComponent<ExternalInterfaceHandler>();
             }
             return mInstance;
         }

@@ -377,7 +377,7 @@ public class GameManager : MonoBehaviour
             if (TotalBaskets != 0)
             {
 
-                Ratio = ((float)TotalBaskets / (float)TotalShots) * 100f;
+                Ratio = ((float)TotalBaskets / TotalShots) * 100f;
             }
         }
     }
@@ -650,7 +650,7 @@ public class GameManager : MonoBehaviour
         {
             Destroy(AiPlayerBallPos.transform.Find("AiPlayerBall").gameObject, 0.0f);
         }
-        Ai_BallClone = Instantiate(AiPlayerBall, Vector3.zero, Quaternion.identity) as GameObject;
+        Ai_BallClone = Instantiate(AiPlayerBall, Vector3.zero, Quaternion.identity);
         Ai_BallClone.SetActive(true);
         Ai_BallClone.transform.parent = AiPlayerBallPos.transform;
         Ai_BallClone.transform.localPosition = Vector3.zero;
@@ -890,7 +890,7 @@ public class GameManager : MonoBehaviour
 
         // A new clone every throw; the previous one is removed above by its name, so the name set
         // below must stay "PlayerBall".
-        BallClone = Instantiate(PlayerBall, Vector3.zero, Quaternion.identity) as GameObject;
+        BallClone = Instantiate(PlayerBall, Vector3.zero, Quaternion.identity);
         BallClone.transform.parent = PlayerBallPos.transform;
         BallClone.transform.localPosition = Vector3.zero;
         BallClone.transform.localEulerAngles = new Vector3(0, 180, 0);
@@ -996,7 +996,7 @@ public class GameManager : MonoBehaviour
             Destroy(PlayerBallPos.transform.Find("PlayerBall").gameObject, 0.0f);
         }
 
-        BallClone = Instantiate(PlayerBall, Vector3.zero, Quaternion.identity) as GameObject;
+        BallClone = Instantiate(PlayerBall, Vector3.zero, Quaternion.identity);
         print("This is ResetBall Function Start 13");
 
         BallClone.transform.parent = PlayerBallPos.transform;

@@ -34,7 +34,7 @@ public class Text_EffectManager : MonoBehaviour {
 
 		// Nothing is shown while the shooting help is active.
 		if (HelpManager.myScript.Is_ShootinHelp == false) {
-						Text_TextToShowClone = Instantiate (Text_EffectObj1, new Vector3 (0, 100f, 0), Quaternion.identity)as GameObject;  
+						Text_TextToShowClone = Instantiate (Text_EffectObj1, new Vector3 (0, 100f, 0), Quaternion.identity);  
 			Text_TextToShow = Text_TextToShowClone.GetComponent<Text> ().gameObject;
 						// The parent is set before localPosition, so the 100 offset is relative to
 						// Text_ParentObj rather than the world.
@@ -47,7 +47,7 @@ public class Text_EffectManager : MonoBehaviour {
 	public void Show_Effect2(string Value) {
 
 		if (HelpManager.myScript.Is_ShootinHelp == false) {
-						Text_TextToShowClone = Instantiate (Text_EffectObj2, new Vector3 (0, 100f, 0), Quaternion.identity)as GameObject;
+						Text_TextToShowClone = Instantiate (Text_EffectObj2, new Vector3 (0, 100f, 0), Quaternion.identity);
 			Text_TextToShow = Text_TextToShowClone.GetComponent<Text> ().gameObject;
 						Text_TextToShowClone.transform.parent = Text_ParentObj.transform;
 						Text_TextToShowClone.transform.localPosition = new Vector3 (0, 100f, 0);

@@ -58,7 +58,7 @@ public class Text_Up : MonoBehaviour {
 		{
 			// GUIText is positioned in viewport space, so the world point is converted before use
 			// as the clone's position.
-			Clone = Instantiate(MainText, Camera.main.WorldToViewportPoint(Pos), Quaternion.identity) as GameObject ;
+			Clone = Instantiate(MainText, Camera.main.WorldToViewportPoint(Pos), Quaternion.identity);
 			Clone.gameObject.SetActive(true);
 			Clone.GetComponent<GUIText>().text = "+" + Points_ToShow;
 			Clone.GetComponent<GUIText>().fontSize = Screen.width / 35;
@@ -69,7 +69,7 @@ public class Text_Up : MonoBehaviour {
 	{
 		if(Text_Source != null)
 		{
-			Clone2 = Instantiate(MainText2, Camera.main.WorldToViewportPoint(Pos), Quaternion.identity) as GameObject ;
+			Clone2 = Instantiate(MainText2, Camera.main.WorldToViewportPoint(Pos), Quaternion.identity);
 			Clone2.gameObject.SetActive(true);
 			Clone2.GetComponent<GUIText>().text = "+" + Points_ToShow;
 			Clone2.GetComponent<GUIText>().fontSize = Screen.width / 35;

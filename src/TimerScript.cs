@@ -25,8 +25,8 @@ public class TimerScript : MonoBehaviour {
 		if (TimerTimeInSec > 0) {
 			TimerTimeInSec -= Time.deltaTime;
 			// Seconds round up, so 00:00 only shows once time is out; e.g. 61.2 s displays 01:02.
-			min = (int)Mathf.CeilToInt(TimerTimeInSec) / 60;
-			sec = (int)Mathf.CeilToInt(TimerTimeInSec) % 60;
+			min = Mathf.CeilToInt(TimerTimeInSec) / 60;
+			sec = Mathf.CeilToInt(TimerTimeInSec) % 60;
 			Text_Time.text = "" + min.ToString("00")+ ":" + sec.ToString("00");
 			// Under 5 s the text turns red and is not set back to another colour here.
 			if(TimerTimeInSec < 5f){

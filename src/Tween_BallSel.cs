@@ -39,7 +39,7 @@ public class Tween_BallSel : MonoBehaviour
 		// Moves the shared upgrade character from Tween_Upgrade into view, which CashPack_In moves
 		// offscreen to x -1000.
 		iTween.MoveTo(Tween_Upgrade.myScript.UpgradeChar.gameObject, iTween.Hash("x",-19,"y",-32, "time",0.25f,"islocal",true,"delay",0,"easetype",iTween.EaseType.linear));
-		iTween.RotateTo(Tween_Upgrade.myScript.UpgradeChar.gameObject.gameObject, iTween.Hash("y",131, "time",2f ,"islocal",true,"delay",0,"easetype",iTween.EaseType.easeOutElastic));
+		iTween.RotateTo(Tween_Upgrade.myScript.UpgradeChar.gameObject, iTween.Hash("y",131, "time",2f ,"islocal",true,"delay",0,"easetype",iTween.EaseType.easeOutElastic));
 		iTween.ScaleTo(Btn_Back.gameObject, iTween.Hash("x",1, "y",1 ,"time",1f,"delay",0,"easetype",iTween.EaseType.easeOutElastic));
 		iTween.ScaleTo(Btn_MG.gameObject, iTween.Hash("y",1 ,"time",1f,"delay",0,"easetype",iTween.EaseType.easeOutElastic));
 		iTween.ScaleTo(Ttl.gameObject, iTween.Hash("y",1 ,"time",1f,"delay",0,"easetype",iTween.EaseType.easeOutElastic));

@@ -90,7 +90,7 @@ public class Tween_GOTrnmt : MonoBehaviour
         // Baskets over shots as a whole percentage, e.g. 17 of 20 gives 85. With zero shots the
         // float division gives NaN (or infinity for 0/0 vs n/0 cases), every comparison below is
         // false, and no stars or coins are awarded.
-        float ratio = ((float)GameManager.myScript.TotalBaskets / (float)GameManager.myScript.TotalShots);
+        float ratio = ((float)GameManager.myScript.TotalBaskets / GameManager.myScript.TotalShots);
 
         ratio *= 100;
 
@@ -420,9 +420,7 @@ public class Tween_GOTrnmt : MonoBehaviour
     /// </summary>
     void ShowAdLc()
     {
-        int value0 = PlayerPrefs.GetInt("completedtimes");
-        value0 += 1;
-        UnityEngine.PlayerPrefs.SetInt("completedtimes", value0);
+        PlayerPrefs.SetInt("completedtimes", PlayerPrefs.GetInt("completedtimes") + 1);
         GameConfigs2018.mee.showRotationAds(PlayerPrefs.GetInt("completedtimes"), AdsPageType.lc, false);
     }
 
@@ -440,8 +438,7 @@ public class Tween_GOTrnmt : MonoBehaviour
     void highscore()
     {
 
-        int TempTotalScore = ScoreManager.myScript.ScoreCount;
-        string TotalHSValue2 = TempTotalScore.ToString();
+        string TotalHSValue = ScoreManager.myScript.ScoreCount.ToString();
 
         switch (PlayerPrefs.GetInt(MyGamePrefs.SelGameMode))
         {
@@ -451,7 +448,7 @@ public class Tween_GOTrnmt : MonoBehaviour
                     PlayerPrefs.SetInt(MyGamePrefs.TotalHighScore_Trnmt, ScoreManager.myScript.ScoreCount);
                     print(ModeTournament.CurrentLevel - 1 + " current lvl =============achievment unlocked=============");
                 }
-                TotalHSValue2 = PlayerPrefs.GetInt(MyGamePrefs.TotalHighScore_Trnmt, 0).ToString();
+                TotalHSValue = PlayerPrefs.GetInt(MyGamePrefs.TotalHighScore_Trnmt, 0).ToString();
 
                 if (ModeTournament.CurrentLevel == 3)
                 {
@@ -464,7 +461,7 @@ public class Tween_GOTrnmt : MonoBehaviour
                     PlayerPrefs.SetInt(MyGamePrefs.TotalHighScore_Arcade, ScoreManager.myScript.ScoreCount);
                     playfab_obj.mee.PushUserData("Arcade_Xp", PlayerPrefs.GetInt(MyGamePrefs.TotalHighScore_Arcade, 0).ToString());
                 }
-                TotalHSValue2 = PlayerPrefs.GetInt(MyGamePrefs.TotalHighScore_Arcade, 0).ToString();
+                TotalHSValue = PlayerPrefs.GetInt(MyGamePrefs.TotalHighScore_Arcade, 0).ToString();
                 highscores_obj.SetActive(true);
                 break;
             case 3:
@@ -473,7 +470,7 @@ public class Tween_GOTrnmt : MonoBehaviour
                     PlayerPrefs.SetInt(MyGamePrefs.TotalHighScore_Timer, ScoreManager.myScript.ScoreCount);
                     playfab_obj.mee.PushUserData("Timer_Xp", PlayerPrefs.GetInt(MyGamePrefs.TotalHighScore_Timer, 0).ToString());
                 }
-                TotalHSValue2 = PlayerPrefs.GetInt(MyGamePrefs.TotalHighScore_Timer, 0).ToString();
+                TotalHSValue = PlayerPrefs.GetInt(MyGamePrefs.TotalHighScore_Timer, 0).ToString();
                 highscores_obj.SetActive(true);
                 break;
             case 4:
@@ -482,7 +479,7 @@ public class Tween_GOTrnmt : MonoBehaviour
                     PlayerPrefs.SetInt(MyGamePrefs.TotalHighScore_Single, ScoreManager.myScript.ScoreCount);
                     playfab_obj.mee.PushUserData("Single_Xp", PlayerPrefs.GetInt(MyGamePrefs.TotalHighScore_Single, 0).ToString());
                 }
-                TotalHSValue2 = PlayerPrefs.GetInt(MyGamePrefs.TotalHighScore_Single, 0).ToString();
+                TotalHSValue = PlayerPrefs.GetInt(MyGamePrefs.TotalHighScore_Single, 0).ToString();
                 highscores_obj.SetActive(true);
                 break;
             case 5:
@@ -490,7 +487,7 @@ public class Tween_GOTrnmt : MonoBehaviour
                 {
                     PlayerPrefs.SetInt(MyGamePrefs.TotalHighScore_BLock, ScoreManager.myScript.ScoreCount);
                 }
-                TotalHSValue2 = PlayerPrefs.GetInt(MyGamePrefs.TotalHighScore_BLock, 0).ToString();
+                TotalHSValue = PlayerPrefs.GetInt(MyGamePrefs.TotalHighScore_BLock, 0).ToString();
                 break;
             case 6:
                 if (PlayerPrefs.GetInt(MyGamePrefs.TotalHighScore_Practice, 0) <= ScoreManager.myScript.ScoreCount)
@@ -498,11 +495,11 @@ public class Tween_GOTrnmt : MonoBehaviour
                     PlayerPrefs.SetInt(MyGamePrefs.TotalHighScore_Practice, ScoreManager.myScript.ScoreCount);
                     playfab_obj.mee.PushUserData("Practice_Xp", PlayerPrefs.GetInt(MyGamePrefs.TotalHighScore_Practice, 0).ToString());
                 }
-                TotalHSValue2 = PlayerPrefs.GetInt(MyGamePrefs.TotalHighScore_Practice, 0).ToString();
+                TotalHSValue = PlayerPrefs.GetInt(MyGamePrefs.TotalHighScore_Practice, 0).ToString();
                 break;
 
         }
-        TotalHighScore.text = " " + TotalHSValue2;
+        TotalHighScore.text = " " + TotalHSValue;
 
 
     }

@@ -37,7 +37,7 @@ public class Tween_GameMode : MonoBehaviour
         if (Text_Cash != null)
         {
 
-            Text_Cash.text = ("" + PlayerPrefs.GetInt(MyGamePrefs.TotalXp) + "");
+            Text_Cash.text = "" + PlayerPrefs.GetInt(MyGamePrefs.TotalXp);
         }
     }
 
@@ -52,7 +52,7 @@ public class Tween_GameMode : MonoBehaviour
         if (Text_Cash != null)
         {
 
-            Text_Cash.text = ("" + PlayerPrefs.GetInt(MyGamePrefs.TotalXp) + "");
+            Text_Cash.text = "" + PlayerPrefs.GetInt(MyGamePrefs.TotalXp);
         }
 
         // PhotonNetwork.Disconnect is called even when no connection exists.

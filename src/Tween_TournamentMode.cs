@@ -93,14 +93,14 @@ public class Tween_TournamentMode : MonoBehaviour
         base.gameObject.SetActive(true);
         // Delays are staggered from 0 to 0.5 s, so the bars arrive one after another rather than
         // together.
-        iTween.MoveTo(this.themeBar.gameObject, iTween.Hash(new object[] { "y", 275, "time", 0.4f, "islocal", true, "delay", 0, "easetype", iTween.EaseType.easeInOutSine }));
-        iTween.MoveTo(this.topBar.gameObject, iTween.Hash(new object[] { "y", 370, "time", 0.4f, "islocal", true, "delay", 0.05, "easetype", iTween.EaseType.easeInOutSine }));
-        iTween.MoveTo(this.backBtn.gameObject, iTween.Hash(new object[] { "x", -190, "time", 0.4f, "islocal", true, "delay", 0.1, "easetype", iTween.EaseType.easeInOutSine }));
-        iTween.MoveTo(this.xpBtn.gameObject, iTween.Hash(new object[] { "x", 150, "time", 0.4f, "islocal", true, "delay", 0.1, "easetype", iTween.EaseType.easeInOutSine }));
-        iTween.MoveTo(this.theme1.gameObject, iTween.Hash(new object[] { "y", -65, "time", 0.4f, "islocal", true, "delay", 0.2, "easetype", iTween.EaseType.easeInOutSine }));
-        iTween.MoveTo(this.theme2.gameObject, iTween.Hash(new object[] { "y", -65, "time", 0.4f, "islocal", true, "delay", 0.3, "easetype", iTween.EaseType.easeInOutSine }));
-        iTween.MoveTo(this.theme3.gameObject, iTween.Hash(new object[] { "y", -65, "time", 0.4f, "islocal", true, "delay", 0.4, "easetype", iTween.EaseType.easeInOutSine }));
-        iTween.MoveTo(this.bottomBar.gameObject, iTween.Hash(new object[] { "y", -390, "time", 0.4f, "islocal", true, "delay", 0.5, "easetype", iTween.EaseType.easeInOutSine }));
+        iTween.MoveTo(this.themeBar.gameObject, iTween.Hash("y", 275, "time", 0.4f, "islocal", true, "delay", 0, "easetype", iTween.EaseType.easeInOutSine));
+        iTween.MoveTo(this.topBar.gameObject, iTween.Hash("y", 370, "time", 0.4f, "islocal", true, "delay", 0.05, "easetype", iTween.EaseType.easeInOutSine));
+        iTween.MoveTo(this.backBtn.gameObject, iTween.Hash("x", -190, "time", 0.4f, "islocal", true, "delay", 0.1, "easetype", iTween.EaseType.easeInOutSine));
+        iTween.MoveTo(this.xpBtn.gameObject, iTween.Hash("x", 150, "time", 0.4f, "islocal", true, "delay", 0.1, "easetype", iTween.EaseType.easeInOutSine));
+        iTween.MoveTo(this.theme1.gameObject, iTween.Hash("y", -65, "time", 0.4f, "islocal", true, "delay", 0.2, "easetype", iTween.EaseType.easeInOutSine));
+        iTween.MoveTo(this.theme2.gameObject, iTween.Hash("y", -65, "time", 0.4f, "islocal", true, "delay", 0.3, "easetype", iTween.EaseType.easeInOutSine));
+        iTween.MoveTo(this.theme3.gameObject, iTween.Hash("y", -65, "time", 0.4f, "islocal", true, "delay", 0.4, "easetype", iTween.EaseType.easeInOutSine));
+        iTween.MoveTo(this.bottomBar.gameObject, iTween.Hash("y", -390, "time", 0.4f, "islocal", true, "delay", 0.5, "easetype", iTween.EaseType.easeInOutSine));
         Tween_Menu.myLastPageIs = "tourn";
         this.UnlockAllBtn.SetActive(true);
         this.ImageAdBtn.SetActive(true);
@@ -114,15 +114,15 @@ public class Tween_TournamentMode : MonoBehaviour
             this.Text_Cash.text = "" + PlayerPrefs.GetInt(MyGamePrefs.TotalXp);
         }
         base.gameObject.SetActive(true);
-        iTween.MoveTo(this.themeBar.gameObject, iTween.Hash(new object[] { "y", 275, "time", 0.4f, "islocal", true, "delay", 0.1, "easetype", iTween.EaseType.easeInOutSine }));
-        iTween.MoveTo(this.topBar.gameObject, iTween.Hash(new object[] { "y", 370, "time", 0.4f, "islocal", true, "delay", 0.2, "easetype", iTween.EaseType.easeInOutSine }));
-        iTween.MoveTo(this.xpBtn.gameObject, iTween.Hash(new object[] { "x", 148, "time", 0.4f, "islocal", true, "delay", 0.3, "easetype", iTween.EaseType.easeInOutSine }));
-        iTween.MoveTo(this.theme1.gameObject, iTween.Hash(new object[] { "y", -65, "time", 0.4f, "islocal", true, "delay", 0.4, "easetype", iTween.EaseType.easeInOutSine }));
-        iTween.MoveTo(this.theme2.gameObject, iTween.Hash(new object[] { "y", -65, "time", 0.4f, "islocal", true, "delay", 0.5, "easetype", iTween.EaseType.easeInOutSine }));
-        iTween.MoveTo(this.theme3.gameObject, iTween.Hash(new object[] { "y", -65, "time", 0.4f, "islocal", true, "delay", 0.6, "easetype", iTween.EaseType.easeInOutSine }));
-        iTween.MoveTo(this.bottomBar.gameObject, iTween.Hash(new object[] { "y", -390, "time", 0.4f, "islocal", true, "delay", 0.7, "easetype", iTween.EaseType.easeInOutSine }));
+        iTween.MoveTo(this.themeBar.gameObject, iTween.Hash("y", 275, "time", 0.4f, "islocal", true, "delay", 0.1, "easetype", iTween.EaseType.easeInOutSine));
+        iTween.MoveTo(this.topBar.gameObject, iTween.Hash("y", 370, "time", 0.4f, "islocal", true, "delay", 0.2, "easetype", iTween.EaseType.easeInOutSine));
+        iTween.MoveTo(this.xpBtn.gameObject, iTween.Hash("x", 148, "time", 0.4f, "islocal", true, "delay", 0.3, "easetype", iTween.EaseType.easeInOutSine));
+        iTween.MoveTo(this.theme1.gameObject, iTween.Hash("y", -65, "time", 0.4f, "islocal", true, "delay", 0.4, "easetype", iTween.EaseType.easeInOutSine));
+        iTween.MoveTo(this.theme2.gameObject, iTween.Hash("y", -65, "time", 0.4f, "islocal", true, "delay", 0.5, "easetype", iTween.EaseType.easeInOutSine));
+        iTween.MoveTo(this.theme3.gameObject, iTween.Hash("y", -65, "time", 0.4f, "islocal", true, "delay", 0.6, "easetype", iTween.EaseType.easeInOutSine));
+        iTween.MoveTo(this.bottomBar.gameObject, iTween.Hash("y", -390, "time", 0.4f, "islocal", true, "delay", 0.7, "easetype", iTween.EaseType.easeInOutSine));
         // The back button comes in last, after a 1 s delay, once the rest of the page is in place.
-        iTween.MoveTo(this.backBtn.gameObject, iTween.Hash(new object[] { "x", -190, "time", 0.4f, "islocal", true, "delay", 1, "easetype", iTween.EaseType.easeInOutSine }));
+        iTween.MoveTo(this.backBtn.gameObject, iTween.Hash("x", -190, "time", 0.4f, "islocal", true, "delay", 1, "easetype", iTween.EaseType.easeInOutSine));
         this.UnlockAllBtn.SetActive(true);
         this.ImageAdBtn.SetActive(true);
         Tween_Menu.myLastPageIs = "tourn";
@@ -150,14 +150,14 @@ public class Tween_TournamentMode : MonoBehaviour
     /// </summary>
     public void TournamentOut()
     {
-        iTween.MoveTo(this.bottomBar.gameObject, iTween.Hash(new object[] { "y", -500, "time", 0.4f, "islocal", true, "delay", 0.1, "easetype", iTween.EaseType.easeInOutSine }));
-        iTween.MoveTo(this.theme1.gameObject, iTween.Hash(new object[] { "y", -700, "time", 0.4f, "islocal", true, "delay", 0.2, "easetype", iTween.EaseType.easeInOutSine }));
-        iTween.MoveTo(this.theme2.gameObject, iTween.Hash(new object[] { "y", -700, "time", 0.4f, "islocal", true, "delay", 0.2, "easetype", iTween.EaseType.easeInOutSine }));
-        iTween.MoveTo(this.theme3.gameObject, iTween.Hash(new object[] { "y", -700, "time", 0.4f, "islocal", true, "delay", 0.2, "easetype", iTween.EaseType.easeInOutSine }));
-        iTween.MoveTo(this.xpBtn.gameObject, iTween.Hash(new object[] { "x", 320, "time", 0.4f, "islocal", true, "delay", 0.3, "easetype", iTween.EaseType.easeInOutSine }));
-        iTween.MoveTo(this.backBtn.gameObject, iTween.Hash(new object[] { "x", -350, "time", 0.4f, "islocal", true, "delay", 0.3, "easetype", iTween.EaseType.easeInOutSine }));
-        iTween.MoveTo(this.topBar.gameObject, iTween.Hash(new object[] { "y", 550, "time", 0.4f, "islocal", true, "delay", 0.4, "easetype", iTween.EaseType.easeInOutSine }));
-        iTween.MoveTo(this.themeBar.gameObject, iTween.Hash(new object[] { "y", 550, "time", 0.4f, "islocal", true, "delay", 0.5, "easetype", iTween.EaseType.easeInOutSine }));
+        iTween.MoveTo(this.bottomBar.gameObject, iTween.Hash("y", -500, "time", 0.4f, "islocal", true, "delay", 0.1, "easetype", iTween.EaseType.easeInOutSine));
+        iTween.MoveTo(this.theme1.gameObject, iTween.Hash("y", -700, "time", 0.4f, "islocal", true, "delay", 0.2, "easetype", iTween.EaseType.easeInOutSine));
+        iTween.MoveTo(this.theme2.gameObject, iTween.Hash("y", -700, "time", 0.4f, "islocal", true, "delay", 0.2, "easetype", iTween.EaseType.easeInOutSine));
+        iTween.MoveTo(this.theme3.gameObject, iTween.Hash("y", -700, "time", 0.4f, "islocal", true, "delay", 0.2, "easetype", iTween.EaseType.easeInOutSine));
+        iTween.MoveTo(this.xpBtn.gameObject, iTween.Hash("x", 320, "time", 0.4f, "islocal", true, "delay", 0.3, "easetype", iTween.EaseType.easeInOutSine));
+        iTween.MoveTo(this.backBtn.gameObject, iTween.Hash("x", -350, "time", 0.4f, "islocal", true, "delay", 0.3, "easetype", iTween.EaseType.easeInOutSine));
+        iTween.MoveTo(this.topBar.gameObject, iTween.Hash("y", 550, "time", 0.4f, "islocal", true, "delay", 0.4, "easetype", iTween.EaseType.easeInOutSine));
+        iTween.MoveTo(this.themeBar.gameObject, iTween.Hash("y", 550, "time", 0.4f, "islocal", true, "delay", 0.5, "easetype", iTween.EaseType.easeInOutSine));
         // Deactivation is deferred so the slide-out tweens start on an active page.
         base.Invoke("hideThisPage", 0.8f);
         base.Invoke("Playslideouto", 0.1f);
@@ -396,95 +396,80 @@ public class Tween_TournamentMode : MonoBehaviour
         // to y 1430.
         if (this.themeScrollPos_1 <= 4)
         {
-            iTween.MoveTo(this.scrollThemeInside_1.gameObject, iTween.Hash(new object[] { 
-                "y", 0, "time", 0.6f, "islocal", true, "delay", 0.5, "easetype", iTween.EaseType.easeInOutSine
-             }));
+            iTween.MoveTo(this.scrollThemeInside_1.gameObject, iTween.Hash(
+                "y", 0, "time", 0.6f, "islocal", true, "delay", 0.5, "easetype", iTween.EaseType.easeInOutSine));
         }
         else if (((this.themeScrollPos_1 > 4) && (this.themeScrollPos_1 <= 8)))
         {
-            iTween.MoveTo(this.scrollThemeInside_1.gameObject, iTween.Hash(new object[] { 
-                "y", 700, "time", 0.6f, "islocal", true, "delay", 0.5, "easetype", iTween.EaseType.easeInOutSine
-             }));
+            iTween.MoveTo(this.scrollThemeInside_1.gameObject, iTween.Hash(
+                "y", 700, "time", 0.6f, "islocal", true, "delay", 0.5, "easetype", iTween.EaseType.easeInOutSine));
         }
         else if (((this.themeScrollPos_1 > 8) && (this.themeScrollPos_1 <= 12)))
         {
-            iTween.MoveTo(this.scrollThemeInside_1.gameObject, iTween.Hash(new object[] { 
-                "y", 1430, "time", 0.6f, "islocal", true, "delay", 0.5, "easetype", iTween.EaseType.easeInOutSine
-             }));
+            iTween.MoveTo(this.scrollThemeInside_1.gameObject, iTween.Hash(
+                "y", 1430, "time", 0.6f, "islocal", true, "delay", 0.5, "easetype", iTween.EaseType.easeInOutSine));
         }
         else if (((this.themeScrollPos_1 > 12) && (this.themeScrollPos_1 <= 16)))
         {
-            iTween.MoveTo(this.scrollThemeInside_1.gameObject, iTween.Hash(new object[] { 
-                "y", 2130, "time", 0.6f, "islocal", true, "delay", 0.5, "easetype", iTween.EaseType.easeInOutSine
-             }));
+            iTween.MoveTo(this.scrollThemeInside_1.gameObject, iTween.Hash(
+                "y", 2130, "time", 0.6f, "islocal", true, "delay", 0.5, "easetype", iTween.EaseType.easeInOutSine));
         }
         else if (((this.themeScrollPos_1 > 16) && (this.themeScrollPos_1 <= 20)))
         {
-            iTween.MoveTo(this.scrollThemeInside_1.gameObject, iTween.Hash(new object[] { 
-                "y", 2759, "time", 0.6f, "islocal", true, "delay", 0.5, "easetype", iTween.EaseType.easeInOutSine
-             }));
+            iTween.MoveTo(this.scrollThemeInside_1.gameObject, iTween.Hash(
+                "y", 2759, "time", 0.6f, "islocal", true, "delay", 0.5, "easetype", iTween.EaseType.easeInOutSine));
         }
         // Same mapping for theme 2.
         if (this.themeScrollPos_2 <= 4)
         {
-            iTween.MoveTo(this.scrollThemeInside_2.gameObject, iTween.Hash(new object[] { 
-                "y", 0, "time", 0.6f, "islocal", true, "delay", 0.5, "easetype", iTween.EaseType.easeInOutSine
-             }));
+            iTween.MoveTo(this.scrollThemeInside_2.gameObject, iTween.Hash(
+                "y", 0, "time", 0.6f, "islocal", true, "delay", 0.5, "easetype", iTween.EaseType.easeInOutSine));
         }
         else if (((this.themeScrollPos_2 > 4) && (this.themeScrollPos_2 <= 8)))
         {
-            iTween.MoveTo(this.scrollThemeInside_2.gameObject, iTween.Hash(new object[] { 
-                "y", 700, "time", 0.6f, "islocal", true, "delay", 0.5, "easetype", iTween.EaseType.easeInOutSine
-             }));
+            iTween.MoveTo(this.scrollThemeInside_2.gameObject, iTween.Hash(
+                "y", 700, "time", 0.6f, "islocal", true, "delay", 0.5, "easetype", iTween.EaseType.easeInOutSine));
         }
         else if (((this.themeScrollPos_2 > 8) && (this.themeScrollPos_2 <= 12)))
         {
-            iTween.MoveTo(this.scrollThemeInside_2.gameObject, iTween.Hash(new object[] { 
-                "y", 1430, "time", 0.6f, "islocal", true, "delay", 0.5, "easetype", iTween.EaseType.easeInOutSine
-             }));
+            iTween.MoveTo(this.scrollThemeInside_2.gameObject, iTween.Hash(
+                "y", 1430, "time", 0.6f, "islocal", true, "delay", 0.5, "easetype", iTween.EaseType.easeInOutSine));
         }
         else if (((this.themeScrollPos_2 > 12) && (this.themeScrollPos_2 <= 16)))
         {
-            iTween.MoveTo(this.scrollThemeInside_2.gameObject, iTween.Hash(new object[] { 
-                "y", 2130, "time", 0.6f, "islocal", true, "delay", 0.5, "easetype", iTween.EaseType.easeInOutSine
-             }));
+            iTween.MoveTo(this.scrollThemeInside_2.gameObject, iTween.Hash(
+                "y", 2130, "time", 0.6f, "islocal", true, "delay", 0.5, "easetype", iTween.EaseType.easeInOutSine));
         }
         else if (((this.themeScrollPos_2 > 16) && (this.themeScrollPos_2 <= 20)))
         {
-            iTween.MoveTo(this.scrollThemeInside_2.gameObject, iTween.Hash(new object[] { 
-                "y", 2759, "time", 0.6f, "islocal", true, "delay", 0.5, "easetype", iTween.EaseType.easeInOutSine
-             }));
+            iTween.MoveTo(this.scrollThemeInside_2.gameObject, iTween.Hash(
+                "y", 2759, "time", 0.6f, "islocal", true, "delay", 0.5, "easetype", iTween.EaseType.easeInOutSine));
         }
         // Same mapping for theme 3.
         if (this.themeScrollPos_3 <= 4)
         {
-            iTween.MoveTo(this.scrollThemeInside_3.gameObject, iTween.Hash(new object[] { 
-                "y", 0, "time", 0.6f, "islocal", true, "delay", 0.5, "easetype", iTween.EaseType.easeInOutSine
-             }));
+            iTween.MoveTo(this.scrollThemeInside_3.gameObject, iTween.Hash(
+                "y", 0, "time", 0.6f, "islocal", true, "delay", 0.5, "easetype", iTween.EaseType.easeInOutSine));
         }
         else if (((this.themeScrollPos_3 > 4) && (this.themeScrollPos_3 <= 8)))
         {
-            iTween.MoveTo(this.scrollThemeInside_3.gameObject, iTween.Hash(new object[] { 
-                "y", 700, "time", 0.6f, "islocal", true, "delay", 0.5, "easetype", iTween.EaseType.easeInOutSine
-             }));
+            iTween.MoveTo(this.scrollThemeInside_3.gameObject, iTween.Hash(
+                "y", 700, "time", 0.6f, "islocal", true, "delay", 0.5, "easetype", iTween.EaseType.easeInOutSine));
         }
         else if (((this.themeScrollPos_3 > 8) && (this.themeScrollPos_3 <= 12)))
         {
-            iTween.MoveTo(this.scrollThemeInside_3.gameObject, iTween.Hash(new object[] { 
-                "y", 1430, "time", 0.6f, "islocal", true, "delay", 0.5, "easetype", iTween.EaseType.easeInOutSine
-             }));
+            iTween.MoveTo(this.scrollThemeInside_3.gameObject, iTween.Hash(
+                "y", 1430, "time", 0.6f, "islocal", true, "delay", 0.5, "easetype", iTween.EaseType.easeInOutSine));
         }
         else if (((this.themeScrollPos_3 > 12) && (this.themeScrollPos_3 <= 16)))
         {
-            iTween.MoveTo(this.scrollThemeInside_3.gameObject, iTween.Hash(new object[] { 
-                "y", 2130, "time", 0.6f, "islocal", true, "delay", 0.5, "easetype", iTween.EaseType.easeInOutSine
-             }));
+            iTween.MoveTo(this.scrollThemeInside_3.gameObject, iTween.Hash(
+                "y", 2130, "time", 0.6f, "islocal", true, "delay", 0.5, "easetype", iTween.EaseType.easeInOutSine));
         }
         else if (((this.themeScrollPos_3 > 16) && (this.themeScrollPos_3 <= 20)))
         {
-            iTween.MoveTo(this.scrollThemeInside_3.gameObject, iTween.Hash(new object[] { 
-                "y", 2759, "time", 0.6f, "islocal", true, "delay", 0.5, "easetype", iTween.EaseType.easeInOutSine
-             }));
+            iTween.MoveTo(this.scrollThemeInside_3.gameObject, iTween.Hash(
+                "y", 2759, "time", 0.6f, "islocal", true, "delay", 0.5, "easetype", iTween.EaseType.easeInOutSine));
         }
     }
 
@@ -502,9 +487,8 @@ public class Tween_TournamentMode : MonoBehaviour
         this.theme3.SetActive(false);
         this.SetLockStatus(1);
 
-        iTween.MoveTo(this.arrowShow.gameObject, iTween.Hash(new object[] { 
-                "x", -100, "time", 0.3f, "islocal", true, "delay", 0, "easetype", iTween.EaseType.linear
-             }));
+        iTween.MoveTo(this.arrowShow.gameObject, iTween.Hash(
+                "x", -100, "time", 0.3f, "islocal", true, "delay", 0, "easetype", iTween.EaseType.linear));
     }
 
     public void OnTheme2Click()
@@ -523,9 +507,8 @@ public class Tween_TournamentMode : MonoBehaviour
         this.theme3.SetActive(false);
         this.SetLockStatus(2);
 
-        iTween.MoveTo(this.arrowShow.gameObject, iTween.Hash(new object[] { 
-                "x", 50, "time", 0.3f, "islocal", true, "delay", 0, "easetype", iTween.EaseType.linear
-             }));
+        iTween.MoveTo(this.arrowShow.gameObject, iTween.Hash(
+                "x", 50, "time", 0.3f, "islocal", true, "delay", 0, "easetype", iTween.EaseType.linear));
     }
 
     public void OnTheme3Click()
@@ -542,9 +525,8 @@ public class Tween_TournamentMode : MonoBehaviour
         this.theme3.SetActive(true);
         this.SetLockStatus(3);
 
-        iTween.MoveTo(this.arrowShow.gameObject, iTween.Hash(new object[] { 
-                "x", 200, "time", 0.3f, "islocal", true, "delay", 0, "easetype", iTween.EaseType.linear
-             }));
+        iTween.MoveTo(this.arrowShow.gameObject, iTween.Hash(
+                "x", 200, "time", 0.3f, "islocal", true, "delay", 0, "easetype", iTween.EaseType.linear));
     }
 
     /// <summary>

@@ -430,9 +430,9 @@ public class UpgradeManager : MonoBehaviour
 	public void Set_JersyToChar(int SelectedJersy)
 	{
 		if(Selected_Player==1 || Selected_Player==4 ||Selected_Player==5)
-		Players[Selected_Player-1].GetComponentInChildren<SkinnedMeshRenderer>().gameObject.GetComponent<SkinnedMeshRenderer>().materials[1].CopyPropertiesFromMaterial(Mat_Jersy[SelectedJersy-1]);
+		Players[Selected_Player-1].GetComponentInChildren<SkinnedMeshRenderer>().materials[1].CopyPropertiesFromMaterial(Mat_Jersy[SelectedJersy-1]);
 		else
-		Players[Selected_Player-1].GetComponentInChildren<SkinnedMeshRenderer>().gameObject.GetComponent<SkinnedMeshRenderer>().materials[2].CopyPropertiesFromMaterial(Mat_Jersy[SelectedJersy-1]);
+		Players[Selected_Player-1].GetComponentInChildren<SkinnedMeshRenderer>().materials[2].CopyPropertiesFromMaterial(Mat_Jersy[SelectedJersy-1]);
 	}
 	
 	///// SHORT CHECK
@@ -489,9 +489,9 @@ public class UpgradeManager : MonoBehaviour
 	public void Set_ShortToChar(int SelectedShort)
 	{
 		if(Selected_Player==1 ||Selected_Player==4 ||Selected_Player==5)
-		Players[Selected_Player-1].GetComponentInChildren<SkinnedMeshRenderer>().gameObject.GetComponent<SkinnedMeshRenderer>().materials[0].CopyPropertiesFromMaterial(Mat_Short[SelectedShort-1]);
+		Players[Selected_Player-1].GetComponentInChildren<SkinnedMeshRenderer>().materials[0].CopyPropertiesFromMaterial(Mat_Short[SelectedShort-1]);
 		else
-		Players[Selected_Player-1].GetComponentInChildren<SkinnedMeshRenderer>().gameObject.GetComponent<SkinnedMeshRenderer>().materials[1].CopyPropertiesFromMaterial(Mat_Short[SelectedShort-1]);
+		Players[Selected_Player-1].GetComponentInChildren<SkinnedMeshRenderer>().materials[1].CopyPropertiesFromMaterial(Mat_Short[SelectedShort-1]);
 	}
 	
 	///// SHOE CHECK
@@ -547,14 +547,14 @@ public class UpgradeManager : MonoBehaviour
 	public void Set_ShoeToChar(int SelectedShoe)
 	{
 		if(Selected_Player==1 || Selected_Player==4)
-		Players[Selected_Player-1].GetComponentInChildren<SkinnedMeshRenderer>().gameObject.GetComponent<SkinnedMeshRenderer>().materials[2].CopyPropertiesFromMaterial(Mat_Shoe[SelectedShoe-1]);
+		Players[Selected_Player-1].GetComponentInChildren<SkinnedMeshRenderer>().materials[2].CopyPropertiesFromMaterial(Mat_Shoe[SelectedShoe-1]);
 		else if(Selected_Player==5)
 		{
-		Players[Selected_Player-1].GetComponentInChildren<SkinnedMeshRenderer>().gameObject.GetComponent<SkinnedMeshRenderer>().materials[2].CopyPropertiesFromMaterial(Mat_Shoe[SelectedShoe-1]);
-		Players[Selected_Player-1].GetComponentInChildren<SkinnedMeshRenderer>().gameObject.GetComponent<SkinnedMeshRenderer>().materials[4].CopyPropertiesFromMaterial(Mat_Shoe[SelectedShoe-1]);
+		Players[Selected_Player-1].GetComponentInChildren<SkinnedMeshRenderer>().materials[2].CopyPropertiesFromMaterial(Mat_Shoe[SelectedShoe-1]);
+		Players[Selected_Player-1].GetComponentInChildren<SkinnedMeshRenderer>().materials[4].CopyPropertiesFromMaterial(Mat_Shoe[SelectedShoe-1]);
 		}
 		else
-		Players[Selected_Player-1].GetComponentInChildren<SkinnedMeshRenderer>().gameObject.GetComponent<SkinnedMeshRenderer>().materials[3].CopyPropertiesFromMaterial(Mat_Shoe[SelectedShoe-1]);
+		Players[Selected_Player-1].GetComponentInChildren<SkinnedMeshRenderer>().materials[3].CopyPropertiesFromMaterial(Mat_Shoe[SelectedShoe-1]);
 	}
 	
 	///// BAND CHECK
@@ -608,9 +608,9 @@ public class UpgradeManager : MonoBehaviour
 	public void Set_BandToChar(int SelectedBand)
 	{	
 		if(Selected_Player==2 || Selected_Player==3)
-		Players[Selected_Player-1].GetComponentInChildren<SkinnedMeshRenderer>().gameObject.GetComponent<SkinnedMeshRenderer>().materials[4].CopyPropertiesFromMaterial(Mat_Band[SelectedBand-1]);
+		Players[Selected_Player-1].GetComponentInChildren<SkinnedMeshRenderer>().materials[4].CopyPropertiesFromMaterial(Mat_Band[SelectedBand-1]);
 		else
-		Players[Selected_Player-1].GetComponentInChildren<SkinnedMeshRenderer>().gameObject.GetComponent<SkinnedMeshRenderer>().materials[3].CopyPropertiesFromMaterial(Mat_Band[SelectedBand-1]);
+		Players[Selected_Player-1].GetComponentInChildren<SkinnedMeshRenderer>().materials[3].CopyPropertiesFromMaterial(Mat_Band[SelectedBand-1]);
 	}
 	
 

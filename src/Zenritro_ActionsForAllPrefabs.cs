@@ -89,9 +89,7 @@ public class Zenritro_ActionsForAllPrefabs : MonoBehaviour
         }
         else
         {
-            string format = "market://search?q=pub:{0}";
-            string url = string.Format(format, GameConfigs2018.moreGamePubId);
-            Application.OpenURL(url);
+            Application.OpenURL(string.Format("market://search?q=pub:{0}", GameConfigs2018.moreGamePubId));
         }
         if (mGamesLabel != null)
             mGamesLabel.SetActive(false);

@@ -83,19 +83,19 @@ public class discountPopupNew : MonoBehaviour
         int offerNumber = UnityEngine.Random.Range(1, 4);
         if (offerNumber == 1)
         {
-            discountPopup1.gameObject.gameObject.SetActive(true);
+            discountPopup1.gameObject.SetActive(true);
             iTween.MoveTo(discountPopup1.gameObject, iTween.Hash("y", 80, "time", 0.4f, "islocal", true, "delay", 0f, "easetype", iTween.EaseType.easeOutBack,
             "oncomplete", "comboAnimCompleted", "oncompletetarget", this.gameObject));
         }
         else if (offerNumber == 2)
         {
-            discountPopup2.gameObject.gameObject.SetActive(true);
+            discountPopup2.gameObject.SetActive(true);
             iTween.MoveTo(discountPopup2.gameObject, iTween.Hash("y", 80, "time", 0.4f, "islocal", true, "delay", 0f, "easetype", iTween.EaseType.easeOutBack,
             "oncomplete", "comboAnimCompleted", "oncompletetarget", this.gameObject));
         }
         else if (offerNumber == 3)
         {
-            discountPopup3.gameObject.gameObject.SetActive(true);
+            discountPopup3.gameObject.SetActive(true);
             iTween.MoveTo(discountPopup3.gameObject, iTween.Hash("y", 80, "time", 0.4f, "islocal", true, "delay", 0f, "easetype", iTween.EaseType.easeOutBack,
             "oncomplete", "comboAnimCompleted", "oncompletetarget", this.gameObject));
         }
@@ -105,7 +105,7 @@ public class discountPopupNew : MonoBehaviour
     public void showThankYouPopup()
     {
         this.gameObject.SetActive(true);
-        thankPopup.gameObject.gameObject.SetActive(true);
+        thankPopup.gameObject.SetActive(true);
         iTween.MoveTo(thankPopup.gameObject, iTween.Hash("y", 80, "time", 0.4f, "islocal", true, "delay", 0f, "easetype", iTween.EaseType.easeOutBack,
         "oncomplete", "comboAnimCompleted", "oncompletetarget", this.gameObject));
     }

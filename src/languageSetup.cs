@@ -93,7 +93,7 @@ public class languageSetup : MonoBehaviour
 			UnityEngine.Debug.LogWarning("language setup Reading xml from resources..");
 
 		xmlLangDoc=new XmlDocument();
-		TextAsset LangTxt = (TextAsset)Resources.Load ("AiNames") as TextAsset; 
+		TextAsset LangTxt = (TextAsset)Resources.Load ("AiNames"); 
 
 		ExecuteText(LangTxt.text);
 	}

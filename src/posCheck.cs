@@ -79,7 +79,7 @@ public class posCheck : MonoBehaviour
                     {
                         BasketMultiPlayerManager.Instance.OtherPlayer.GetComponent<posCheck>().refOrgball.SetActive(true);
                     }
-                    BasketMultiPlayerManager.Instance.OtherPlayer.GetComponent<posCheck>().PlayerAnim.GetComponent<Animator>().SetInteger("AnimState", Value);
+                    BasketMultiPlayerManager.Instance.OtherPlayer.GetComponent<posCheck>().PlayerAnim.SetInteger("AnimState", Value);
                 }
             }
             else
@@ -97,7 +97,7 @@ public class posCheck : MonoBehaviour
                     {
                         BasketMultiPlayerManager.Instance.OtherPlayer.GetComponent<posCheck>().refOrgball.SetActive(true);
                     }
-                    BasketMultiPlayerManager.Instance.OtherPlayer.GetComponent<posCheck>().PlayerAnim.GetComponent<Animator>().SetInteger("AnimState", Value);
+                    BasketMultiPlayerManager.Instance.OtherPlayer.GetComponent<posCheck>().PlayerAnim.SetInteger("AnimState", Value);
                 }
             }
         }

@@ -62,7 +62,7 @@ public class setLanguageText : MonoBehaviour {
 		if(isFB_Txt)
 		{
 			// Facebook texts always use the object name as their key.
-			txtAttribute=gameObject.transform.gameObject.name;
+			txtAttribute=gameObject.name;
 		}
 		textFrmXml=languageSetup.langObj.getTxtFromXml(txtAttribute.ToLower());
 
