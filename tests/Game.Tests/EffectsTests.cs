@@ -1,4 +1,4 @@
-// J30: the effect and utility components that no scene builder places, each attached to an object
+// The effect and utility components that no scene builder places, each attached to an object
 // in the running scene and run for some frames, as Unity would run them.
 using System;
 using System.Collections.Generic;

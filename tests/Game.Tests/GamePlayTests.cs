@@ -1,4 +1,5 @@
-// GamePlay jobs J18-J27 and the game side of J3, played through the scene as the host builds it.
+// GamePlay: throwing, scoring, the six modes, results and pause, and the game side of starting a mode,
+// played through the scene as the host builds it.
 using System.Linq;
 using UnityEngine;
 using UnityEngine.SceneManagement;

@@ -1,4 +1,4 @@
-// Menu jobs (issue 6): each from the start, through the menu scene as the host builds it.
+// Menu: each job from the start, through the menu scene as the host builds it.
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
@@ -22,7 +22,7 @@ public class MenuTests : GameTest
 	static string Text(string name) { return Engine.Objects.First(g => g.name == name && g.activeInHierarchy).GetComponent<Text>().text; }
 
 	[Fact]
-	public void J1_FirstLaunchSetsDefaultsAndGivesXpAndNameOnce()
+	public void FirstLaunchSetsDefaultsAndGivesXpAndNameOnce()
 	{
 		Do("wait 6");
 		var menu = Tween_Menu.myScript;
@@ -49,7 +49,7 @@ public class MenuTests : GameTest
 	}
 
 	[Fact]
-	public void J2_NameOfOneCharacterIsIgnoredAndPictureIsSaved()
+	public void NameOfOneCharacterIsIgnoredAndPictureIsSaved()
 	{
 		Do("wait 2");
 		string first = PlayerPrefs.GetString(Tween_Menu.heroName);
@@ -72,7 +72,7 @@ public class MenuTests : GameTest
 	}
 
 	[Fact]
-	public void J3_ModePageToArcadeLoadsGamePlay()
+	public void ModePageToArcadeLoadsGamePlay()
 	{
 		Do("tap Tween_Menu.Menu_Out");
 		Do("tap Tween_GameMode.ModeSel_In");
@@ -98,7 +98,7 @@ public class MenuTests : GameTest
 	}
 
 	[Fact]
-	public void J3_PracticeLoadsGamePlay()
+	public void PracticeLoadsGamePlay()
 	{
 		Do("tap MenuManager.GameModeSel 6");
 		Do("tap MenuManager.LoadGame");
@@ -125,7 +125,7 @@ public class MenuTests : GameTest
 	}
 
 	[Fact]
-	public void J9_SoundAndPowerBarSide()
+	public void SoundAndPowerBarSide()
 	{
 		var settings = settingsPageNew.myScript;
 		Do("tap settingsPageNew.settings_IN");
@@ -147,7 +147,7 @@ public class MenuTests : GameTest
 	}
 
 	[Fact]
-	public void J10_AboutAndCreditsInAndOut()
+	public void AboutAndCreditsInAndOut()
 	{
 		foreach (var page in new[] { "Tween_About.About", "Tween_Credits.Credits" })
 		{
@@ -164,7 +164,7 @@ public class MenuTests : GameTest
 	}
 
 	[Fact]
-	public void J11_DiscountOfferOpensAndCloses()
+	public void DiscountOfferOpensAndCloses()
 	{
 		var popup = Engine.Objects.Select(g => g.GetComponent<discountPopupNew>()).First(p => p != null);
 		Do("tap discountPopupNew.showDiscountPopup");
@@ -180,7 +180,7 @@ public class MenuTests : GameTest
 	}
 
 	[Fact]
-	public void J13_ChosenLanguageKeptAtNextLaunch()
+	public void ChosenLanguageKeptAtNextLaunch()
 	{
 		Do("tap languageSetup.setLanguage spanish");
 		Relaunch();
@@ -199,7 +199,7 @@ public class MenuTests : GameTest
 	}
 
 	[Fact]
-	public void J16_EscapeOpensExitPopupNoHidesYesQuits()
+	public void EscapeOpensExitPopupNoHidesYesQuits()
 	{
 		var exit = Object.FindObjectOfType<ExitNewUI>();
 		Do("key Escape");
@@ -214,7 +214,7 @@ public class MenuTests : GameTest
 	}
 
 	[Fact]
-	public void J17_CountryLookupWithoutNetworkFails()
+	public void CountryLookupWithoutNetworkFails()
 	{
 		var log = new List<string>();
 		Application.LogCallback keep = (text, stack, type) => log.Add(text);

@@ -1,4 +1,5 @@
-// Multiplayer_gameplay jobs J28 (match against the computer) and J29 (online, as far as the Photon stand-in's one client reaches).
+// Multiplayer_gameplay: the match against the computer, and the online match as far as the Photon
+// stand-in's one client reaches.
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -16,7 +17,7 @@ public class MultiplayerTests : GameTest
 	static MultiplayerLevelComplete Result { get { return MultiplayerLevelComplete.myScript; } }
 
 	[Fact]
-	public void J28_ComputerMatchLostThenRematchWon()
+	public void ComputerMatchLostThenRematchWon()
 	{
 		EnterRoom();
 		Assert.True(BasketMultiPlayerManager.Instance.SearchingPage.activeSelf);
@@ -60,7 +61,7 @@ public class MultiplayerTests : GameTest
 	}
 
 	[Fact]
-	public void J29_OwnRoomReceivesRpcsHomeDisconnectsAndRematchSearchesAgain()
+	public void OwnRoomReceivesRpcsHomeDisconnectsAndRematchSearchesAgain()
 	{
 		EnterRoom();
 		Assert.True(PhotonNetwork.inRoom && PhotonNetwork.isMasterClient);

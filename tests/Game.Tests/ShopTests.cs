@@ -1,5 +1,5 @@
-// Shop and store jobs (issue 7) and the online profile (issue 9, J14): each from the start, through the
-// scenes as the host builds them, as far as the choice shows in play.
+// Shop and store, and the online profile: each from the start, through the scenes as the host builds
+// them, as far as the choice shows in play.
 using System.Linq;
 using PlayFab;
 using PlayFab.ClientModels;
@@ -34,7 +34,7 @@ public class ShopTests : GameTest
 	}
 
 	[Fact]
-	public void J4_TournamentThemesStarsBuyThemeAndPlayMatch()
+	public void TournamentThemesStarsBuyThemeAndPlayMatch()
 	{
 		var tour = Tween_TournamentMode.myscript;
 		LevelLockers.SetStar(1, 1, 2);
@@ -71,7 +71,7 @@ public class ShopTests : GameTest
 	}
 
 	[Fact]
-	public void J5_CharacterAndJerseyBoughtWornAndCarriedIntoPlay()
+	public void CharacterAndJerseyBoughtWornAndCarriedIntoPlay()
 	{
 		var shop = UpgradeManager.myScript;
 		Do("tap Tween_Menu.Menu_Out");
@@ -103,7 +103,7 @@ public class ShopTests : GameTest
 	}
 
 	[Fact]
-	public void J6_BallBoughtSelectedAndCarriedIntoPlay()
+	public void BallBoughtSelectedAndCarriedIntoPlay()
 	{
 		var balls = BallUpgrade.myScript;
 		Do("tap Tween_Menu.Menu_Out");
@@ -125,7 +125,7 @@ public class ShopTests : GameTest
 	}
 
 	[Fact]
-	public void J7_CourtsBrowsedBoughtAndPlayed()
+	public void CourtsBrowsedBoughtAndPlayed()
 	{
 		var courts = CourtSelManager.myScript;
 		Do("tap MenuManager.GameModeSel 2");
@@ -153,7 +153,7 @@ public class ShopTests : GameTest
 	}
 
 	[Fact]
-	public void J8_StoreLikeRewardUnpaidPacksAndPurchaseCallbacks()
+	public void StoreLikeRewardUnpaidPacksAndPurchaseCallbacks()
 	{
 		var store = Tween_Store.myScript;
 		Do("tap Tween_Menu.Menu_Out");
@@ -188,7 +188,7 @@ public class ShopTests : GameTest
 	}
 
 	[Fact]
-	public void J12_RoomFeeAgainstXpOpensStoreOrMatch()
+	public void RoomFeeAgainstXpOpensStoreOrMatch()
 	{
 		Do("tap MenuManager.GameModeSel 7");
 		Do("tap multiplayerTweenNew.MultiplayerPageIn_NoDelay");
@@ -209,7 +209,7 @@ public class ShopTests : GameTest
 	}
 
 	[Fact]
-	public void J15_PlatformButtons()
+	public void PlatformButtons()
 	{
 		string tap = "tap PlatformButtons/Zenritro_ActionsForAllPrefabs.";
 		Do(tap + "RateGame");
@@ -242,7 +242,7 @@ public class ShopTests : GameTest
 	}
 
 	[Fact]
-	public void J14_LoginProfileScoreAndLeaderboard()
+	public void LoginProfileScoreAndLeaderboard()
 	{
 		System.Collections.Generic.Dictionary<string, UserDataRecord> data = null;
 		PlayFabClientAPI.GetUserData(new GetUserDataRequest(), r => data = r.Data, null);
