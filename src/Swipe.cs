@@ -95,12 +95,7 @@ public class Swipe : MonoBehaviour {
 				}
 
 
-	if(GameManager.ballthrough == true){
-	GameManager.ballthrough = true;
-	}
-if(GameManager.ballthrough == false){
-	GameManager.ballthrough= true;
-}
+					GameManager.ballthrough = true;
 				}
 
 
