@@ -12,6 +12,7 @@ public abstract class GameTest
 		Debug.enabled = false;
 		PhotonNetwork.Reset();
 		PlayFab.PlayFabClientAPI.Reset();
+		Tween_Upgrade.comingfromUpgrade = true; // as a new process has it; a multiplayer test leaves it cleared
 		Program.Start();
 	}
 
