@@ -290,7 +290,7 @@ public class ModeTournament : MonoBehaviour
         {
             print("Game Over Balls : " + BallCount);
             bool completed = CheckScoreAndGoals();
-            if (completed == false && Is_LevelRecorded == false)
+            if (Is_LevelRecorded == false)
             {
                 Call_GameOver("fail");
             }
